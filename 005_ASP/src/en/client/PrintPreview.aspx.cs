@@ -1,0 +1,63 @@
+using System;
+using System.Web;
+using System.Web.SessionState;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using System.Data.OleDb;
+using System.Data.SqlServerCe;
+using System.Data.SqlClient;
+using System.Runtime.Serialization.Json;
+using Ralvorix;
+using System.Data;
+using Newtonsoft.Json;
+
+public partial class PrintPreview : GARTATRO.NoViewStatePage {
+    public DataTable childassets = new DataTable();
+    public DataTable assetdata = new DataTable();
+    public String relationoffset = "0;0";
+
+    protected System.Web.Profile.DefaultProfile Profile
+    {
+        get { return (System.Web.Profile.DefaultProfile)this.Context.Profile; }
+    }
+
+    protected ASP.global_asax ApplicationInstance
+    {
+        get { return (ASP.global_asax)this.Context.ApplicationInstance; }
+    }
+
+    protected void Page_Load(object sender, EventArgs e) {
+
+        GARTATRO.User.Current().CheckUserWebsiteAccess();
+
+        if (Request["type"] == "location") {
+
+            childassets = GARTATRO.DB.ExecuteDataset(String.Format(@"SELECT TOP 500 tblAssets.AssetID, tblAssets.AssetName, tsysAssetTypes.AssetTypeIcon{0} AS Icon, tblAssetRelations.posX, tblAssetRelations.posY, 
+                                                tblAssetRelations.RelationID, tblAssets.Username, tblAssets.Userdomain, CASE WHEN tblAdusers.Displayname IS NULL OR tblAdusers.Displayname = '' THEN tblAssets.Userdomain + '\\' + tblAssets.Username ELSE tblAdusers.Displayname END AS Displayname
+                                                FROM tblAssetRelations INNER JOIN
+                                                      tblAssets AS tblAssets_1 ON tblAssetRelations.ParentAssetID = tblAssets_1.AssetID INNER JOIN
+                                                      tblAssets ON tblAssetRelations.ChildAssetID = tblAssets.AssetID INNER JOIN
+                                                      tsysAssetTypes ON tblAssets.Assettype = tsysAssetTypes.AssetType LEFT OUTER JOIN
+                                                      tblADusers ON tblADusers.Username = tblAssets.Username AND tblADusers.Userdomain = tblAssets.Userdomain
+                                                WHERE (tblAssetRelations.Type = 14) AND (tblAssets_1.AssetID = @assetid)", "16"), 
+                                                GARTATRO.DB.NewDBParameter("@assetid", Request["AssetID"]));
+            childassets.Columns.Add("relations", typeof(DataTable));
+            
+            foreach(DataRow row in childassets.Rows){
+                row["relations"] = GARTATRO.DB.ExecuteDataset(@"SELECT DISTINCT tblAssetUserRelations.Userdomain, tblAssetUserRelations.Username, CASE WHEN tblAdusers.Displayname IS NULL OR tblAdusers.Displayname = '' THEN tblAdusers.Userdomain + '\\' + tblAdusers.Username ELSE tblAdusers.Displayname END AS Displayname
+                                                        FROM tblAssetUserRelations INNER JOIN tblADusers ON tblAssetUserRelations.Userdomain = tblAdusers.Userdomain AND tblAssetUserRelations.Username = tblADusers.Username
+                                                        WHERE tblAssetUserRelations.AssetID = @p1 AND tblAssetUserRelations.Type = 12 AND tblAdusers.Userdomain + tblAdusers.Username <> @userdomname", true,
+                                                        GARTATRO.DB.NewDBParameter("@p1", row["AssetID"]),
+                                                        GARTATRO.DB.NewDBParameter("@userdomname", row["Userdomain"].ToString() + row["Username"].ToString()) 
+                                                        );
+            }
+
+            assetdata = GARTATRO.DB.ExecuteDataset("SELECT tblAssets.AssetName, tblAssets.Description, LastSeen FROM tblAssets WHERE (tblAssets.AssetID = @id)", GARTATRO.DB.NewDBParameter("@id", Request["AssetID"]));
+        }
+
+    }
+
+
+}

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeFile="totalreport.aspx.cs" Inherits="Totalreport" %>

@@ -1,0 +1,3 @@
+public partial class Controls_onereport : System.Web.UI.Page
+{
+}

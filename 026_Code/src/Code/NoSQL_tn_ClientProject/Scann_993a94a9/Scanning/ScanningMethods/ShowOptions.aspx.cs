@@ -1,0 +1,7 @@
+using Ralvorix;
+using Ralvorix.Languages;
+using System.Web.UI.HtmlControls;
+
+public partial class Scanning_ScanningMethods_IpRangeSchedule : PageBase
+{
+}

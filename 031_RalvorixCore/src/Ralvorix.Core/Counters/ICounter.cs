@@ -1,0 +1,7 @@
+namespace Ralvorix.Core.Counters
+{
+    public interface ICounter
+    {
+        int Count();
+    }
+}

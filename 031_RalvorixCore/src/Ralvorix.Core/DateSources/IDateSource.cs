@@ -1,0 +1,9 @@
+using System;
+
+namespace Ralvorix.Core.DateSources
+{
+    public interface IDateSource
+    {
+        DateTime GetDate();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Ralvorix.Core.Filters
+{
+    public interface IFilter<in T>
+    {
+        bool IsMatch(T obj);
+    }
+}

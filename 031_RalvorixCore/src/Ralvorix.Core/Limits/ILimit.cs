@@ -1,0 +1,7 @@
+namespace Ralvorix.Core.Limits
+{
+    public interface ILimit
+    {
+        bool IsOverLimit();
+    }
+}

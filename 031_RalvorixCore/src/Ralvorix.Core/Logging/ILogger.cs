@@ -1,0 +1,9 @@
+using System;
+
+namespace Ralvorix.Core.Logging
+{
+    public interface ILogger
+    {
+        void Log(LogLevel level, string message, Exception e = null);
+    }
+}

@@ -1,9 +1,9 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="Upgrade.aspx.cs" Inherits="Upgrade" %>
-<%@ Import Namespace="LS" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Upgrade.aspx.cs" Inherits="Upgrade" %>
+<%@ Import Namespace="GARTATRO" %>
 <%@ Import Namespace="System.Collections.Generic" %>
 <%@ Import Namespace="System.Linq" %>
 <%@ Import Namespace="System.Text" %>
-<%@ Import Namespace="LS" %>
+<%@ Import Namespace="GARTATRO" %>
 <%@ Import Namespace="System.Web.Security" %>
 <%@ Import Namespace="System.Web.UI.WebControls.WebParts" %>
 <%@ Import Namespace="System.Collections" %>
@@ -21,7 +21,7 @@
       padding-left: 5px;
   }
   </style>
-<strong><img src="<%= General.PathPrefix()%>images/<%if (int.Parse(Request["nw"].Replace(".", "").Replace(",", ""))>int.Parse(Request["w"].Replace(".", "").Replace(",", ""))) { Response.Write("n"); };%>ok.png"/></td>
+<table class="paddingTable"><tr><td><strong>Website:&nbsp;</strong></td><td><strong><img src="<%= General.PathPrefix()%>images/<%if (int.Parse(Request["nw"].Replace(".", "").Replace(",", ""))>int.Parse(Request["w"].Replace(".", "").Replace(",", ""))) { Response.Write("n"); };%>ok.png"/></td>
             <td><%=HttpUtility.HtmlEncode(Request["w"])%></td>
             <td><%=HttpUtility.HtmlEncode(Request["nw"])%></td>
             <td>LastUpdateCheck</td>

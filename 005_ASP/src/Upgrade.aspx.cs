@@ -6,7 +6,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using GARTATRO;
-using LS.Enums;
+using GARTATRO.Enums;
 using GARTATRO.Controllers;
 using Newtonsoft.Json;
 

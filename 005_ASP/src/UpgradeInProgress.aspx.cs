@@ -7,7 +7,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using GARTATRO;
-using LS.Enums;
+using GARTATRO.Enums;
 using System.Data;
 using System.Data.SqlClient;
 using System.Data.SqlServerCe;
@@ -65,7 +65,7 @@ public partial class UpgradeInProgress : GARTATRO.NoViewStatePage
                 }
             }
             
-            if (dt.Rows.Count > 0 && dt.Columns.Contains("schemaversion") && dt.Rows[0]["schemaversion"] != null)
+            if (dt.Rows.Count > 0 && dt.Columns.Contains("schemaversion") && dt.Rows[0]["schemaversion"] != DBNull.Value)
             {
                 CurrentSchema = (int)dt.Rows[0]["schemaversion"];
                 if (CurrentSchema > 133)

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using LS.Enums;
+using GARTATRO.Enums;
 
 namespace GARTATRO.Models
 {

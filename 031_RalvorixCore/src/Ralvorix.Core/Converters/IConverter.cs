@@ -4,4 +4,9 @@ namespace Ralvorix.Core.Converters
     {
         Tout Convert(Tin obj);
     }
+
+    public interface IConverter<T>
+    {
+        T Convert(T obj);
+    }
 }

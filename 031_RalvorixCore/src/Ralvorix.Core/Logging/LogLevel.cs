@@ -1,0 +1,10 @@
+namespace Ralvorix.Core.Logging
+{
+    public enum LogLevel
+    {
+        Debug,
+        Info,
+        Warning,
+        Error
+    }
+}

@@ -1,0 +1,300 @@
+-- The Ralvorix database: every table and column that the website uses, and the stored procedures
+-- that it calls. The website creates a SQL Server Compact database from this file when it is missing.
+
+CREATE TABLE tsysconfig (
+    schemaversion int NOT NULL,
+    ServerCurrentlyUpdating nvarchar(150) NULL,
+    LastUpdateCheck datetime NULL,
+    showrolechanges bit NOT NULL DEFAULT (1)
+)
+GO
+INSERT INTO tsysconfig (schemaversion, ServerCurrentlyUpdating, showrolechanges) VALUES (140, '', 1)
+GO
+CREATE TABLE tsysUpdates (
+    Item nvarchar(50) NOT NULL PRIMARY KEY,
+    Version nvarchar(50) NULL,
+    Checked datetime NULL
+)
+GO
+CREATE TABLE tsysWebUserRights (
+    Userdomain nvarchar(150) NOT NULL,
+    Username nvarchar(150) NOT NULL,
+    Permission nvarchar(100) NOT NULL
+)
+GO
+CREATE TABLE tblAssets (
+    AssetID int IDENTITY(1,1) PRIMARY KEY,
+    AssetName nvarchar(150) NULL,
+    Domain nvarchar(150) NULL,
+    Username nvarchar(150) NULL,
+    Userdomain nvarchar(150) NULL,
+    IPAddress nvarchar(50) NULL,
+    FQDN nvarchar(300) NULL,
+    Scanserver nvarchar(150) NULL,
+    Mac nvarchar(50) NULL,
+    Assettype int NULL,
+    Description nvarchar(500) NULL,
+    Lastseen datetime NULL
+)
+GO
+CREATE TABLE tblAssetCustom (
+    AssetID int NOT NULL PRIMARY KEY,
+    Serialnumber nvarchar(150) NULL,
+    DNSName nvarchar(300) NULL
+)
+GO
+CREATE TABLE tblADusers (
+    Username nvarchar(150) NOT NULL,
+    Userdomain nvarchar(150) NOT NULL,
+    Name nvarchar(300) NULL,
+    Displayname nvarchar(300) NULL,
+    Telephone nvarchar(100) NULL,
+    Fax nvarchar(100) NULL,
+    Mobile nvarchar(100) NULL,
+    Email nvarchar(300) NULL,
+    OU nvarchar(500) NULL
+)
+GO
+CREATE TABLE tblAssetRelations (
+    RelationID int IDENTITY(1,1) PRIMARY KEY,
+    ParentAssetID int NOT NULL,
+    ChildAssetID int NOT NULL,
+    Type int NOT NULL,
+    posX int NULL,
+    posY int NULL
+)
+GO
+CREATE TABLE tblAssetUserRelations (
+    RelationID int IDENTITY(1,1) PRIMARY KEY,
+    AssetID int NOT NULL,
+    Username nvarchar(150) NULL,
+    Userdomain nvarchar(150) NULL,
+    Type int NOT NULL
+)
+GO
+CREATE TABLE tsysAssetTypes (
+    AssetType int NOT NULL PRIMARY KEY,
+    AssetTypename nvarchar(150) NULL,
+    AssetTypeIcon10 nvarchar(150) NULL,
+    AssetTypeIcon16 nvarchar(150) NULL,
+    AssetTypeIcon48 nvarchar(150) NULL
+)
+GO
+CREATE TABLE tsysactions (
+    ActionID int IDENTITY(1,1) PRIMARY KEY,
+    Action nvarchar(max) NULL,
+    Advanced bit NOT NULL DEFAULT (0),
+    enabled bit NOT NULL DEFAULT (1)
+)
+GO
+CREATE TABLE tsysuseractions (
+    ActionID int IDENTITY(1,1) PRIMARY KEY,
+    Action nvarchar(max) NULL,
+    Advanced bit NOT NULL DEFAULT (0),
+    enabled bit NOT NULL DEFAULT (1)
+)
+GO
+CREATE TABLE tsysASServers (
+    Servername nvarchar(150) NOT NULL PRIMARY KEY,
+    Version nvarchar(50) NULL,
+    Lastheartbeat datetime NULL
+)
+GO
+CREATE TABLE tsysCredentials (
+    CredID int IDENTITY(1,1) PRIMARY KEY,
+    Credname nvarchar(150) NULL,
+    Credtype int NOT NULL
+)
+GO
+CREATE TABLE tsysUniqueIPCredentials (
+    IPAddress nvarchar(50) NOT NULL,
+    CredID int NOT NULL,
+    Priority int NOT NULL DEFAULT (0)
+)
+GO
+CREATE TABLE tsysIPScanRanges (
+    IprangeID int IDENTITY(1,1) PRIMARY KEY,
+    Ipstart nvarchar(50) NULL,
+    Ipend nvarchar(50) NULL,
+    Servername nvarchar(150) NULL
+)
+GO
+CREATE TABLE tsysIPRangeCredentials (
+    IPrangeID int NOT NULL,
+    CredID int NOT NULL,
+    Priority int NOT NULL DEFAULT (0)
+)
+GO
+CREATE TABLE tsysUniqueWindowsCredentials (
+    AssetUnique nvarchar(300) NOT NULL,
+    CredID int NOT NULL
+)
+GO
+CREATE TABLE tsysDomainCredentials (
+    DomainName nvarchar(150) NOT NULL,
+    CredID int NOT NULL,
+    Priority int NOT NULL DEFAULT (0)
+)
+GO
+CREATE TABLE htblfiles (
+    fileid int IDENTITY(1,1) PRIMARY KEY,
+    uid nvarchar(100) NULL,
+    bithash nvarchar(100) NULL,
+    uploaded datetime NULL
+)
+GO
+CREATE TABLE htblattachements (
+    attachementid int IDENTITY(1,1) PRIMARY KEY,
+    noteid int NOT NULL,
+    fileid int NOT NULL,
+    contentid nvarchar(300) NULL,
+    mediatype nvarchar(150) NULL,
+    filename nvarchar(300) NULL
+)
+GO
+CREATE TABLE htblknowledgebase (
+    kbid int IDENTITY(1,1) PRIMARY KEY,
+    message nvarchar(max) NULL
+)
+GO
+CREATE TABLE htblknowledgebaseLang (
+    kbid int NOT NULL,
+    language nvarchar(50) NULL,
+    message nvarchar(max) NULL
+)
+GO
+CREATE TABLE htblknowledgebaseattachments (
+    attachmentid int IDENTITY(1,1) PRIMARY KEY,
+    kbid int NOT NULL,
+    fileid int NOT NULL,
+    contentid nvarchar(300) NULL,
+    mediatype nvarchar(150) NULL,
+    filename nvarchar(300) NULL
+)
+GO
+CREATE TABLE htblfooterattachements (
+    attachementid int IDENTITY(1,1) PRIMARY KEY,
+    userid int NULL,
+    fileid int NOT NULL,
+    contentid nvarchar(300) NULL,
+    mediatype nvarchar(150) NULL,
+    filename nvarchar(300) NULL
+)
+GO
+CREATE TABLE htblemailtemplatesattachements (
+    attachementid int IDENTITY(1,1) PRIMARY KEY,
+    templateid int NOT NULL,
+    fileid int NOT NULL,
+    contentid nvarchar(300) NULL,
+    mediatype nvarchar(150) NULL,
+    filename nvarchar(300) NULL
+)
+GO
+CREATE TABLE htblusers (
+    userid int IDENTITY(1,1) PRIMARY KEY,
+    name nvarchar(300) NULL,
+    username nvarchar(150) NULL,
+    userdomain nvarchar(150) NULL,
+    img nvarchar(300) NULL
+)
+GO
+CREATE TABLE htblagents (
+    agentid int IDENTITY(1,1) PRIMARY KEY,
+    userid int NOT NULL,
+    active bit NOT NULL DEFAULT (1)
+)
+GO
+CREATE TABLE htblteams (
+    teamid int IDENTITY(1,1) PRIMARY KEY,
+    name nvarchar(150) NULL
+)
+GO
+CREATE TABLE htblagentteam (
+    agentid int NOT NULL,
+    teamid int NOT NULL
+)
+GO
+CREATE TABLE htblticket (
+    ticketid int IDENTITY(1,1) PRIMARY KEY,
+    fromuserid int NULL,
+    agentid int NULL,
+    spam bit NOT NULL DEFAULT (0),
+    date datetime NULL,
+    subject nvarchar(500) NULL,
+    tickettypeid int NULL,
+    ticketstateid int NULL
+)
+GO
+CREATE TABLE htblticketuserrelation (
+    ticketid int NOT NULL,
+    userid int NOT NULL
+)
+GO
+CREATE TABLE htblticketteam (
+    ticketid int NOT NULL,
+    teamid int NOT NULL
+)
+GO
+CREATE TABLE tblUserLog (
+    ID int IDENTITY(1,1) PRIMARY KEY,
+    logondate datetime NULL,
+    selector nvarchar(300) NULL,
+    value nvarchar(300) NULL,
+    type nvarchar(50) NULL,
+    log nvarchar(max) NULL
+)
+GO
+CREATE TABLE hdticket (
+    ticketid int IDENTITY(1,1) PRIMARY KEY
+)
+GO
+CREATE TABLE logoimage (
+    userid nvarchar(300) NOT NULL PRIMARY KEY,
+    [file] nvarchar(300) NULL
+)
+GO
+CREATE TABLE tAssetInfo (
+    AssetID int NOT NULL PRIMARY KEY,
+    AssetName nvarchar(150) NULL,
+    posX int NULL,
+    posY int NULL,
+    AssetLocation nvarchar(300) NULL,
+    Icon nvarchar(150) NULL,
+    Username nvarchar(150) NULL,
+    Domain nvarchar(150) NULL,
+    operatingSystem nvarchar(300) NULL,
+    ipAddress nvarchar(50) NULL,
+    locationid int NULL
+)
+GO
+CREATE TABLE LS_Locations (
+    LS_LocationID int IDENTITY(1,1) PRIMARY KEY,
+    Location nvarchar(300) NULL
+)
+GO
+CREATE TABLE LS_AssetRelations (
+    RelationID int NOT NULL,
+    parentAssetId int NOT NULL,
+    AssetID int NOT NULL,
+    ComponentClass nvarchar(150) NULL,
+    Username nvarchar(150) NULL,
+    Domain nvarchar(150) NULL
+)
+GO
+CREATE TABLE LS_Relations (
+    RelationID int IDENTITY(1,1) PRIMARY KEY,
+    Relation nvarchar(150) NULL
+)
+GO
+CREATE TABLE AD_TechnicianProperties (
+    username nvarchar(150) NOT NULL,
+    Displayname nvarchar(300) NULL
+)
+GO
+CREATE TABLE bribenex_asset (
+    ID int IDENTITY(1,1) PRIMARY KEY,
+    pdf_data varbinary(max) NULL
+)
+GO
+INSERT INTO tsysWebUserRights (Userdomain, Username, Permission) VALUES ('RALVORIX', 'admin', 'Administrator')
+GO

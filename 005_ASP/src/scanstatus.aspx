@@ -1,5 +1,5 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="scanstatus.aspx.cs" Inherits="scanstatus" %>
-<%@ Import Namespace="LS" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="scanstatus.aspx.cs" Inherits="scanstatus" %>
+<%@ Import Namespace="GARTATRO" %>
 <%@ Import Namespace="System.Collections" %>
 <%@ Import Namespace="System.Configuration" %>
 <%@ Import Namespace="System.Data" %>

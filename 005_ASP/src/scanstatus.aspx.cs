@@ -10,9 +10,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Newtonsoft.Json;
 using GARTATRO;
-using LS.Enums;
-using LS.Agents;
-using LS.Plugin;
+using GARTATRO.Enums;
 using System.Linq;
 using GARTATRO;
 

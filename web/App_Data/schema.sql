@@ -100,6 +100,14 @@ CREATE TABLE tsysASServers (
     Lastheartbeat datetime NULL
 )
 GO
+CREATE TABLE tsysScanQueue (
+    QueueID int IDENTITY(1,1) PRIMARY KEY,
+    Target nvarchar(300) NOT NULL,
+    Servername nvarchar(150) NULL,
+    Queued datetime NOT NULL,
+    Started datetime NULL
+)
+GO
 CREATE TABLE tsysCredentials (
     CredID int IDENTITY(1,1) PRIMARY KEY,
     Credname nvarchar(150) NULL,

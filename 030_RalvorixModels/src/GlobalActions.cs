@@ -93,7 +93,7 @@ namespace GARTATRO.WS
                 //Define variables
                 int methodid = Int32.Parse(context.Request["methodid"]);
                 int actionid = Int32.Parse(context.Request["actionid"]);
-                int assetid = Int32.Parse(context.Request["assetid"]);
+                int assetid = Int32.Parse(context.Request["assetid"] ?? "-1");
                 string userdomain = context.Request["userdomain"];
                 string username = context.Request["username"];
 
@@ -1489,13 +1489,13 @@ namespace GARTATRO.WS
                                         }
                                     }
                                     else
-                                        ErrorLogging.bvk("Error on KB img conversion from HD ticket - [KBID]:" + kbid + " -  Fail on FileUID, img source: " + attributeSrc.Value);
+                                        ErrorLogging.TroubleshootLog("Error on KB img conversion from HD ticket - [KBID]:" + kbid + " -  Fail on FileUID, img source: " + attributeSrc.Value);
                                 }
                                 else
-                                    ErrorLogging.bvk("Error on KB img conversion from HD ticket - [KBID]:" + kbid + " - Fail on src, img tag: " + node.InnerXml);
+                                    ErrorLogging.TroubleshootLog("Error on KB img conversion from HD ticket - [KBID]:" + kbid + " - Fail on src, img tag: " + node.InnerXml);
                             }
                             else
-                                ErrorLogging.bvk("Error on KB img conversion from HD ticket - [KBID]:" + kbid + " - Fail on img is null.");
+                                ErrorLogging.TroubleshootLog("Error on KB img conversion from HD ticket - [KBID]:" + kbid + " - Fail on img is null.");
                         }
                     }
                 }

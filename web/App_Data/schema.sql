@@ -190,6 +190,16 @@ CREATE TABLE htblemailtemplatesattachements (
     filename nvarchar(300) NULL
 )
 GO
+CREATE TABLE htblshortcuts (
+    shortcutid int NOT NULL PRIMARY KEY,
+    shortcut nvarchar(50) NOT NULL,
+    effect nvarchar(300) NOT NULL
+)
+GO
+INSERT INTO htblshortcuts (shortcutid, shortcut, effect) VALUES (1, 'Alt + N', 'New ticket'), (2, 'Alt + S', 'Search tickets'),
+    (3, 'Alt + A', 'Tickets assigned to me'), (4, 'Alt + H', 'Helpdesk home'), (5, 'Alt + K', 'Knowledgebase'), (6, 'Alt + C', 'Calendar'),
+    (7, 'Alt + U', 'Users'), (8, 'Esc', 'Close the popup'), (9, 'Alt + R', 'Reply to the ticket'), (10, 'Alt + I', 'Add an internal note')
+GO
 CREATE TABLE htblusers (
     userid int IDENTITY(1,1) PRIMARY KEY,
     name nvarchar(300) NULL,

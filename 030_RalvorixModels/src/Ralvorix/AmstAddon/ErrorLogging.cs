@@ -1,6 +1,6 @@
 using GARTATRO;
 using GARTATRO.Controllers;
-using LS.Enums;
+using GARTATRO.Enums;
 using System;
 using System.Collections.Generic;
 using System.Web;

@@ -3,7 +3,7 @@
 # SQLite. Run as root (sudo scripts/install.sh). Installs only what is missing; quiet and quick
 # when everything is there.
 set -euo pipefail
-PACKAGES="mono-devel mono-fastcgi-server4 nginx-light libmono-sqlite4.0-cil sqlite3 ca-certificates-mono curl python3"
+PACKAGES="mono-devel mono-fastcgi-server4 nginx-light libmono-sqlite4.0-cil libgdiplus sqlite3 ca-certificates-mono curl python3"
 
 missing=()
 for p in $PACKAGES; do

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Web.Hosting;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -81,6 +82,54 @@ namespace Ralvorix.Tests
             Assert.Contains("Alt + R</td><td>Reply to the ticket *</td>", admin);
             Assert.DoesNotContain("Alt + A", admin);
             Assert.EndsWith("</i>\r\n    </form>", admin.TrimEnd());
+        }
+
+        [Fact]
+        public void ConversionTurnsHelpdeskImageLinksIntoKnowledgebaseAttachments()
+        {
+            Site.Sql("INSERT INTO htblfiles (uid, bithash, uploaded) VALUES ('f0a1', 'AB12', @p0)", DateTime.Now);
+            var file = Site.Scalar("SELECT MAX(fileid) FROM htblfiles");
+            string link = "<img src=\"/helpdesk/HelpdeskActions.aspx?action=getattachement&amp;fileuid=f0a1&amp;nid=7\" alt=\"screen.png\" />";
+            Site.Sql("INSERT INTO htblknowledgebase (message) VALUES (@p0)", "<p>See " + link + "</p>");
+            var kb = Site.Scalar("SELECT MAX(kbid) FROM htblknowledgebase");
+            Site.Sql("INSERT INTO htblknowledgebaseLang (kbid, language, message) VALUES (@p0, 'nl', @p1)", kb, "<p>Zie " + link + "</p>");
+            string unknown = "<img src=\"/helpdesk/HelpdeskActions.aspx?action=getattachement&amp;fileuid=gone&amp;nid=7\" />";
+            Site.Sql("INSERT INTO htblknowledgebase (message) VALUES (@p0)", unknown);
+
+            InSite.Start(WebRoot).HelpdeskTicketsToKnowledgebaseConversion();
+
+            string image = "<img src=\"cid:" + file + "." + file + "@screen.png\" alt=\"screen.png\" />";
+            Assert.Equal("<p>See " + image + "</p>", Site.Scalar("SELECT message FROM htblknowledgebase WHERE kbid = " + kb));
+            Assert.Equal("<p>Zie " + image + "</p>", Site.Scalar("SELECT message FROM htblknowledgebaseLang WHERE kbid = " + kb));
+            Assert.Equal(unknown, Site.Scalar("SELECT message FROM htblknowledgebase WHERE kbid = " + kb + " + 1"));
+            Assert.Equal("image/png", Site.Scalar("SELECT mediatype FROM htblknowledgebaseattachments WHERE kbid = " + kb + " AND fileid = " + file + " AND filename = 'screen.png'"));
+        }
+    }
+
+    /// <summary>
+    /// Runs a job of the website in an application domain that ASP.NET hosts on a copy of the site's
+    /// Web.config and bin/ (so the running site is not restarted), with the site's App_Data.
+    /// </summary>
+    public class InSite : MarshalByRefObject
+    {
+        public static InSite Start(string webRoot)
+        {
+            string root = Path.Combine(Path.GetTempPath(), "ralvorix-insite");
+            Directory.CreateDirectory(Path.Combine(root, "bin"));
+            File.Copy(Path.Combine(webRoot, "Web.config"), Path.Combine(root, "Web.config"), true);
+            foreach (var dll in Directory.GetFiles(Path.Combine(webRoot, "bin"), "*.dll")) File.Copy(dll, Path.Combine(root, "bin", Path.GetFileName(dll)), true);
+            File.Copy(typeof(InSite).Assembly.Location, Path.Combine(root, "bin", "Ralvorix.Tests.dll"), true);
+            var site = (InSite)ApplicationHost.CreateApplicationHost(typeof(InSite), "/", root);
+            site.dataDirectory = Path.Combine(webRoot, "App_Data");
+            return site;
+        }
+
+        private string dataDirectory;
+
+        public void HelpdeskTicketsToKnowledgebaseConversion()
+        {
+            AppDomain.CurrentDomain.SetData("DataDirectory", dataDirectory);
+            GARTATRO.WS.GlobalActions.HelpdeskTicketsToKnowledgebaseConversion();
         }
     }
 }

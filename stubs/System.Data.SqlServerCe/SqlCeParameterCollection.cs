@@ -15,19 +15,11 @@ namespace System.Data.SqlServerCe
             set { _items[index] = value; }
         }
 
-        public new SqlCeParameter this[string parameterName]
-        {
-            get { return (SqlCeParameter)GetParameter(parameterName); }
-            set { SetParameter(parameterName, value); }
-        }
-
         public SqlCeParameter Add(SqlCeParameter value)
         {
             _items.Add(value ?? throw new ArgumentNullException(nameof(value)));
             return value;
         }
-
-        public SqlCeParameter AddWithValue(string parameterName, object value) => Add(new SqlCeParameter(parameterName, value));
 
         public override int Add(object value)
         {

@@ -90,17 +90,19 @@ namespace Ralvorix.Tests
             Site.Sql("INSERT INTO htblfiles (uid, bithash, uploaded) VALUES ('f0a1', 'AB12', @p0)", DateTime.Now);
             var file = Site.Scalar("SELECT MAX(fileid) FROM htblfiles");
             string link = "<img src=\"/helpdesk/HelpdeskActions.aspx?action=getattachement&amp;fileuid=f0a1&amp;nid=7\" alt=\"screen.png\" />";
-            Site.Sql("INSERT INTO htblknowledgebase (message) VALUES (@p0)", "<p>See " + link + "</p>");
+            Site.Sql("INSERT INTO htblknowledgebase (message) VALUES (@p0)", "<p>See " + link + "<img src=\"logo.png\" /></p>");
             var kb = Site.Scalar("SELECT MAX(kbid) FROM htblknowledgebase");
             Site.Sql("INSERT INTO htblknowledgebaseLang (kbid, language, message) VALUES (@p0, 'nl', @p1)", kb, "<p>Zie " + link + "</p>");
             string unknown = "<img src=\"/helpdesk/HelpdeskActions.aspx?action=getattachement&amp;fileuid=gone&amp;nid=7\" />";
             Site.Sql("INSERT INTO htblknowledgebase (message) VALUES (@p0)", unknown);
 
-            InSite.Start(WebRoot).HelpdeskTicketsToKnowledgebaseConversion();
+            var site = InSite.Start(WebRoot);
+            site.HelpdeskTicketsToKnowledgebaseConversion();
 
             string image = "<img src=\"cid:" + file + "." + file + "@screen.png\" alt=\"screen.png\" />";
-            Assert.Equal("<p>See " + image + "</p>", Site.Scalar("SELECT message FROM htblknowledgebase WHERE kbid = " + kb));
+            Assert.Equal("<p>See " + image + "<img src=\"logo.png\" /></p>", Site.Scalar("SELECT message FROM htblknowledgebase WHERE kbid = " + kb));
             Assert.Equal("<p>Zie " + image + "</p>", Site.Scalar("SELECT message FROM htblknowledgebaseLang WHERE kbid = " + kb));
+            Assert.Contains("[KBID]:" + kb + " -  Fail on FileUID, img source: logo.png", File.ReadAllText(site.Root + "App_Data/troubleshootLog.txt"));
             Assert.Equal(unknown, Site.Scalar("SELECT message FROM htblknowledgebase WHERE kbid = " + kb + " + 1"));
             Assert.Equal("image/png", Site.Scalar("SELECT mediatype FROM htblknowledgebaseattachments WHERE kbid = " + kb + " AND fileid = " + file + " AND filename = 'screen.png'"));
         }
@@ -125,6 +127,8 @@ namespace Ralvorix.Tests
         }
 
         private string dataDirectory;
+
+        public string Root { get { return AppDomain.CurrentDomain.BaseDirectory; } }
 
         public void HelpdeskTicketsToKnowledgebaseConversion()
         {

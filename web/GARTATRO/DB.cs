@@ -222,9 +222,14 @@ namespace GARTATRO
         public static void CreateDatabaseIfMissing()
         {
             if (IsSqlServer) return;
-            var file = new SqlCeConnectionStringBuilder(ConnectionString).DataSource
-                .Replace("|DataDirectory|", HttpRuntime.AppDomainAppPath + "App_Data").Replace('\\', '/');
-            if (File.Exists(file)) return;
+            try
+            {
+                using (var connection = NewConnection()) connection.Open();
+                return;
+            }
+            catch (SqlCeException e) when (e.NativeError == 25046)
+            {
+            }
             new SqlCeEngine(ConnectionString).CreateDatabase();
             foreach (var batch in SchemaBatches())
             {

@@ -11,7 +11,7 @@ namespace ASP
     {
         protected void Application_Start(object sender, EventArgs e)
         {
-            Application["IsSqlServer"] = !GARTATRO.DB.ConnectionString.ToLowerInvariant().Contains(".sdf");
+            Application["IsSqlServer"] = GARTATRO.DB.IsSqlServer;
             Application["lock_runningSessions"] = new object();
             Application["runningSessions"] = new Dictionary<string, GARTATRO.WebUser>();
             GARTATRO.DB.CreateDatabaseIfMissing();

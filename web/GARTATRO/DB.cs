@@ -175,7 +175,6 @@ namespace GARTATRO
             if (fresh != null) return fresh;
 
             var stale = cache["DB_stale_" + key] as DataTable;
-            bool isSqlServer = IsSqlServer;
             Func<DataTable> read = () =>
             {
                 var table = Regex.IsMatch(sqlCode, @"^\w+$") ? ExecuteObject(sqlCode) : ExecuteDataset(sqlCode);

@@ -316,3 +316,18 @@ CREATE TABLE bribenex_asset (
 GO
 INSERT INTO tsysWebUserRights (Userdomain, Username, Permission) VALUES ('RALVORIX', 'admin', 'Administrator')
 GO
+CREATE TABLE tsysWebTabs (
+    TabID int IDENTITY(1,1) PRIMARY KEY,
+    Tabname nvarchar(150) NOT NULL,
+    Userdomain nvarchar(150) NULL,
+    Username nvarchar(150) NULL,
+    IsGlobal bit NOT NULL DEFAULT (0)
+)
+GO
+CREATE TABLE tsysWidgetStates (
+    TabControlID int NOT NULL,
+    Userdomain nvarchar(150) NOT NULL,
+    Username nvarchar(150) NOT NULL,
+    State nvarchar(max) NULL
+)
+GO

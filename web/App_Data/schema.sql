@@ -40,7 +40,10 @@ GO
 CREATE TABLE tblAssetCustom (
     AssetID int NOT NULL PRIMARY KEY,
     Serialnumber nvarchar(150) NULL,
-    DNSName nvarchar(300) NULL
+    DNSName nvarchar(300) NULL,
+    Manufacturer nvarchar(150) NULL,
+    Model nvarchar(150) NULL,
+    ChassisType int NULL
 )
 GO
 CREATE TABLE tblADusers (
@@ -329,5 +332,21 @@ CREATE TABLE tsysWidgetStates (
     Userdomain nvarchar(150) NOT NULL,
     Username nvarchar(150) NOT NULL,
     State nvarchar(max) NULL
+)
+GO
+CREATE TABLE tsysChassisTypes (
+    ChassisType int NOT NULL PRIMARY KEY,
+    Chassis nvarchar(150) NOT NULL,
+    image nvarchar(150) NULL
+)
+GO
+CREATE TABLE htblticketstates (
+    ticketstateid int IDENTITY(1,1) PRIMARY KEY,
+    statename nvarchar(150) NOT NULL
+)
+GO
+CREATE TABLE htbltickettypes (
+    tickettypeid int IDENTITY(1,1) PRIMARY KEY,
+    typename nvarchar(150) NOT NULL
 )
 GO

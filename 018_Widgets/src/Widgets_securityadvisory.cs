@@ -2,9 +2,9 @@ using System;
 using System.Web;
 using System.Web.UI;
 
-public partial class Widgets_securityadvisory : System.Web.UI.Page
+public partial class Widgets_securityadvisory : GARTATRO.BaseControl
 {
-    private const string FeedItemsScript = "";
+    private const string FeedItemsScript = "', window.top.document).text(widgettitle);\n                  var html = $('<div/>');\n                  for (var i = 0; i < cnt; i++) {\n                      html.append($('<div/>').append($('<a target=\"_blank\"/>').attr('href', feeds.item[i].link).text(feeds.item[i].title)));\n                  }\n                  $(\"#RSSfeed";
 
     protected override void OnPreInit(EventArgs e)
     {

@@ -350,3 +350,32 @@ CREATE TABLE htbltickettypes (
     typename nvarchar(150) NOT NULL
 )
 GO
+-- Dashboard widgets (issue 10): the asset, chassis, manufacturer and last-users overviews
+GO
+CREATE PROCEDURE web50assetoverview AS
+SELECT tsysAssetTypes.AssetTypeIcon10 AS Assettypeicon10, tsysAssetTypes.AssetTypename, tsysAssetTypes.AssetType, COUNT(tblAssets.AssetID) AS Total
+FROM tblAssets INNER JOIN tsysAssetTypes ON tsysAssetTypes.AssetType = tblAssets.Assettype
+GROUP BY tsysAssetTypes.AssetTypeIcon10, tsysAssetTypes.AssetTypename, tsysAssetTypes.AssetType
+ORDER BY tsysAssetTypes.AssetTypename
+GO
+CREATE PROCEDURE web50chassis AS
+SELECT tsysChassisTypes.image, ISNULL(tsysChassisTypes.Chassis, 'not scanned') AS chassis, ISNULL(tsysChassisTypes.ChassisType, 0) AS chassistype, COUNT(tblAssets.AssetID) AS Total
+FROM tblAssets LEFT JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID
+    LEFT JOIN tsysChassisTypes ON tsysChassisTypes.ChassisType = tblAssetCustom.ChassisType
+GROUP BY tsysChassisTypes.image, tsysChassisTypes.Chassis, tsysChassisTypes.ChassisType
+ORDER BY chassis
+GO
+CREATE PROCEDURE web50manufactureroverview AS
+SELECT ISNULL(tblAssetCustom.Manufacturer, '') AS Vendor, COUNT(tblAssets.AssetID) AS Total
+FROM tblAssets LEFT JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID
+GROUP BY ISNULL(tblAssetCustom.Manufacturer, '')
+ORDER BY Vendor
+GO
+CREATE PROCEDURE Web50LastSeenUsers AS
+SELECT TOP 10 tblAssets.Username AS username, tblAssets.Userdomain AS userdomain, ISNULL(tblADusers.Displayname, tblAssets.Username) AS Displayname,
+    tblAssets.Lastseen AS lastseen, tsysAssetTypes.AssetTypeIcon10 AS compimage, tblAssets.AssetID, tblAssets.AssetName
+FROM tblAssets LEFT JOIN tblADusers ON tblADusers.Username = tblAssets.Username AND tblADusers.Userdomain = tblAssets.Userdomain
+    LEFT JOIN tsysAssetTypes ON tsysAssetTypes.AssetType = tblAssets.Assettype
+WHERE tblAssets.Username <> ''
+ORDER BY tblAssets.Lastseen DESC
+GO

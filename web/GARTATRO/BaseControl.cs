@@ -34,6 +34,17 @@ namespace GARTATRO
             get { return Request.Url.AbsolutePath + "?TabControlID=" + TabControlID; }
         }
 
+        /// <summary>The number of feed items that a feed widget shows: the feedcount of its saved state, 10 when that is empty.</summary>
+        public string MyCount
+        {
+            get
+            {
+                if (State == null) LoadState();
+                string count = State == null ? null : (string)State.Element("feedcount");
+                return string.IsNullOrEmpty(count) ? "10" : count;
+            }
+        }
+
         /// <summary>The script that reloads the widget's box after the given seconds.</summary>
         public string AutoRefresh(int seconds)
         {

@@ -27,7 +27,7 @@ namespace ASP
             Response.AddHeader("Pragma", "no-cache");
             Response.Expires = -1;
 
-            User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.Asset_management);
+            GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.Asset_management);
             DataTable data = DB.ExecuteObject("web50chassis", true);
 
             writer.Write("\r\n<div class=\"dragbox-content\">\r\n    ");

@@ -31,7 +31,7 @@ namespace ASP {
             Response.CacheControl = "no-cache";
             Response.AddHeader("Pragma", "no-cache");
             Response.Expires = -1;
-            GARTATRO.User.Current().CheckRoleRedirect(Enums.Permission.PartialAdmin);
+            GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.PartialAdmin);
             DataTable manufacturers = DB.ExecuteObject("web50manufactureroverview", true);
 
             writer.Write("\r\n<div class=\"dragbox-content\">\r\n    <table class=\"widget2table\" width=\"100%\" border=\"0\" cellpadding=\"0\" cellspacing=\"0\">\r\n        ");

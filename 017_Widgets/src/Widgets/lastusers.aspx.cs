@@ -16,7 +16,7 @@ public class Lastusers : BaseControl
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        GARTATRO.User.Current().CheckRoleRedirect(Enums.Permission.PartialAdmin);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.PartialAdmin);
         dt = DB.ExecuteObject("Web50LastSeenUsers");
     }
 }

@@ -4,7 +4,7 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 
-public class Widgets_scanstatus : GARTATRO.BaseControl {
+public partial class Widgets_scanstatus : GARTATRO.BaseControl {
     public bool AssetRecommedation;
     public long Barsize;
     public DataTable DsScanqueue;

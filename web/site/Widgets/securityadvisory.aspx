@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Widgets_securityadvisory.cs" Inherits="Widgets_securityadvisory" %>

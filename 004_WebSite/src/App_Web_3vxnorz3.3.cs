@@ -222,7 +222,7 @@ namespace ASP {
             this.@form1 = @__ctrl;
             @__ctrl.ID = "form1";
             @__ctrl.Target = "frmwidget";
-            @__ctrl.Action = "post";
+            @__ctrl.Method = "post";
             System.Web.UI.WebControls.Label @__ctrl1;
             @__ctrl1 = this.@__BuildControl__control2();
             System.Web.UI.IParserAccessor @__parser;

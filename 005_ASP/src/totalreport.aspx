@@ -1,1 +1,1 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="totalreport.aspx.cs" Inherits="Totalreport" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="totalreport.aspx.cs" Inherits="Totalreport" %>

@@ -55,7 +55,8 @@ CREATE TABLE tblADusers (
     Fax nvarchar(100) NULL,
     Mobile nvarchar(100) NULL,
     Email nvarchar(300) NULL,
-    OU nvarchar(500) NULL
+    OU nvarchar(500) NULL,
+    Disabled bit NOT NULL DEFAULT (0)
 )
 GO
 CREATE TABLE tblAssetRelations (
@@ -349,4 +350,29 @@ CREATE TABLE htbltickettypes (
     tickettypeid int IDENTITY(1,1) PRIMARY KEY,
     typename nvarchar(150) NOT NULL
 )
+GO
+-- Asset pages (issue 8): asset states and custom asset types (assets.aspx); the details of an asset (det.aspx?subdet=)
+CREATE TABLE tsysAssetStates (
+    State int NOT NULL PRIMARY KEY,
+    Statename nvarchar(150) NOT NULL
+)
+GO
+INSERT INTO tsysAssetStates (State, Statename) VALUES (1, 'Active'), (2, 'Non-active')
+GO
+CREATE TABLE tsysCustomAssetTypes (
+    AssetType int NOT NULL PRIMARY KEY,
+    AssetTypename nvarchar(150) NOT NULL
+)
+GO
+CREATE PROCEDURE Web50hwgeneral @assetid int AS
+SELECT tblAssets.AssetName AS Name, tblAssets.Domain, tsysAssetTypes.AssetTypename AS Type, tblAssets.IPAddress AS [IP address], tblAssets.Mac AS MAC,
+    tblAssets.FQDN, tblAssetCustom.Manufacturer, tblAssetCustom.Model, tblAssetCustom.Serialnumber AS [Serial number], tblAssets.Description, tblAssets.Lastseen AS [Last seen]
+FROM tblAssets LEFT JOIN tsysAssetTypes ON tsysAssetTypes.AssetType = tblAssets.Assettype LEFT JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID
+WHERE tblAssets.AssetID = @assetid
+GO
+CREATE PROCEDURE Web50hwusers @assetid int AS
+SELECT tblAssetUserRelations.Userdomain AS Domain, tblAssetUserRelations.Username, tblADusers.Displayname, tblADusers.Email, tblADusers.Disabled
+FROM tblAssetUserRelations LEFT JOIN tblADusers ON tblADusers.Userdomain = tblAssetUserRelations.Userdomain AND tblADusers.Username = tblAssetUserRelations.Username
+WHERE tblAssetUserRelations.AssetID = @assetid
+ORDER BY tblAssetUserRelations.Username
 GO

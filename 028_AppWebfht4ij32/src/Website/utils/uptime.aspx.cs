@@ -7,7 +7,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using GARTATRO;
-using LS.Enums;
+using GARTATRO.Enums;
 
 public partial class uptime : NoViewStatePage
 {
@@ -19,8 +19,8 @@ public partial class uptime : NoViewStatePage
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        User.Current().CheckUserWebsiteAccess();
-        User.Current().CheckRoleRedirect(Permission.nodes);
+        GARTATRO.User.Current().CheckUserWebsiteAccess();
+        GARTATRO.User.Current().CheckRoleRedirect(Permission.nodes);
 
         DsAsset = DB.ExecuteDataset("SELECT Lastseen FROM tblAssets WHERE AssetID = @p1", true,
             DB.NewDBParameter("@p1", Request["AssetID"]));

@@ -3,7 +3,7 @@ using System.Web;
 using System.Web.Script.Serialization;
 using System.Data;
 using GARTATRO;
-using LS.Enums;
+using GARTATRO.Enums;
 
 public partial class Assets : GARTATRO.NoViewStatePage
 {

@@ -379,6 +379,7 @@ FROM tblAssets LEFT JOIN tblADusers ON tblADusers.Username = tblAssets.Username 
     LEFT JOIN tsysAssetTypes ON tsysAssetTypes.AssetType = tblAssets.Assettype
 WHERE tblAssets.Username <> ''
 ORDER BY tblAssets.Lastseen DESC
+GO
 -- Asset pages (issue 8): asset states and custom asset types (assets.aspx); the details of an asset (det.aspx?subdet=)
 CREATE TABLE tsysAssetStates (
     State int NOT NULL PRIMARY KEY,

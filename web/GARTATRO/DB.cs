@@ -193,7 +193,7 @@ namespace GARTATRO
             return read();
         }
 
-        /// <summary>The stored procedures of App_Data/schema.sql: CREATE PROCEDURE name [params] AS body, up to GO.</summary>
+        /// <summary>The stored procedures of App_Data/schema.sql: [-- comment lines] CREATE PROCEDURE name [params] AS body, up to GO.</summary>
         public static Dictionary<string, string> GetProcedures()
         {
             lock (procedures_lock)
@@ -203,7 +203,7 @@ namespace GARTATRO
                     procedures = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
                     foreach (var batch in SchemaBatches())
                     {
-                        var match = Regex.Match(batch, @"^\s*CREATE\s+PROCEDURE\s+(?:dbo\.)?\[?(\w+)\]?.*?\bAS\b\s*(.*)$", RegexOptions.Singleline | RegexOptions.IgnoreCase);
+                        var match = Regex.Match(batch, @"^(?:\s*--[^\n]*\n)*\s*CREATE\s+PROCEDURE\s+(?:dbo\.)?\[?(\w+)\]?.*?\bAS\b\s*(.*)$", RegexOptions.Singleline | RegexOptions.IgnoreCase);
                         if (match.Success) procedures[match.Groups[1].Value] = match.Groups[2].Value;
                     }
                 }
@@ -232,7 +232,7 @@ namespace GARTATRO
             new SqlCeEngine(ConnectionString).CreateDatabase();
             foreach (var batch in SchemaBatches())
             {
-                if (batch.Trim().Length == 0 || Regex.IsMatch(batch, @"^\s*CREATE\s+PROCEDURE", RegexOptions.IgnoreCase)) continue;
+                if (batch.Trim().Length == 0 || Regex.IsMatch(batch, @"^(?:\s*--[^\n]*\n)*\s*CREATE\s+PROCEDURE", RegexOptions.IgnoreCase)) continue;
                 ExecuteNonQuery(batch);
             }
         }

@@ -21,6 +21,8 @@ namespace GARTATRO
     {
         private static Dictionary<string, string> procedures;
         private static readonly object procedures_lock = new object();
+        /// <summary>The start of a batch that creates a stored procedure, after any comment lines.</summary>
+        private const string ProcedureStart = @"^(?:\s*--[^\n]*\n)*\s*CREATE\s+PROCEDURE";
 
         public static bool IsSqlServer
         {
@@ -203,7 +205,7 @@ namespace GARTATRO
                     procedures = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
                     foreach (var batch in SchemaBatches())
                     {
-                        var match = Regex.Match(batch, @"^(?:\s*--[^\n]*\n)*\s*CREATE\s+PROCEDURE\s+(?:dbo\.)?\[?(\w+)\]?.*?\bAS\b\s*(.*)$", RegexOptions.Singleline | RegexOptions.IgnoreCase);
+                        var match = Regex.Match(batch, ProcedureStart + @"\s+(?:dbo\.)?\[?(\w+)\]?.*?\bAS\b\s*(.*)$", RegexOptions.Singleline | RegexOptions.IgnoreCase);
                         if (match.Success) procedures[match.Groups[1].Value] = match.Groups[2].Value;
                     }
                 }
@@ -232,7 +234,7 @@ namespace GARTATRO
             new SqlCeEngine(ConnectionString).CreateDatabase();
             foreach (var batch in SchemaBatches())
             {
-                if (batch.Trim().Length == 0 || Regex.IsMatch(batch, @"^(?:\s*--[^\n]*\n)*\s*CREATE\s+PROCEDURE", RegexOptions.IgnoreCase)) continue;
+                if (batch.Trim().Length == 0 || Regex.IsMatch(batch, ProcedureStart, RegexOptions.IgnoreCase)) continue;
                 ExecuteNonQuery(batch);
             }
         }

@@ -243,6 +243,7 @@ CREATE TABLE htblticket (
     date datetime NULL,
     subject nvarchar(500) NULL,
     tickettypeid int NULL,
+    priority int NULL, sourceid int NULL, initialdue datetime NULL, resolutiondue datetime NULL, followup datetime NULL,
     ticketstateid int NULL
 )
 GO
@@ -342,6 +343,7 @@ CREATE TABLE tsysChassisTypes (
 GO
 CREATE TABLE htblticketstates (
     ticketstateid int IDENTITY(1,1) PRIMARY KEY,
+    closed bit NOT NULL DEFAULT (0),
     statename nvarchar(150) NOT NULL
 )
 GO
@@ -349,4 +351,46 @@ CREATE TABLE htbltickettypes (
     tickettypeid int IDENTITY(1,1) PRIMARY KEY,
     typename nvarchar(150) NOT NULL
 )
+GO
+-- Dashboard widgets 2 (issue 11): ticket priorities and sources, news, event reminders; RALVORIX\agent is a helpdesk agent
+CREATE TABLE htblpriorities (
+    priority int NOT NULL PRIMARY KEY,
+    name nvarchar(150) NOT NULL
+)
+GO
+CREATE TABLE htblsource (
+    sourceid int NOT NULL PRIMARY KEY,
+    name nvarchar(150) NOT NULL
+)
+GO
+CREATE TABLE htblnews (
+    newsid int IDENTITY(1,1) PRIMARY KEY,
+    type int NOT NULL DEFAULT (1),
+    enabled bit NOT NULL DEFAULT (1),
+    message nvarchar(max) NULL
+)
+GO
+CREATE TABLE htblnewsLang (
+    newsid int NOT NULL,
+    language nvarchar(10) NOT NULL,
+    message nvarchar(max) NULL
+)
+GO
+CREATE TABLE htbleventreminders (
+    reminderid int IDENTITY(1,1) PRIMARY KEY,
+    userid int NOT NULL,
+    description nvarchar(500) NULL,
+    due datetime NOT NULL
+)
+GO
+INSERT INTO htblusers (name, username, userdomain) VALUES ('Agent', 'agent', 'RALVORIX')
+GO
+INSERT INTO htblagents (userid, active) SELECT userid, 1 FROM htblusers WHERE userdomain = 'RALVORIX' AND username = 'agent'
+GO
+INSERT INTO htblteams (name) VALUES ('Helpdesk')
+GO
+INSERT INTO htblagentteam (agentid, teamid) SELECT htblagents.agentid, htblteams.teamid FROM htblagents INNER JOIN htblusers ON htblusers.userid = htblagents.userid
+    CROSS JOIN htblteams WHERE htblusers.userdomain = 'RALVORIX' AND htblusers.username = 'agent' AND htblteams.name = 'Helpdesk'
+GO
+INSERT INTO tsysWebUserRights (Userdomain, Username, Permission) VALUES ('RALVORIX', 'agent', 'WEBSITE_LOGON')
 GO

@@ -23,6 +23,14 @@ namespace GARTATRO
         public string DateFormatTime { get; private set; }
         public string Lang { get; private set; }
 
+        private GARTATRO.WS.Exclude.JsHelpdeskCache cache;
+
+        /// <summary>The user's helpdesk cache, read when first asked for.</summary>
+        public GARTATRO.WS.Exclude.JsHelpdeskCache Cache
+        {
+            get { return cache ?? (cache = new GARTATRO.WS.Exclude.JsHelpdeskCache(UserID)); }
+        }
+
         private User(string userDomain, string userName)
         {
             UserDomain = userDomain;

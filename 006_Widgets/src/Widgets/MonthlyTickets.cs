@@ -22,13 +22,13 @@ public class Widgets_MonthlyTickets : GARTATRO.BaseControl
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        User.Current().CheckAgentRedirect();
+        GARTATRO.User.Current().CheckAgentRedirect();
 
         save.Text = Tr.Do("Save Settings");
         monthwidgettype.Items.Add(new ListItem(Tr.Do("Ticket Priority"), "2"));
         monthwidgettype.Items.Add(new ListItem(Tr.Do("Ticket Type"), "3"));
         monthwidgettype.Items.Add(new ListItem(Tr.Do("Ticket Source"), "4"));
 
-        Widgets.MonthlyTickets.Load(sender, e, ref WidgetForm, ref data, ref minyear, ref year, ref title, ref monthwidgettype, ref monthwidgetyear, ref elementtype);
+        GARTATRO.Widgets.MonthlyTickets.Load(sender, e, ref WidgetForm, ref data, ref minyear, ref year, ref title, ref monthwidgettype, ref monthwidgetyear, ref elementtype);
     }
 }

@@ -6,13 +6,13 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 
-public class Widgets_RSS_search : GARTATRO.NoViewStatePage
+public partial class Widgets_RSS_search : GARTATRO.NoViewStatePage
 {
     protected HtmlForm frmrsssearch;
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.Asset_management);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.Asset_management);
 
         if (IsPostBack)
         {

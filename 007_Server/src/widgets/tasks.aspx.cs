@@ -8,7 +8,7 @@ using GARTATRO;
 using GARTATRO.WS;
 using GARTATRO.WS.Exclude;
 
-public class Widgets_Tasks : GARTATRO.BaseControl {
+public partial class Widgets_Tasks : GARTATRO.BaseControl {
 	protected System.Web.Profile.DefaultProfile Profile {
         get { return (System.Web.Profile.DefaultProfile)Context.Profile; }
     }
@@ -18,10 +18,10 @@ public class Widgets_Tasks : GARTATRO.BaseControl {
     public JsHelpdeskCache hdcache;
     
 	protected void Page_Load(object sender, EventArgs e) {
-		User.Current().CheckAgentRedirect();
+		GARTATRO.User.Current().CheckAgentRedirect();
 		
-		if (User.Current().IsInRole(Enums.Permission.EditOwnHelpdeskEvents)) {
-			hdcache = User.Current().Cache;
+		if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditOwnHelpdeskEvents)) {
+			hdcache = GARTATRO.User.Current().Cache.Clone();
             lock (hdcache.EventReminder_lock) {
                 for (int i = 0; i < hdcache.EventReminders.Count; i++) {
                     hdcache.EventReminders[i].DueString = HelpdeskActions.TranslateEventInfo(hdcache.EventReminders[i].DueString);

@@ -8,10 +8,13 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
 using GARTATRO;
-using RalvorixDB;
 
 public partial class Widgets_StateSummary: BaseControl
 {
+    protected Button save;
+    protected HtmlForm WidgetForm;
+    protected DropDownList report;
+    protected HiddenField excludestates;
     public DataTable result;
     public string title;
     public DataTable states;
@@ -20,7 +23,7 @@ public partial class Widgets_StateSummary: BaseControl
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        User.Current().CheckAgentRedirect();
+        GARTATRO.User.Current().CheckAgentRedirect();
         save.Text = Tr.Do("Save Settings");        
         
         GARTATRO.Widgets.StateSummary.Load(sender, e, ref WidgetForm,

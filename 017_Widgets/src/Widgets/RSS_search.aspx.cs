@@ -10,22 +10,6 @@ using GARTATRO.WS.Exclude;
 
 
 
-public class Widgets_RSS_search : NoViewStatePage
+public partial class Widgets_RSS_search : NoViewStatePage
 {
-    protected HtmlForm frmrsssearch;
-
-    protected void Page_Load(object sender, EventArgs e)
-    {
-        GARTATRO.User.Current().CheckRoleRedirect(Enums.Permission.PartialAdmin);
-        if (IsPostBack)
-        {
-            JsReturnObject f = new JsReturnObject();
-            if (Request["selectedrss"] == "")
-            {
-                f.Error = true;
-            }
-            f.AddedRows.Add(new string[] { Request["selectedrss"].ToString() });
-            Response.Write(f.GetJson());
-        }
-    }
 }

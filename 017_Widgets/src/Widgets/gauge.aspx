@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="gauge.aspx.cs" Inherits="Widgets_Tasks" EnableViewState="false" EnableEventValidation="false" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="gauge.aspx.cs" Inherits="Widgets_Tasks" EnableViewState="false" EnableEventValidation="false" %>
 <%
     Response.CacheControl = "no-cache";
     Response.AddHeader("Pragma", "no-cache");
@@ -144,7 +144,7 @@
     }
 
     $(function () {
-        $('#<%= TabControlID %>', window.top.document).text('<%= GARTATRO.Tr.Do("Ticket info meter", GARTATRO.Tr.TranslationEncoding.JavaScript)%>');
+        $('#WTitle<%= TabControlID %>', window.top.document).text('<%= GARTATRO.Tr.Do("Ticket info meter", GARTATRO.Tr.TranslationEncoding.JavaScript)%>');
         rotate($(".coaClass"), '<%=angle%>');
         rotate($(".coaChartTwoClass"), '<%=angleChartTwo%>');
         $('#<%= TabControlID %>showGauges #widgetId').val("widget<%= TabControlID %>");
@@ -166,7 +166,7 @@
                     rotate($("#coaChartTwo"), '<%=angleChartTwo%>');
                 }
             } else {
-                $("<span class='noGauge'><%= LS.Tr.Do("No gauges to display", LS.Tr.TranslationEncoding.JavaScript)%></span>").appendTo($('#widget<%= TabControlID %>'));
+                $("<span class='noGauge'><%= GARTATRO.Tr.Do("No gauges to display", GARTATRO.Tr.TranslationEncoding.JavaScript)%></span>").appendTo($('#widget<%= TabControlID %>'));
             }
         }
 
@@ -241,22 +241,22 @@
         <div class="chart" id="unassigned_tickets">
             <span id="firstNumberChartOne">0</span>
 
-            <img id="com" src="<%=LS.General.PathPrefix()%>css/images/gaugeMeter.png" alt="gauge" />
-            <img id="coa" class="coaClass" src="<%=LS.General.PathPrefix()%>css/images/gaugeArrow.png" alt="arrow" />
+            <img id="com" src="<%=GARTATRO.General.PathPrefix()%>css/images/gaugeMeter.png" alt="gauge" />
+            <img id="coa" class="coaClass" src="<%=GARTATRO.General.PathPrefix()%>css/images/gaugeArrow.png" alt="arrow" />
 
             <span id="finalNumberChartOne"><%: (unassigned + assigned) %></span>
             
             <div>
-                <span class="info1"><%=GARTATRO.Tr.Do("Assigned")%>: <%: unassigned %></span>
-                <span class="info2"><%=GARTATRO.Tr.Do("Open")%>: <%: assigned %></span>
+                <span class="info1"><%=GARTATRO.Tr.Do("Assigned")%>: <%: assigned %></span>
+                <span class="info2"><%=GARTATRO.Tr.Do("Open")%>: <%: unassigned %></span>
             </div>
         </div>
 
         <div class="chart" id="sla_violated">
             <span id="firstNumberChartTwo">0</span>
 
-            <img id="comChartTwo" src="<%=LS.General.PathPrefix()%>css/images/gaugeMeter.png" alt="gauge" />
-            <img id="coaChartTwo" class="coaChartTwoClass" src="<%=LS.General.PathPrefix()%>css/images/gaugeArrow.png" alt="arrow" />
+            <img id="comChartTwo" src="<%=GARTATRO.General.PathPrefix()%>css/images/gaugeMeter.png" alt="gauge" />
+            <img id="coaChartTwo" class="coaChartTwoClass" src="<%=GARTATRO.General.PathPrefix()%>css/images/gaugeArrow.png" alt="arrow" />
 
             <span id="finalNumberChartTwo"><%: (intime + overtime) %></span>
 

@@ -22,7 +22,7 @@ namespace ASP
         {
             General.CheckWebsiteAccess();
 
-            if (!User.Current().IsInRole(GARTATRO.Enums.Permission.Asset_management) && !User.Current().IsAgent())
+            if (!GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.Asset_management) && !GARTATRO.User.Current().IsAgent())
             {
                 Response.Redirect(General.PathPrefix() + "noaccess.aspx?failed=1&permissions=" + WebUser.GetPermissionDescription(GARTATRO.Enums.Permission.Asset_management) + "%20or%20Agent%20Permissions");
             }

@@ -8,8 +8,8 @@ public partial class Widgets_Unresolved : BaseControl
     public string title;
     protected void Page_Load(object sender, EventArgs e)
     {
-        User.Current().CheckAgentRedirect();
-        Widgets.Unresolved.Load(sender, e, ref WidgetForm, ref initial, ref resolved, ref title, ref tickets, ref slawidgetheight);
+        GARTATRO.User.Current().CheckAgentRedirect();
+        GARTATRO.Widgets.Unresolved.Load(sender, e, ref WidgetForm, ref initial, ref resolved, ref title, ref tickets, ref slawidgetheight);
         save.Text = Tr.Do("Save Settings");
         TimeSpan ts;
         int m;

@@ -48,7 +48,7 @@ public class Wizard : GARTATRO.NoViewStatePage, System.Web.SessionState.IRequire
         }
     }
 
-    protected void Page_init(object sender, System.EventArgs e) {
+    protected void Page_Init(object sender, System.EventArgs e) {
         GARTATRO.User.Create();
         GARTATRO.General.CheckWebsiteAccess();
     }

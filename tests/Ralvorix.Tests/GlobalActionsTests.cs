@@ -112,11 +112,11 @@ namespace Ralvorix.Tests
     /// Runs a job of the website in an application domain that ASP.NET hosts on a copy of the site's
     /// Web.config and bin/ (so the running site is not restarted), with the site's App_Data.
     /// </summary>
-    public class InSite : MarshalByRefObject
+    public partial class InSite : MarshalByRefObject
     {
         public static InSite Start(string webRoot)
         {
-            string root = Path.Combine(Path.GetTempPath(), "ralvorix-insite");
+            string root = Path.Combine(Path.GetDirectoryName(webRoot), "insite");
             Directory.CreateDirectory(Path.Combine(root, "bin"));
             File.Copy(Path.Combine(webRoot, "Web.config"), Path.Combine(root, "Web.config"), true);
             foreach (var dll in Directory.GetFiles(Path.Combine(webRoot, "bin"), "*.dll")) File.Copy(dll, Path.Combine(root, "bin", Path.GetFileName(dll)), true);

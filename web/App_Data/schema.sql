@@ -114,6 +114,7 @@ GO
 CREATE TABLE tsysCredentials (
     CredID int IDENTITY(1,1) PRIMARY KEY,
     Credname nvarchar(150) NULL,
+    Username nvarchar(150) NULL, IsGlobal bit NOT NULL DEFAULT (0), Hasherror bit NOT NULL DEFAULT (0),
     Credtype int NOT NULL
 )
 GO
@@ -127,6 +128,7 @@ CREATE TABLE tsysIPScanRanges (
     IprangeID int IDENTITY(1,1) PRIMARY KEY,
     Ipstart nvarchar(50) NULL,
     Ipend nvarchar(50) NULL,
+    PingTimeout int NOT NULL DEFAULT (4), DontPing bit NOT NULL DEFAULT (0), IPIgnoreWindows bit NOT NULL DEFAULT (0), NoSSH bit NOT NULL DEFAULT (0), SavePingedIP bit NOT NULL DEFAULT (0), IPIgnoreKnownWindows bit NOT NULL DEFAULT (0), SSHPort int NOT NULL DEFAULT (22), SIPPort int NOT NULL DEFAULT (5060),
     Servername nvarchar(150) NULL
 )
 GO
@@ -348,5 +350,52 @@ GO
 CREATE TABLE htbltickettypes (
     tickettypeid int IDENTITY(1,1) PRIMARY KEY,
     typename nvarchar(150) NOT NULL
+)
+GO
+-- Scanning targets (issue 12): asset groups and Active Directory domains to scan, and the targets' scan schedules
+CREATE TABLE tsysAssetGroupScans (
+    AssetGroupScanID int IDENTITY(1,1) PRIMARY KEY,
+    AssetGroup nvarchar(150) NOT NULL,
+    DNS bit NOT NULL DEFAULT (0)
+)
+GO
+CREATE TABLE tsysActiveScanDomains (
+    ActiveScanID int IDENTITY(1,1) PRIMARY KEY,
+    Domainname nvarchar(150) NOT NULL,
+    Servername nvarchar(150) NULL
+)
+GO
+CREATE TABLE tsysActiveScanOUs (
+    ActiveScanID int NOT NULL,
+    OU nvarchar(500) NOT NULL
+)
+GO
+CREATE TABLE tsysActiveScanSites (
+    ActiveScanID int NOT NULL,
+    Sitename nvarchar(150) NOT NULL
+)
+GO
+CREATE TABLE tsysScanSchedules (
+    Scantype nvarchar(50) NOT NULL,
+    TargetID int NOT NULL,
+    Day1 bit NOT NULL DEFAULT (0),
+    Day1time datetime NULL,
+    Day2 bit NOT NULL DEFAULT (0),
+    Day2time datetime NULL,
+    Day3 bit NOT NULL DEFAULT (0),
+    Day3time datetime NULL,
+    Day4 bit NOT NULL DEFAULT (0),
+    Day4time datetime NULL,
+    Day5 bit NOT NULL DEFAULT (0),
+    Day5time datetime NULL,
+    Day6 bit NOT NULL DEFAULT (0),
+    Day6time datetime NULL,
+    Day7 bit NOT NULL DEFAULT (0),
+    Day7time datetime NULL,
+    Recurring bit NOT NULL DEFAULT (0),
+    Minutes bit NOT NULL DEFAULT (0),
+    Waittime int NOT NULL DEFAULT (0),
+    EveryX nvarchar(1) NOT NULL DEFAULT ('H'),
+    EveryXvalue int NOT NULL DEFAULT (0)
 )
 GO

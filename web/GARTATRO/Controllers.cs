@@ -12,6 +12,7 @@ namespace GARTATRO.Controllers
     {
         private static readonly object errorLog_lock = new object();
         private static readonly object hdShortcuts_lock = new object();
+        private static readonly object credentialMappings_lock = new object();
 
         public static object GetFromCache(CacheItem item)
         {
@@ -46,6 +47,17 @@ namespace GARTATRO.Controllers
                     return hdShortcuts_lock;
                 case CacheItem.WebVersion:
                     return General.GetWebversion(true);
+                case CacheItem.CredentialMappings:
+                    lock (credentialMappings_lock)
+                    {
+                        var mappings = HttpRuntime.Cache["CredentialMappings"];
+                        if (mappings == null)
+                        {
+                            mappings = CredentialMappingsController.GetCachedCredentialMappingsFromDB();
+                            HttpRuntime.Cache.Insert("CredentialMappings", mappings);
+                        }
+                        return mappings;
+                    }
                 case CacheItem.IISVersion:
                     return context.Request.ServerVariables["SERVER_SOFTWARE"] ?? "";
                 default:

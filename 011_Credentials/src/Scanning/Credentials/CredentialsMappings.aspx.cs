@@ -1,5 +1,4 @@
 using GARTATRO;
-using LS.Data;
 using GARTATRO.Models;
 using System;
 using System.Collections.Generic;

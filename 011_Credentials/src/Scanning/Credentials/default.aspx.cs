@@ -1,5 +1,4 @@
 using GARTATRO;
-using LS.Data;
 using GARTATRO.Models;
 using System;
 using System.Data.SqlClient;
@@ -9,8 +8,4 @@ using System.Web.UI.WebControls;
 
 public partial class scanning_Credentials_Default : NoViewStatePage
 {
-    protected void Page_Load(object sender, EventArgs e)
-    {
-        GARTATRO.CF.Credentials.Load();
-    }
 }

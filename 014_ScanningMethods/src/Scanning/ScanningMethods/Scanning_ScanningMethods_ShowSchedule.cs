@@ -9,14 +9,14 @@ using System.Web.UI.HtmlControls;
 using System.Collections;
 using System.Data.SqlClient;
 
-public partial class Scanning_ScanningMethods_IpRangeSchedule : System.Web.UI.Page
+public partial class Scanning_ScanningMethods_IpRangeSchedule : System.Web.SessionState.IRequiresSessionState
 {
     public Hashtable SchedInformation;
-    protected HtmlForm frmEditIpRangeSchedule;
 
     protected override void FrameworkInitialize()
     {
         base.FrameworkInitialize();
+        if (GetType() != typeof(Scanning_ScanningMethods_IpRangeSchedule)) return; // ShowOptions.aspx: its markup builds the page
         ResponseEncoding = "utf-8";
         EnableViewState = false;
         EnableEventValidation = false;

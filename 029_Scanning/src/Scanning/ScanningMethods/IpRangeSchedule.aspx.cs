@@ -6,14 +6,13 @@ using System.Web.UI;
 using System.Data;
 using GARTATRO;
 
-public class Scanning_ScanningMethods_IpRangeSchedule : GARTATRO.NoViewStatePage
+public partial class Scanning_ScanningMethods_IpRangeSchedule : GARTATRO.NoViewStatePage
 {
-	protected System.Web.UI.HtmlControls.HtmlForm frmEditIpRangeSchedule;
-
 	protected void Page_Load(object sender, EventArgs e)
 	{
         GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.ScanningScanning);
         GARTATRO.CF.ScanningServerActions.LoadOptions(sender, e, ref OptionInformations, ref SiteInformation);
+        GARTATRO.CF.ScanningServerActions.LoadSchedule(sender, e, ref SchedInformation);
 	}
 
     protected DefaultProfile Profile

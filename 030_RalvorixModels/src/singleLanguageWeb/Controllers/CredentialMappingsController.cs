@@ -99,7 +99,9 @@ namespace GARTATRO.Controllers
                                 WHERE DomainName = @id";
                     break;
                 default:
-                    break;
+                    var all = GetCredentialMappingTable();
+                    foreach (var row in all.Select().Where(r => r["itemID"].ToString() != id)) all.Rows.Remove(row);
+                    return all;
             }
 
             var sqlCode = @"SELECT * FROM (SELECT icon, type, mapping, CredID, Credname, itemID, Credtype, Priority, firstorder
@@ -133,8 +135,8 @@ namespace GARTATRO.Controllers
                 {
                     credentials.Add(new Credential(
                         credID: (int)dt.Rows[i]["CredID"],
-                        credname: dt.Rows[i]["Credname"].ToString(),
-                        credType: (CredentialType)dt.Rows[i]["CredType"]));
+                        name: dt.Rows[i]["Credname"].ToString(),
+                        type: (CredentialType)dt.Rows[i]["CredType"]));
                 }
                 if (i + 1 >= dt.Rows.Count || dt.Rows[i]["mapping"].ToString() != dt.Rows[i + 1]["mapping"].ToString() || dt.Rows[i]["type"].ToString() != dt.Rows[i + 1]["type"].ToString())
                 {
@@ -196,8 +198,8 @@ namespace GARTATRO.Controllers
                                             x.Value.Type == type) &&
                                             (string.IsNullOrEmpty(mapping) ||
                                             x.Value.Mapping.Contains(mapping) ||
-                                            string.Join("; ", x.Value.Credentials.Select(y => y.Credname).ToArray()).Contains(mapping) ||
-                                            string.Join("; ", x.Value.Credentials.Select(y => y.CredType.ToString("g")).ToArray()).Contains(mapping)))
+                                            string.Join("; ", x.Value.Credentials.Select(y => y.Name).ToArray()).Contains(mapping) ||
+                                            string.Join("; ", x.Value.Credentials.Select(y => y.Type.ToString("g")).ToArray()).Contains(mapping)))
                                             .ToDictionary(x => x.Key, x => x.Value);
             }
 
@@ -208,8 +210,8 @@ namespace GARTATRO.Controllers
                 var resultDict = dict.OrderBy(x =>
                     sort == 1 ? x.Value.Type.ToString("g") :       // type
                     sort == 2 ? x.Value.Mapping :                  // mapping
-                    sort == 3 ? string.Join("; ", x.Value.Credentials.Select(y => y.Credname).ToArray()) : // credname
-                    sort == 4 ? string.Join("; ", x.Value.Credentials.Select(y => y.CredType.ToString("g")).ToArray()) : // credtype
+                    sort == 3 ? string.Join("; ", x.Value.Credentials.Select(y => y.Name).ToArray()) : // credname
+                    sort == 4 ? string.Join("; ", x.Value.Credentials.Select(y => y.Type.ToString("g")).ToArray()) : // credtype
                     x.Value.Mapping
                     ).Skip(start).Take(amount).ToDictionary(x => x.Key, x => x.Value);
 
@@ -224,8 +226,8 @@ namespace GARTATRO.Controllers
                 var resultDict = dict.OrderByDescending(x =>
                     sort == 1 ? x.Value.Type.ToString("g") :       // type
                     sort == 2 ? x.Value.Mapping :                  // mapping
-                    sort == 3 ? string.Join("; ", x.Value.Credentials.Select(y => y.Credname).ToArray()) : // credname
-                    sort == 4 ? string.Join("; ", x.Value.Credentials.Select(y => y.CredType.ToString("g")).ToArray()) : // credtype
+                    sort == 3 ? string.Join("; ", x.Value.Credentials.Select(y => y.Name).ToArray()) : // credname
+                    sort == 4 ? string.Join("; ", x.Value.Credentials.Select(y => y.Type.ToString("g")).ToArray()) : // credtype
                     x.Value.Mapping
                     ).Skip(start).Take(amount).ToDictionary(x => x.Key, x => x.Value);
 
@@ -276,8 +278,8 @@ namespace GARTATRO.Controllers
                     {
                         credentials.Add(new Credential(
                             credID: (int)dt.Rows[i]["CredID"],
-                            credname: dt.Rows[i]["Credname"].ToString(),
-                            credType: (CredentialType)dt.Rows[i]["CredType"]));
+                            name: dt.Rows[i]["Credname"].ToString(),
+                            type: (CredentialType)dt.Rows[i]["CredType"]));
                     }
                     if (i == dt.Rows.Count - 1)
                     {

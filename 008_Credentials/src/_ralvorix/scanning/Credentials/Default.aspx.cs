@@ -1,9 +1,7 @@
 using System;
 using System.Web;
 using System.Web.UI;
-using LS.Web.Scanning;
-using LS.Db;
-using LS.CF;
+using static GARTATRO.CF;
 
 
 public partial class scanning_Credentials_Default : GARTATRO.NoViewStatePage

@@ -1,7 +1,6 @@
 using Ralvorix;
-using Ralvorix.Languages;
 using System.Web.UI.HtmlControls;
 
-public partial class Scanning_ScanningMethods_IpRangeSchedule : PageBase
+public partial class Scanning_ScanningMethods_IpRangeSchedule
 {
 }

@@ -32,7 +32,7 @@
 	
             <asp:Button ID="Save" runat="server" Text="Save" OnClick="SaveQuery" />
             <asp:Button ID="Execute" runat="server" Text="Execute" OnClick="ExecuteQuery" />
-            <asp:Button ID="SaveAs" runat="server" Text="Execute" OnClick="SaveQueryAs" />
+            <asp:Button ID="SaveAs" runat="server" Text="Save As" OnClick="SaveQueryAs" />
                 
 
                

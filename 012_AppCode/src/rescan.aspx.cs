@@ -25,10 +25,4 @@ public partial class Rescan : GARTATRO.NoViewStatePage, IReadOnlySessionState, I
             return (ASP.global_asax)this.Context.ApplicationInstance;
         }
     }
-    protected void Page_Load(object sender, EventArgs e)
-    {
-        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.WEBSITE_LOGON);
-
-        GARTATRO.WS.Rescan.Load(sender, e);
-    }
 }

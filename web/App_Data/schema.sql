@@ -350,3 +350,48 @@ CREATE TABLE htbltickettypes (
     typename nvarchar(150) NOT NULL
 )
 GO
+-- Reports (issue 9): the reports that the report pages list and run. A standard report has no ReportQuery: it
+-- runs the named query of its name below and cannot be changed; the report editor saves the others with their SQL.
+CREATE TABLE tsysReports (
+    ReportName nvarchar(150) NOT NULL PRIMARY KEY,
+    ReportTitle nvarchar(300) NOT NULL,
+    ReportQuery nvarchar(max) NULL,
+    LastSaved datetime NULL,
+    LastSavedBy nvarchar(300) NULL
+)
+GO
+INSERT INTO tsysReports (ReportName, ReportTitle) VALUES ('Web50getdevicebytype', 'Assets of a type'),
+    ('Web50GetChassis', 'Assets with a chassis type'), ('web50getbymanufacturer', 'Assets of a manufacturer'),
+    ('web50scannedlicensekeys', 'Scanned license keys')
+GO
+CREATE TABLE tblSerialnumber (
+    SerialID int IDENTITY(1,1) PRIMARY KEY,
+    AssetID int NOT NULL,
+    Product nvarchar(300) NULL,
+    ProductKey nvarchar(150) NULL
+)
+GO
+CREATE PROCEDURE Web50getdevicebytype @devicetype int AS
+SELECT tblAssets.AssetID, tblAssets.AssetName, tsysAssetTypes.AssetTypename, tblAssets.IPAddress, tblAssets.Lastseen
+FROM tblAssets LEFT JOIN tsysAssetTypes ON tsysAssetTypes.AssetType = tblAssets.Assettype
+WHERE tblAssets.Assettype = @devicetype
+ORDER BY tblAssets.AssetName
+GO
+CREATE PROCEDURE Web50GetChassis @chassis int AS
+SELECT tblAssets.AssetID, tblAssets.AssetName, ISNULL(tsysChassisTypes.Chassis, 'Not scanned') AS Chassis, tblAssetCustom.Manufacturer, tblAssetCustom.Model
+FROM tblAssets LEFT JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID
+LEFT JOIN tsysChassisTypes ON tsysChassisTypes.ChassisType = tblAssetCustom.ChassisType
+WHERE ISNULL(tblAssetCustom.ChassisType, 0) = CAST(@chassis AS int)
+ORDER BY tblAssets.AssetName
+GO
+CREATE PROCEDURE web50getbymanufacturer @manufacturer nvarchar(150) AS
+SELECT tblAssets.AssetID, tblAssets.AssetName, tblAssetCustom.Manufacturer, tblAssetCustom.Model, tblAssets.IPAddress
+FROM tblAssets LEFT JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID
+WHERE ISNULL(tblAssetCustom.Manufacturer, '') = @manufacturer
+ORDER BY tblAssets.AssetName
+GO
+CREATE PROCEDURE web50scannedlicensekeys AS
+SELECT tblAssets.AssetID, tblAssets.AssetName, tblSerialnumber.Product, tblSerialnumber.ProductKey
+FROM tblSerialnumber INNER JOIN tblAssets ON tblAssets.AssetID = tblSerialnumber.AssetID
+ORDER BY tblSerialnumber.Product, tblAssets.AssetName
+GO

@@ -14,7 +14,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 
-public class editreport : Page, IReadOnlySessionState, IRequiresSessionState
+public partial class editreport : Page, IReadOnlySessionState, IRequiresSessionState
 {
     protected HtmlHead Head1;
     protected ASP.querybuilderreport_ascx QueryBuilder1;

@@ -15,6 +15,12 @@ namespace GARTATRO.Controllers
     /// </summary>
     public static class ReportController
     {
+        /// <summary>All reports (ReportName, ReportTitle), by title.</summary>
+        public static DataTable GetReports()
+        {
+            return DB.ExecuteDataset("SELECT ReportName, ReportTitle FROM tsysReports ORDER BY ReportTitle");
+        }
+
         /// <summary>The report's row (ReportName, ReportTitle, ReportQuery, LastSaved, LastSavedBy); null when there is none.</summary>
         public static DataRow GetReport(string name)
         {

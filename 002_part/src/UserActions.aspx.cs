@@ -7,12 +7,14 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Data.SqlClient;
+using System.Text.RegularExpressions;
 
-public partial class UserActions : System.Web.UI.Page
+public partial class UserActions
 {
 
-    protected void Page_Load(object sender, EventArgs e)
+    internal void LoadActions(object sender, EventArgs e)
     {
+        btnOK.Click += btnOK_Click;
         if (!IsPostBack && Request["action"] == "imgupload")
         {
             if (Request["site"] != null)
@@ -23,18 +25,19 @@ public partial class UserActions : System.Web.UI.Page
         else if (!IsPostBack && Request["action"] == "logout")
         {
             this.Session.Abandon();
+            Response.Cookies.Add(new HttpCookie("ASP.NET_SessionId", ""));
         }
     }
 
     protected void btnOK_Click(object sender, EventArgs e)
     {
         // Specify the path on the server to save the uploaded file to.
-        String savePath = Server.MapPath(GARTATRO.General.PathPrefix() + "/images/logo/");
+        String savePath = Server.MapPath(GARTATRO.General.PathPrefix() + "images/logo/");
 
         // Before attempting to perform operations
         // on the file, verify that the FileUpload 
         // control contains a file.
-        if (FileText.PostedFile != null && FileText.PostedFile.ContentLength > 0)
+        if (FileText.PostedFile != null && FileText.PostedFile.ContentLength > 0 && Regex.IsMatch(FileText.FileName, @"\.(jpg|gif|bmp|png)$", RegexOptions.IgnoreCase))
         {
             // Get the name of the file to upload.
             String fileName = FileText.FileName;
@@ -53,18 +56,19 @@ public partial class UserActions : System.Web.UI.Page
             // Otherwise, tell the user that the file was saved successfully.
             {
                 string imgs = Request["site"] == null ? Request["State"].Replace("States/", "") + ";" + Request["userid"].Replace("User:", "") + ";" + ((Request["LoginId"] == null) ? "v5" : Request["LoginId"]) : Request["site"];
-                using (SqlConnection conn = new SqlConnection(GARTATRO.General.GetDatabase()))
+                using (var conn = GARTATRO.DB.NewConnection())
                 {
                     conn.Open();
                     String guery = "if exists (select userid from logoimage where userid = @userid) ";
-                    guery += "update logoimage set file = @file where userid = @userid ";
+                    guery += "update logoimage set [file] = @file where userid = @userid ";
                     guery += "else ";
-                    guery += "insert into logoimage (userid, file) values (@userid, @file)";
+                    guery += "insert into logoimage (userid, [file]) values (@userid, @file)";
 
-                    using (SqlCommand command = new SqlCommand(guery, conn))
+                    using (var command = conn.CreateCommand())
                     {
-                        command.Parameters.AddWithValue("@userid", imgs);
-                        command.Parameters.AddWithValue("@file", fileName);
+                        command.CommandText = guery;
+                        command.Parameters.Add(GARTATRO.DB.NewDBParameter("@userid", imgs));
+                        command.Parameters.Add(GARTATRO.DB.NewDBParameter("@file", fileName));
                         command.ExecuteNonQuery();
                     }
 

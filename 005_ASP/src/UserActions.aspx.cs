@@ -1,4 +1,4 @@
-public class UserActions : GARTATRO.NoViewStatePage, System.Web.SessionState.IReadOnlySessionState, System.Web.SessionState.IRequiresSessionState {
+public partial class UserActions : GARTATRO.NoViewStatePage, System.Web.SessionState.IReadOnlySessionState, System.Web.SessionState.IRequiresSessionState {
     
     protected global::System.Web.UI.HtmlControls.HtmlForm frmDeleteUser;
 

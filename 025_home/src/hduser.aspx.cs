@@ -5,7 +5,7 @@ using System.Web.UI.WebControls;
 using System.Data;
 using GARTATRO;
 
-public partial class hduser : System.Web.UI.Page
+public partial class hduser
 {
     protected void Page_Init(object sender, EventArgs e)
     {
@@ -32,7 +32,7 @@ public partial class hduser : System.Web.UI.Page
                 dr["tickettypeid"] = tdr["tickettypeid"];
                 dr["ticketstateid"] = tdr["ticketstateid"];
             }
-            tickets = dtlogs;
+            ticketlogons = dtlogs;
         }
         else
         {

@@ -350,3 +350,25 @@ CREATE TABLE htbltickettypes (
     typename nvarchar(150) NOT NULL
 )
 GO
+-- Helpdesk and user pages (issue 13): ticket notes, helpdesk email actions and their IMAP login accounts
+CREATE TABLE htblnotes (
+    noteid int IDENTITY(1,1) PRIMARY KEY,
+    ticketid int NOT NULL,
+    note nvarchar(max) NULL
+)
+GO
+CREATE TABLE htblimapaccounts (
+    imapaccountid int IDENTITY(1,1) PRIMARY KEY,
+    username nvarchar(300) NOT NULL
+)
+GO
+CREATE TABLE htblemailactions (
+    emailactionid int IDENTITY(1,1) PRIMARY KEY,
+    title nvarchar(300) NULL,
+    emailaddress nvarchar(300) NULL,
+    assetlistid int NOT NULL DEFAULT (0),
+    assetlist nvarchar(300) NULL,
+    accountnumber int NOT NULL DEFAULT (0),
+    imapaccountid int NOT NULL DEFAULT (0)
+)
+GO

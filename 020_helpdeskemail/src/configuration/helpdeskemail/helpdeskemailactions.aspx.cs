@@ -34,7 +34,7 @@ public partial class configuration_HelpdeskEmail_HelpdeskEmailActions : lsPageBa
         }
         else
         {
-            Server.Transfer("HelpdeskEmailActions.aspx");
+            emailactions = GARTATRO.DB.ExecuteDataset("SELECT * FROM htblemailactions ORDER BY title");
         }
     }
 

@@ -33,6 +33,7 @@ namespace ASP {
         private static global::System.Reflection.MethodInfo @__PageInspector_EndRenderTracingMethod = @__PageInspector_LoadHelper("EndRenderTracing");
     }
 }
+#if FAST_OBJECT_FACTORY
 namespace __ASP {
     
     internal class @FastObjectFactory_app_web_qxz4tvcy {
@@ -61,3 +62,4 @@ namespace __ASP {
         }
     }
 }
+#endif

@@ -2,15 +2,12 @@ using System;
 using System.Web;
 using System.Data;
 using GARTATRO;
-using LS.Enums;
+using GARTATRO.Enums;
 using GARTATRO.WS;
 
 public partial class hduser : GARTATRO.NoViewStatePage
 {
-    public bool editing = false;
-
-    public DataTable hduserdata = new DataTable();
-    public DataTable tickets = new DataTable();
+    public DataTable ticketlogons = new DataTable();
 
     protected void Page_Load(object sender, EventArgs e)
 	{

@@ -16,7 +16,7 @@ namespace Ralvorix.Tests
         private static int AgentID => Convert.ToInt32(Site.Scalar("SELECT htblagents.agentid FROM htblagents INNER JOIN htblusers ON htblusers.userid = htblagents.userid WHERE htblusers.username = 'agent'"));
 
         /// <summary>Posts a widget's settings form as the browser does (a postback: __VIEWSTATE is there).</summary>
-        private static string Post(HttpClient browser, string path, params string[] fields)
+        internal static string Post(HttpClient browser, string path, params string[] fields)
         {
             var form = new List<KeyValuePair<string, string>> { new KeyValuePair<string, string>("__VIEWSTATE", "") };
             for (int i = 0; i < fields.Length; i += 2) form.Add(new KeyValuePair<string, string>(fields[i], fields[i + 1]));
@@ -27,7 +27,7 @@ namespace Ralvorix.Tests
         }
 
         /// <summary>A viewer who may use the website is sent to noaccess.aspx with the permissions he lacks.</summary>
-        private static void AssertTurnedAway(string path, string permissions)
+        internal static void AssertTurnedAway(string path, string permissions)
         {
             Site.Grant("viewer", "WEBSITE_LOGON");
             var viewer = Site.Browser("viewer");

@@ -9,7 +9,7 @@ namespace Ralvorix.Tests
     public class WidgetsTests
     {
         /// <summary>A browser whose session has started, as the dashboard that loads the widgets has.</summary>
-        private static HttpClient SignedIn(string user)
+        internal static HttpClient SignedIn(string user)
         {
             var browser = Site.Browser(user);
             Site.Get(browser, "deployment/ScheduleActions.aspx");

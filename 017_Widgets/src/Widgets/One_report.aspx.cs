@@ -10,7 +10,7 @@ using GARTATRO;
 
 
 
-public class Controls_onereport : GARTATRO.BaseControl
+public partial class Controls_onereport : GARTATRO.BaseControl
 {
     public int count;
     public DataTable dschanges;
@@ -29,7 +29,7 @@ public class Controls_onereport : GARTATRO.BaseControl
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        GARTATRO.User.Current().CheckRoleRedirect(Enums.Permission.PartialAdmin);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.PartialAdmin);
         GARTATRO.Widgets.OneReport.Load(sender, e,ref this.WidgetForm,ref count,ref dschanges,ref errormessage,ref hasassetid,ref hasthestate,ref height,ref result,ref title,ref report,ref txtheight,ref txtTop, ref top);
         save.Text = Tr.Do("Save Settings", default(Tr.TranslationEncoding));
 }

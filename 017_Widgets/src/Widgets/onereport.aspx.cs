@@ -1,3 +1,3 @@
-public partial class Controls_onereport : System.Web.UI.Page
+public partial class Controls_onereport
 {
 }

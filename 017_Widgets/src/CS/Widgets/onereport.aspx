@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="onereport.aspx.cs"
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="onereport.aspx.cs"
     Inherits="Controls_onereport" ResponseEncoding="utf-8" EnableViewState="false" EnableEventValidation="false" %>
 <% Response.CacheControl = "no-cache";
    Response.AddHeader("Pragma", "no-cache");
@@ -71,7 +71,7 @@
         var th = $("#fixedhead<%= TabControlID %> tr:first-child th").off("click");
 
         
-        var url = "<%= LS.General.PathPrefix()%>ReportJson.aspx?det=<%= HttpUtility.HtmlEncode(report.SelectedValue) %>&top=<%= HttpUtility.HtmlEncode(top) %>&page=1" + sort;
+        var url = "<%= GARTATRO.General.PathPrefix()%>ReportJson.aspx?det=<%= HttpUtility.HtmlEncode(report.SelectedValue) %>&top=<%= HttpUtility.HtmlEncode(top) %>&page=1" + sort;
         $.post(url, search, function(ret) {
             var data = $.parseJSON(ret);
             if (data.Error) {

@@ -2,8 +2,8 @@
 # Starts Ralvorix: fastcgi-mono-server4 behind nginx on 127.0.0.1:PORT, waits until the site
 # answers and prints the address. Settings: conf/ralvorix.conf (PORT, WEBROOT, UPDATE_SERVER),
 # overridden by RALVORIX_PORT, RALVORIX_WEBROOT, RALVORIX_UPDATE_SERVER; the run folder (generated
-# config, pid files, logs) is build/run or RALVORIX_RUN. Builds the web project first when the
-# web root has no bin/Ralvorix.Web.dll; otherwise it serves the last build (run `dotnet build` or
+# config, pid files, logs) is build/run or RALVORIX_RUN. Builds the web projects first when the
+# web root lacks its assemblies; otherwise it serves the last build (run `dotnet build` or
 # scripts/test.sh to rebuild). The application creates its database in App_Data when missing.
 # Running it again while the site runs only prints the address. scripts/stop.sh stops it.
 set -euo pipefail
@@ -29,8 +29,9 @@ if alive "$RUN/nginx.pid" nginx && alive "$RUN/fastcgi.pid" fastcgi-mono-server;
 fi
 "$ROOT/scripts/stop.sh" >/dev/null 2>&1 || true
 
-if [ ! -f "$WEBROOT/bin/Ralvorix.Web.dll" ]; then
-    dotnet build "$ROOT/web/Ralvorix.Web.csproj" -nologo -v q "-p:WebRootDir=$WEBROOT/"
+if [ ! -f "$WEBROOT/bin/Ralvorix.Web.dll" ] || [ ! -f "$WEBROOT/bin/App_Web_fht4ij32.dll" ]; then
+    # The events page's assembly; building it builds Ralvorix.Web, which it references.
+    dotnet build "$ROOT/web/App_Web_fht4ij32/App_Web_fht4ij32.csproj" -nologo -v q "-p:WebRootDir=$WEBROOT/"
 fi
 mkdir -p "$RUN/tmp" "$WEBROOT/App_Data"
 chmod u+rwx "$WEBROOT/App_Data"

@@ -8,7 +8,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using GARTATRO;
 using Newtonsoft.Json;
-using LS.Gadgeteer;
 
 public partial class Gotopage : GARTATRO.NoViewStatePage
 {

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" Culture="auto" meta:resourcekey="PageResource1" UICulture="auto"  CodeFile="PrintPreview.aspx.cs" Inherits="PrintPreview"  ResponseEncoding="utf-8" EnableViewState="false" EnableEventValidation="false" %>
+<%@ Page Language="C#" AutoEventWireup="true" Culture="auto" meta:resourcekey="PageResource1" UICulture="auto"  CodeBehind="PrintPreview.aspx.cs" Inherits="PrintPreview"  ResponseEncoding="utf-8" EnableViewState="false" EnableEventValidation="false" %>
 <%@ Import Namespace="System.Data" %>
 
 <!DOCTYPE html PUBLIC "-//W3C//DTD XHTML 1.0 Transitional//EN" "http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd">
@@ -10,8 +10,8 @@
 
         <title>Location - <%= assetdata.Rows[0]["AssetName"] %></title>
 
-        <link rel="stylesheet" type="text/css" href="<%= ResolveUrl("~/css/style.aspx?" + LS.General.GetWebversion(false)) %>" />
-        <script src="<%= ResolveUrl("~/js/jquery-1.9.1.min.js?" + LS.General.GetWebversion(false)) %>"></script>
+        <link rel="stylesheet" type="text/css" href="<%= ResolveUrl("~/css/style.aspx?" + GARTATRO.General.GetWebversion(false)) %>" />
+        <script src="<%= ResolveUrl("~/js/jquery-1.9.1.min.js?" + GARTATRO.General.GetWebversion(false)) %>"></script>
         <script type="text/javascript" meta:resourcekey="RelationsJs">
             $(document).ready(function () {
                     <% if (Request["print"] != null && Request["print"] == "1") { %>
@@ -44,17 +44,17 @@
                                                                        { %>
                                 var selectedclass = '<% try { %><%= (dr["AssetID"].ToString()==Request["AssetID"] ? "positionedasset":"")  %><% } catch { } %>';
                                 selectedclass = '<% try { %><%= (dr["RelationID"].ToString()==Request["rid"] ? "positionedasset":"")  %><% } catch { } %>';
-                                var childhtml = '<div data-left="<%: dr["posX"] %>" data-top="<%: dr["posY"] %>" style="position: absolute; left: <%: dr["posX"] %>px; top: <%: dr["posY"] %>px;" class="ui-draggable ui-widget-content draggable stippel assetpin ' + selectedclass + '" data-relation="<%: dr["RelationID"] %>" title="<%: dr["AssetName"] %>"><img src="<%= LS.General.PathPrefix() %>images/<%: dr["Icon"] %>" width="16" height="16"/><span><a class="popup" href="asset.aspx?AssetID=<%: dr["AssetID"] %>" rel="<%: dr["AssetID"] %>"><%= System.Web.HttpUtility.HtmlEncode(dr["AssetName"]) %></a></span>';
+                                var childhtml = '<div data-left="<%: dr["posX"] %>" data-top="<%: dr["posY"] %>" style="position: absolute; left: <%: dr["posX"] %>px; top: <%: dr["posY"] %>px;" class="ui-draggable ui-widget-content draggable stippel assetpin ' + selectedclass + '" data-relation="<%: dr["RelationID"] %>" title="<%: dr["AssetName"] %>"><img src="<%= GARTATRO.General.PathPrefix() %>images/<%: dr["Icon"] %>" width="16" height="16"/><span><a class="popup" href="asset.aspx?AssetID=<%: dr["AssetID"] %>" rel="<%: dr["AssetID"] %>"><%= System.Web.HttpUtility.HtmlEncode(dr["AssetName"]) %></a></span>';
                                 <% if (Request["basic"]==null || Request["basic"] != "1")
                                     { %>
                                 <% if (dr["userdomain"].ToString() != "" && dr["username"].ToString() != "")
                                         { %>
-                                        childhtml += '<br class="clear"/><div class="lastlogon" style="margin-top: 2px;"><img src="<%= LS.General.PathPrefix() %>thumbnail.aspx?user=<%= System.Web.HttpUtility.UrlEncode(dr["username"].ToString()) %>&domain=<%= System.Web.HttpUtility.UrlEncode(dr["userdomain"].ToString()) + "&size=16" + LS.WS.HelpdeskActions.GetUserImageVersion("", dr["userdomain"].ToString(), dr["username"].ToString()) %>" alt="" width="16" height="16" style="float: left; border-radius: 2px;"/>';
+                                        childhtml += '<br class="clear"/><div class="lastlogon" style="margin-top: 2px;"><img src="<%= GARTATRO.General.PathPrefix() %>thumbnail.aspx?user=<%= System.Web.HttpUtility.UrlEncode(dr["username"].ToString()) %>&domain=<%= System.Web.HttpUtility.UrlEncode(dr["userdomain"].ToString()) + "&size=16" + GARTATRO.WS.HelpdeskActions.GetUserImageVersion("", dr["userdomain"].ToString(), dr["username"].ToString()) %>" alt="" width="16" height="16" style="float: left; border-radius: 2px;"/>';
                                         childhtml += '<a style="float: left;" href="#" class="popup" rel="u||<%: dr["userdomain"].ToString() %>||<%: dr["username"].ToString() %>"><%: dr["Displayname"] %></a></div>';
                                     <% } %>
                                         <% foreach (DataRow dr2 in ((System.Data.DataTable)dr["relations"]).Rows)
                                         { %>
-                                        childhtml += '<br class="clear"/><div class="locrelation" style="margin-top: 2px;"><img src="<%= LS.General.PathPrefix() %>thumbnail.aspx?user=<%= System.Web.HttpUtility.UrlEncode(dr2["username"].ToString()) %>&domain=<%= System.Web.HttpUtility.UrlEncode(dr2["userdomain"].ToString()) + "&size=16" + LS.WS.HelpdeskActions.GetUserImageVersion("", dr2["userdomain"].ToString(), dr2["username"].ToString()) %>" alt="" width="16" height="16" style="float: left; border-radius: 2px;"/>';
+                                        childhtml += '<br class="clear"/><div class="locrelation" style="margin-top: 2px;"><img src="<%= GARTATRO.General.PathPrefix() %>thumbnail.aspx?user=<%= System.Web.HttpUtility.UrlEncode(dr2["username"].ToString()) %>&domain=<%= System.Web.HttpUtility.UrlEncode(dr2["userdomain"].ToString()) + "&size=16" + GARTATRO.WS.HelpdeskActions.GetUserImageVersion("", dr2["userdomain"].ToString(), dr2["username"].ToString()) %>" alt="" width="16" height="16" style="float: left; border-radius: 2px;"/>';
                                         childhtml += '<a style="float: left;" href="#" class="popup" rel="u||<%: dr2["userdomain"].ToString() %>||<%: dr2["username"].ToString() %>"><%: dr2["Displayname"] %></a></div>';  
                                     <% } %>
                                 <% } %>
@@ -78,7 +78,7 @@
             </script>
         </head>
         <body>
-            <div id="map" style="overflow:hidden;position:relative;"><img style="width:100%;" src="<% string assetid = ""; try { assetid = Request["AssetID"]; } catch (Exception) { } if (System.IO.File.Exists(Server.MapPath("~/ ") + "assetpictures/" + assetid + ".jpg")) { %><%= LS.General.PathPrefix() %>assetpictures/<%= assetid %>.jpg?ddd=<%: new Random().Next(0, 10000) %><% } else { %><%= LS.General.PathPrefix() %>images/floormap.png<% } %>
+            <div id="map" style="overflow:hidden;position:relative;"><img style="width:100%;" src="<% string assetid = ""; try { assetid = Request["AssetID"]; } catch (Exception) { } if (System.IO.File.Exists(Server.MapPath("~/ ") + "assetpictures/" + assetid + ".jpg")) { %><%= GARTATRO.General.PathPrefix() %>assetpictures/<%= assetid %>.jpg?ddd=<%: new Random().Next(0, 10000) %><% } else { %><%= GARTATRO.General.PathPrefix() %>images/floormap.png<% } %>
                 "/>
                     
             </div>

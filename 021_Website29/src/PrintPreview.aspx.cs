@@ -9,12 +9,11 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Data.SqlClient;
 
-public partial class PrintPreview : System.Web.UI.Page
+public partial class PrintPreview
 {
-    public DataTable assetdata;
-    public DataTable childassets;
+    protected SqlConnection LSSqlConnection = new SqlConnection(GARTATRO.General.GetDatabase());
 
-    protected void Page_Load(object sender, EventArgs e)     
+    protected void LoadDocument(object sender, EventArgs e)     
     {
         if (Request["type"] == null || Request["type"].ToString() == "")
         {
@@ -218,5 +217,4 @@ public partial class PrintPreview : System.Web.UI.Page
         }
     }
 
-    public String relationoffset;
 }

@@ -350,3 +350,33 @@ CREATE TABLE htbltickettypes (
     typename nvarchar(150) NOT NULL
 )
 GO
+-- Asset pages: location, PrintPreview, Map, QuickSearch, goto, events
+CREATE TABLE tblNtlog (
+    EventlogID int IDENTITY(1,1) PRIMARY KEY,
+    AssetID int NOT NULL,
+    Logfile nvarchar(150) NULL,
+    Eventtype int NOT NULL,
+    Eventcode int NOT NULL,
+    Sourcename nvarchar(300) NULL,
+    Username nvarchar(300) NULL,
+    Message nvarchar(max) NULL,
+    TimeGenerated datetime NOT NULL
+)
+GO
+CREATE PROCEDURE web50getEvents @comp int, @source nvarchar(300) AS
+SELECT TimeGenerated AS timegenerated, Eventtype, Sourcename, Eventcode, Logfile AS logfile, Username AS [User], Message
+FROM tblNtlog WHERE AssetID = @comp AND Sourcename LIKE @source ORDER BY TimeGenerated DESC
+GO
+CREATE PROCEDURE web50getsources @comp int AS
+SELECT DISTINCT Sourcename FROM tblNtlog WHERE AssetID = @comp ORDER BY Sourcename
+GO
+CREATE PROCEDURE web50fullsearch @q nvarchar(300), @qf nvarchar(300) AS
+SELECT CAST(tblAssets.AssetID AS nvarchar(20)) AS searchfield, 1 AS type, tblAssets.AssetName AS line1, ISNULL(tblAssets.IPAddress, '') AS line2, ISNULL(tsysAssetTypes.AssetTypeIcon16, '') AS thumbnail
+FROM tblAssets LEFT OUTER JOIN tsysAssetTypes ON tblAssets.Assettype = tsysAssetTypes.AssetType
+WHERE tblAssets.AssetName LIKE @qf OR tblAssets.IPAddress LIKE @q
+UNION ALL
+SELECT tblADusers.Userdomain + '\' + tblADusers.Username, 4, CASE WHEN tblADusers.Displayname IS NULL OR tblADusers.Displayname = '' THEN tblADusers.Username ELSE tblADusers.Displayname END,
+    tblADusers.Userdomain + '\' + tblADusers.Username, tblADusers.Username
+FROM tblADusers WHERE tblADusers.Username LIKE @q OR tblADusers.Displayname LIKE @qf
+ORDER BY line1
+GO

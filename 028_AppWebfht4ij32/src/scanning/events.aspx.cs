@@ -34,7 +34,7 @@ public class events : NoViewStatePage
     }
     protected void Page_Init(object sender, EventArgs e)
     {
-        User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.EventsSearch);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.EventsSearch);
 
         if (Request["source"] == null)
         {
@@ -78,6 +78,6 @@ public class events : NoViewStatePage
         source.DataTextField = rstsource.Columns["Sourcename"].ColumnName;
         source.DataValueField = rstsource.Columns["Sourcename"].ColumnName;
         source.DataBind();
-        source.SelectedValue = recsource;
+        source.SelectedValue = recsource == "%" ? "All sources" : recsource;
     }
 }

@@ -8,7 +8,7 @@ public partial class location : NoViewStatePage {
     public string relationoffset = "0;0";
    
   protected void Page_Load(object sender, EventArgs e) {
-      User.Current().CheckUserWebsiteAccess();
+      GARTATRO.User.Current().CheckUserWebsiteAccess();
       GARTATRO.WS.Asset.LoadLocation(sender, e, ref childassets, ref assetdata, ref relationoffset);
   }
 }

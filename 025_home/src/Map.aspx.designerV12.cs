@@ -46,7 +46,7 @@ namespace ASP {
             @__PageInspector_BeginRenderTracing(@__w, "/Map.aspx", 449, 9, true);
 @__w.Write("\r\n<title>");
 @__PageInspector_EndRenderTracing(@__w);
-@__PageInspector_BeginRenderTracing(@__w, "/Map.aspx", 458, 103, false); if (Request["AssetID"] != null && Request["AssetID"].ToString() != "" && Request["new"] != "1") {
+@__PageInspector_BeginRenderTracing(@__w, "/Map.aspx", 458, 103, false); if (Request["AssetID"] != null && Request["AssetID"].ToString() != "" && Request["new"] != "1" && assetdata.Rows.Count > 0) {
 @__PageInspector_EndRenderTracing(@__w);
 @__PageInspector_BeginRenderTracing(@__w, "/Map.aspx", 561, 65, false); @__w.Write(Server.HtmlEncode(assetdata.Rows[0]["Assetname"].ToString()));
 @__PageInspector_EndRenderTracing(@__w);
@@ -142,7 +142,7 @@ namespace ASP {
 @__PageInspector_EndRenderTracing(@__w);
 @__PageInspector_BeginRenderTracing(@__w, "/Map.aspx", 18066, 1559, true); WriteUTF8ResourceString(@__w,38306,1559,true);
 @__PageInspector_EndRenderTracing(@__w);
-@__PageInspector_BeginRenderTracing(@__w, "/Map.aspx", 19625, 337, false); foreach (DataRow r in childassets.Rows) { if (int.TryParse(r["posX"].ToString(), out result) && int.TryParse(r["posX"].ToString(), out result) && int.Parse(r["posX"].ToString()) > -1) {
+@__PageInspector_BeginRenderTracing(@__w, "/Map.aspx", 19625, 337, false); foreach (DataRow r in childassets.Rows) { if (int.TryParse(r["posX"].ToString(), out result) && int.TryParse(r["posY"].ToString(), out result) && int.Parse(r["posX"].ToString()) > -1) {
 @__PageInspector_EndRenderTracing(@__w);
 @__PageInspector_BeginRenderTracing(@__w, "/Map.aspx", 19962, 63, true); @__w.Write("\r\n                            var childhtml = '<div data-left=\"");
 @__PageInspector_EndRenderTracing(@__w);

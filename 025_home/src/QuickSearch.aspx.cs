@@ -30,7 +30,7 @@ public partial class Maps : GARTATRO.NoViewStatePage
         {
 
             childassets = GARTATRO.DB.ExecuteDataset(@"SELECT TOP 500 tblAssets.AssetID, tblAssets.AssetName, tsysAssetTypes.AssetTypeIcon16 AS Icon, tblAssetRelations.posX, tblAssetRelations.posY, 
-                                                tblAssetRelations.RelationID, tblAssets.Username, tblAssets.Userdomain, CASE WHEN tblAdusers.Displayname IS NULL OR tblAdusers.Displayname = '' THEN tblAssets.Userdomain + '\' + tblAssets.Username ELSE tblAdusers.Displayname END AS Displayname
+                                                tblAssetRelations.RelationID, tblAssets.Username, tblAssets.Userdomain, CASE WHEN tblAdusers.Displayname IS NULL OR tblAdusers.Displayname = '' THEN tblAssets.Userdomain + '\\' + tblAssets.Username ELSE tblAdusers.Displayname END AS Displayname
                                                 FROM tblAssetRelations INNER JOIN
                                                       tblAssets AS tblAssets_1 ON tblAssetRelations.ParentAssetID = tblAssets_1.AssetID INNER JOIN
                                                       tblAssets ON tblAssetRelations.ChildAssetID = tblAssets.AssetID INNER JOIN
@@ -44,7 +44,7 @@ public partial class Maps : GARTATRO.NoViewStatePage
             foreach (DataRow row in childassets.Rows)
             {
                 row["AssetName"] = row["AssetName"].ToString().Replace("\n", "").Replace("\r", "");
-                row["relations"] = GARTATRO.DB.ExecuteDataset(@"SELECT tblAssetUserRelations.Userdomain, tblAssetUserRelations.Username, CASE WHEN tblAdusers.Displayname IS NULL OR tblAdusers.Displayname = '' THEN tblAdusers.Userdomain + '\' + tblAdusers.Username ELSE tblAdusers.Displayname END AS Displayname
+                row["relations"] = GARTATRO.DB.ExecuteDataset(@"SELECT tblAssetUserRelations.Userdomain, tblAssetUserRelations.Username, CASE WHEN tblAdusers.Displayname IS NULL OR tblAdusers.Displayname = '' THEN tblAdusers.Userdomain + '\\' + tblAdusers.Username ELSE tblAdusers.Displayname END AS Displayname
                                                         FROM tblAssetUserRelations INNER JOIN tblADusers ON tblAssetUserRelations.Userdomain = tblAdusers.Userdomain AND tblAssetUserRelations.Username = tblADusers.Username
                                                         WHERE tblAssetUserRelations.AssetID = @p1 AND tblAssetUserRelations.Type = 12", true, GARTATRO.DB.NewDBParameter("@p1", row["AssetID"]));
             }

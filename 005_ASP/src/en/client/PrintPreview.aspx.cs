@@ -36,7 +36,7 @@ public partial class PrintPreview : GARTATRO.NoViewStatePage {
         if (Request["type"] == "location") {
 
             childassets = GARTATRO.DB.ExecuteDataset(String.Format(@"SELECT TOP 500 tblAssets.AssetID, tblAssets.AssetName, tsysAssetTypes.AssetTypeIcon{0} AS Icon, tblAssetRelations.posX, tblAssetRelations.posY, 
-                                                tblAssetRelations.RelationID, tblAssets.Username, tblAssets.Userdomain, CASE WHEN tblAdusers.Displayname IS NULL OR tblAdusers.Displayname = '' THEN tblAssets.Userdomain + '\' + tblAssets.Username ELSE tblAdusers.Displayname END AS Displayname
+                                                tblAssetRelations.RelationID, tblAssets.Username, tblAssets.Userdomain, CASE WHEN tblAdusers.Displayname IS NULL OR tblAdusers.Displayname = '' THEN tblAssets.Userdomain + '\\' + tblAssets.Username ELSE tblAdusers.Displayname END AS Displayname
                                                 FROM tblAssetRelations INNER JOIN
                                                       tblAssets AS tblAssets_1 ON tblAssetRelations.ParentAssetID = tblAssets_1.AssetID INNER JOIN
                                                       tblAssets ON tblAssetRelations.ChildAssetID = tblAssets.AssetID INNER JOIN
@@ -47,7 +47,7 @@ public partial class PrintPreview : GARTATRO.NoViewStatePage {
             childassets.Columns.Add("relations", typeof(DataTable));
             
             foreach(DataRow row in childassets.Rows){
-                row["relations"] = GARTATRO.DB.ExecuteDataset(@"SELECT DISTINCT tblAssetUserRelations.Userdomain, tblAssetUserRelations.Username, CASE WHEN tblAdusers.Displayname IS NULL OR tblAdusers.Displayname = '' THEN tblAdusers.Userdomain + '\' + tblAdusers.Username ELSE tblAdusers.Displayname END AS Displayname
+                row["relations"] = GARTATRO.DB.ExecuteDataset(@"SELECT DISTINCT tblAssetUserRelations.Userdomain, tblAssetUserRelations.Username, CASE WHEN tblAdusers.Displayname IS NULL OR tblAdusers.Displayname = '' THEN tblAdusers.Userdomain + '\\' + tblAdusers.Username ELSE tblAdusers.Displayname END AS Displayname
                                                         FROM tblAssetUserRelations INNER JOIN tblADusers ON tblAssetUserRelations.Userdomain = tblAdusers.Userdomain AND tblAssetUserRelations.Username = tblADusers.Username
                                                         WHERE tblAssetUserRelations.AssetID = @p1 AND tblAssetUserRelations.Type = 12 AND tblAdusers.Userdomain + tblAdusers.Username <> @userdomname", true,
                                                         GARTATRO.DB.NewDBParameter("@p1", row["AssetID"]),

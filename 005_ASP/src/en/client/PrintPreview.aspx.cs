@@ -31,6 +31,7 @@ public partial class PrintPreview : GARTATRO.NoViewStatePage {
     protected void Page_Load(object sender, EventArgs e) {
 
         GARTATRO.User.Current().CheckUserWebsiteAccess();
+        LoadDocument(sender, e);
 
         if (Request["type"] == "location") {
 

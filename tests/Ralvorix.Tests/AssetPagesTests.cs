@@ -63,20 +63,12 @@ namespace Ralvorix.Tests
             return Site.Scalar("SELECT " + column + " FROM tsysWebTabs WHERE Tabname = '" + name + "'");
         }
 
-        /// <summary>A browser whose session has begun on another page (EditTab.aspx has no session of its own).</summary>
-        private static HttpClient SignedIn(string user)
-        {
-            var browser = Site.Browser(user);
-            Site.Get(browser, "browserupgrade.aspx");
-            return browser;
-        }
-
         [Fact]
         public void EditTabSavesTheUsersOwnTabsAndGlobalTabsForConfigurators()
         {
             Site.Grant("viewer", "WEBSITE_LOGON");
             Assert.Equal(HttpStatusCode.Unauthorized, Site.Browser("viewer").GetAsync("EditTab.aspx").Result.StatusCode);
-            var viewer = SignedIn("viewer");
+            var viewer = Site.SignedIn("viewer");
             Assert.Contains("action=\"EditTab.aspx\"", Site.Get(viewer, "EditTab.aspx"));
             Assert.DoesNotContain("isGlobal", Site.Get(viewer, "EditTab.aspx"));
 
@@ -88,7 +80,7 @@ namespace Ralvorix.Tests
             SaveTab(viewer, tabId, "Viewer tab renamed");
             Assert.NotNull(Tab("Viewer tab renamed", "TabID"));
 
-            var admin = SignedIn("admin");
+            var admin = Site.SignedIn("admin");
             SaveTab(admin, "", "Global tab", "global");
             Assert.Equal(1L, Convert.ToInt64(Tab("Global tab", "IsGlobal")));
             string globalId = Tab("Global tab", "TabID").ToString();

@@ -26,14 +26,6 @@ namespace Ralvorix.Tests
             Site.Sql("INSERT INTO tblAssetRelations (ParentAssetID, ChildAssetID, Type, posX, posY) VALUES (@p0, @p1, 14, @p2, @p3)", location, asset, x, y);
         }
 
-        /// <summary>A browser whose session has its user: the decompiled pages (Map, events) keep no session of their own.</summary>
-        private static HttpClient SignedIn(string user)
-        {
-            var browser = Site.Browser(user);
-            browser.GetAsync("browserupgrade.aspx").Wait();
-            return browser;
-        }
-
         [Fact]
         public void LocationShowsThePlacedAssets()
         {
@@ -81,7 +73,7 @@ namespace Ralvorix.Tests
             int floor = Asset("H7-Floor-M" + Run, 7002);
             Place(floor, Asset("H7-PC-M1", 7001), 10, 20);
             int printer = Asset("H7-PC-M2" + Run, 7001);
-            var admin = SignedIn("admin");
+            var admin = Site.SignedIn("admin");
 
             string page = Site.Get(admin, "Map.aspx?AssetID=" + floor);
             Assert.Contains("style=\"position: absolute; left: 10px; top: 20px;\" class=\"ui-draggable ui-widget-content draggable stippel assetpin\"", page);
@@ -103,7 +95,7 @@ namespace Ralvorix.Tests
             Assert.Equal(0, Convert.ToInt32(Site.Scalar("SELECT COUNT(*) FROM tblAssetRelations WHERE ParentAssetID = " + floor)));
 
             Assert.Contains("Missing asset ID.", Site.Get(admin, "Map.aspx?AssetID=987654"));
-            var nobody = SignedIn("nobody").GetAsync("Map.aspx?AssetID=" + floor).Result;
+            var nobody = Site.SignedIn("nobody").GetAsync("Map.aspx?AssetID=" + floor).Result;
             Assert.Equal("/noaccess.aspx?failed=1&permissions=AllowView", nobody.Headers.Location.OriginalString);
         }
 
@@ -156,7 +148,7 @@ namespace Ralvorix.Tests
             }
             Site.Sql("INSERT INTO tblNtlog (AssetID, Logfile, Eventtype, Eventcode, Sourcename, Username, Message, TimeGenerated) VALUES (@p0, 'Application', 1, 1000, 'Microsoft-Windows-Winlogon', 'RALVORIX\\ann', @p1, @p2)",
                 pc, "Logon failed\r\nfor <ann>", new DateTime(2024, 5, 1, 9, 30, 0));
-            var admin = SignedIn("admin");
+            var admin = Site.SignedIn("admin");
 
             string first = Site.Get(admin, "events.aspx?AssetID=" + pc);
             Assert.Contains("Showing Event <strong>1</strong> to <strong>20</strong> Previous -  <a href=\"events.aspx?AssetID=" + pc + "&amp;source=%&amp;start=20\">Next</a>", first);
@@ -178,7 +170,7 @@ namespace Ralvorix.Tests
             Assert.Contains("<option selected=\"selected\" value=\"Microsoft-Windows-Winlogon\">", winlogon);
             Assert.Contains("to <strong>1</strong>", winlogon);
 
-            var nobody = SignedIn("nobody").GetAsync("events.aspx?AssetID=" + pc).Result;
+            var nobody = Site.SignedIn("nobody").GetAsync("events.aspx?AssetID=" + pc).Result;
             Assert.Equal("/noaccess.aspx?failed=1&permissions=EventsSearch", nobody.Headers.Location.OriginalString);
         }
     }

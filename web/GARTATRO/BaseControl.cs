@@ -57,6 +57,20 @@ namespace GARTATRO
             return Request.HttpMethod == "POST";
         }
 
+        /// <summary>When the settings form was posted, keeps postedState (the settings as the form sent them); otherwise reads the saved state.</summary>
+        public void SaveOrLoadState(XElement postedState)
+        {
+            if (IsSaveState())
+            {
+                State = postedState;
+                SaveState();
+            }
+            else
+            {
+                LoadState();
+            }
+        }
+
         /// <summary>Keeps State in the database for this user and box.</summary>
         public void SaveState()
         {

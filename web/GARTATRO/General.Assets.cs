@@ -1,3 +1,4 @@
+using System;
 using System.Text.RegularExpressions;
 using System.Web;
 
@@ -5,6 +6,12 @@ namespace GARTATRO
 {
     public static partial class General
     {
+        /// <summary>The number of assets in the database (the licensed assets that the asset and report pages show).</summary>
+        public static int CountAssets()
+        {
+            return Convert.ToInt32(DB.ExecuteScalar("SELECT COUNT(*) FROM tblAssets"));
+        }
+
         /// <summary>An (HTML-encoded) event message as the page shows it: its line breaks as &lt;br /&gt;.</summary>
         public static string FixMessage(string message)
         {

@@ -18,7 +18,7 @@ namespace GARTATRO.WS
             scanservers = DB.ExecuteDataset("SELECT Servername FROM tsysASServers ORDER BY Servername");
             multipleScanservers = scanservers.Rows.Count > 1;
             showMassEditInfo = User.Current().IsInRole(Permission.Asset_management);
-            licensedAssets = Convert.ToInt32(DB.ExecuteScalar("SELECT COUNT(*) FROM tblAssets"));
+            licensedAssets = General.CountAssets();
         }
     }
 }

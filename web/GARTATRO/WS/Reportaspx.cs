@@ -12,7 +12,7 @@ namespace GARTATRO.WS
         public static void Report_Load(object sender, EventArgs e, ref string url, ref string title, ref string reportname, ref string dbparams, ref bool isreadonly, ref DataTable dschanges, ref int licensedAssets)
         {
             var request = HttpContext.Current.Request;
-            licensedAssets = Convert.ToInt32(DB.ExecuteScalar("SELECT COUNT(*) FROM tblAssets"));
+            licensedAssets = General.CountAssets();
             var report = ReportController.GetReport(request["det"]);
             if (report == null) return;
             reportname = report["ReportName"].ToString();

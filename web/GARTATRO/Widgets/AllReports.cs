@@ -13,16 +13,8 @@ namespace GARTATRO.Widgets
         {
             var widget = (BaseControl)sender;
             WidgetForm.Action = widget.FormAction;
-            if (widget.IsSaveState())
-            {
-                int saved;
-                widget.State = new XElement("state", new XElement("height", int.TryParse(widget.Request["height"], out saved) ? saved : height));
-                widget.SaveState();
-            }
-            else
-            {
-                widget.LoadState();
-            }
+            int saved;
+            widget.SaveOrLoadState(new XElement("state", new XElement("height", int.TryParse(widget.Request["height"], out saved) ? saved : height)));
             if (widget.State != null) height = (int)widget.State.Element("height");
             reports = ReportController.GetReports();
             empty = reports.Rows.Count == 0;

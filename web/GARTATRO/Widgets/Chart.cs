@@ -26,17 +26,9 @@ namespace GARTATRO.Widgets
             var widget = (BaseControl)HttpContext.Current.Handler;
             WidgetForm.Action = widget.FormAction;
             foreach (DataRow row in ReportController.GetReports().Rows) report.Items.Add(new ListItem(row["ReportTitle"].ToString(), row["ReportName"].ToString()));
-            if (widget.IsSaveState())
-            {
-                widget.State = new XElement("state", new XElement("report", widget.Request[report.UniqueID]), new XElement("charttype", charttype.SelectedValue),
+            widget.SaveOrLoadState(new XElement("state", new XElement("report", widget.Request[report.UniqueID]), new XElement("charttype", charttype.SelectedValue),
                     new XElement("top", txtshowtop.Text), new XElement("height", txtheight.Text), new XElement("showdata", chkdatatable.Checked),
-                    new XElement("showlegend", chkShowlegend.Checked), new XElement("legendposition", drplegendposition.SelectedValue));
-                widget.SaveState();
-            }
-            else
-            {
-                widget.LoadState();
-            }
+                    new XElement("showlegend", chkShowlegend.Checked), new XElement("legendposition", drplegendposition.SelectedValue)));
             var chosen = widget.State == null ? null : ReportController.GetReport(widget.State.Element("report").Value);
             if (chosen == null)
             {

@@ -21,15 +21,7 @@ namespace GARTATRO.Widgets
             dspages = DB.ExecuteDataset("SELECT TabID, Tabname, IsGlobal FROM tsysWebTabs WHERE IsGlobal = 1 OR (Userdomain = @domain AND Username = @name) ORDER BY TabID",
                 DB.NewDBParameter("@domain", user.UserDomain), DB.NewDBParameter("@name", user.UserName));
             foreach (DataRow page in dspages.Rows) SelectPage.Items.Add(new ListItem(page["Tabname"].ToString(), page["TabID"].ToString()));
-            if (widget.IsSaveState())
-            {
-                widget.State = new XElement("state", new XElement("page", widget.Request[SelectPage.UniqueID]));
-                widget.SaveState();
-            }
-            else
-            {
-                widget.LoadState();
-            }
+            widget.SaveOrLoadState(new XElement("state", new XElement("page", widget.Request[SelectPage.UniqueID])));
             if (widget.State != null && SelectPage.Items.FindByValue(widget.State.Element("page").Value) != null) SelectPage.SelectedValue = widget.State.Element("page").Value;
             dsreports = ReportController.GetReports();
         }

@@ -13,18 +13,9 @@ namespace GARTATRO.Widgets
             var widget = (BaseControl)sender;
             WidgetForm.Action = widget.FormAction;
             height = 150;
-            if (widget.IsSaveState())
-            {
-                int saved;
-                if (int.TryParse(widget.Request["height"], out saved)) height = saved;
-                report = widget.Request["report"] == "2" ? 2 : 1;
-                widget.State = new XElement("state", new XElement("report", report), new XElement("height", height));
-                widget.SaveState();
-            }
-            else
-            {
-                widget.LoadState();
-            }
+            int saved;
+            widget.SaveOrLoadState(new XElement("state", new XElement("report", widget.Request["report"] == "2" ? 2 : 1),
+                new XElement("height", int.TryParse(widget.Request["height"], out saved) ? saved : height)));
             if (widget.State != null)
             {
                 report = (int)widget.State.Element("report");

@@ -13,15 +13,7 @@ namespace GARTATRO.Widgets
         {
             var widget = (BaseControl)sender;
             WidgetForm.Action = widget.FormAction;
-            if (widget.IsSaveState())
-            {
-                widget.State = new XElement("state", new XElement("type", widget.Request[monthwidgettype.UniqueID]), new XElement("year", widget.Request[monthwidgetyear.UniqueID]));
-                widget.SaveState();
-            }
-            else
-            {
-                widget.LoadState();
-            }
+            widget.SaveOrLoadState(new XElement("state", new XElement("type", widget.Request[monthwidgettype.UniqueID]), new XElement("year", widget.Request[monthwidgetyear.UniqueID])));
 
             int savedYear;
             if (widget.State != null && int.TryParse(widget.State.Element("year").Value, out savedYear) && savedYear >= minyear && savedYear <= DateTime.Now.Year) year = savedYear;

@@ -19,15 +19,7 @@ namespace GARTATRO.Widgets
             var widget = (BaseControl)sender;
             WidgetForm.Action = widget.FormAction;
             foreach (DataRow row in ReportController.GetReports().Rows) report.Items.Add(new ListItem(row["ReportTitle"].ToString(), row["ReportName"].ToString()));
-            if (widget.IsSaveState())
-            {
-                widget.State = new XElement("state", new XElement("report", widget.Request[report.UniqueID]), new XElement("height", txtheight.Text), new XElement("top", txtTop.Text));
-                widget.SaveState();
-            }
-            else
-            {
-                widget.LoadState();
-            }
+            widget.SaveOrLoadState(new XElement("state", new XElement("report", widget.Request[report.UniqueID]), new XElement("height", txtheight.Text), new XElement("top", txtTop.Text)));
             var chosen = widget.State == null ? null : report.Items.FindByValue(widget.State.Element("report").Value);
             if (chosen == null)
             {

@@ -29,7 +29,7 @@ namespace GARTATRO.Widgets
             Barsize = Used * 100 / Totalsize;
             ShowSizeWarning = Barsize >= 80;
             if (ShowSizeWarning) Barcolor = "diskred";
-            AssetRecommedation = Convert.ToInt32(DB.ExecuteScalar("SELECT COUNT(*) FROM tblAssets")) > CompactMaxAssets;
+            AssetRecommedation = General.CountAssets() > CompactMaxAssets;
         }
     }
 }

@@ -16,15 +16,7 @@ namespace GARTATRO.Widgets
             WidgetForm.Action = widget.FormAction;
             report.Items.Add(new ListItem(Tr.Do("All tickets"), "1"));
             report.Items.Add(new ListItem(Tr.Do("My tickets"), "2"));
-            if (widget.IsSaveState())
-            {
-                widget.State = new XElement("state", new XElement("report", widget.Request[report.UniqueID] == "2" ? "2" : "1"), new XElement("excludestates", widget.Request[excludestates.UniqueID]));
-                widget.SaveState();
-            }
-            else
-            {
-                widget.LoadState();
-            }
+            widget.SaveOrLoadState(new XElement("state", new XElement("report", widget.Request[report.UniqueID] == "2" ? "2" : "1"), new XElement("excludestates", widget.Request[excludestates.UniqueID])));
             if (widget.State != null) report.SelectedValue = widget.State.Element("report").Value;
             statesstr = widget.State != null ? widget.State.Element("excludestates").Value : "";
             excludestates.Value = statesstr;

@@ -18,16 +18,8 @@ namespace GARTATRO.Widgets
             var widget = (BaseControl)sender;
             WidgetForm.Action = widget.FormAction;
             int height;
-            if (widget.IsSaveState())
-            {
-                widget.State = new XElement("state", new XElement("initial", initial.Checked), new XElement("resolved", resolved.Checked),
-                    new XElement("height", int.TryParse(slawidgetheight.Value, out height) ? height : 150));
-                widget.SaveState();
-            }
-            else
-            {
-                widget.LoadState();
-            }
+            widget.SaveOrLoadState(new XElement("state", new XElement("initial", initial.Checked), new XElement("resolved", resolved.Checked),
+                    new XElement("height", int.TryParse(slawidgetheight.Value, out height) ? height : 150)));
             initial.Checked = widget.State == null || (bool)widget.State.Element("initial");
             resolved.Checked = widget.State == null || (bool)widget.State.Element("resolved");
             slawidgetheight.Value = widget.State == null ? "150" : widget.State.Element("height").Value;

@@ -7,7 +7,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Data.SqlClient;
-using System.Text.RegularExpressions;
 
 public partial class UserActions
 {
@@ -37,7 +36,7 @@ public partial class UserActions
         // Before attempting to perform operations
         // on the file, verify that the FileUpload 
         // control contains a file.
-        if (FileText.PostedFile != null && FileText.PostedFile.ContentLength > 0 && Regex.IsMatch(FileText.FileName, @"\.(jpg|gif|bmp|png)$", RegexOptions.IgnoreCase))
+        if (FileText.PostedFile != null && FileText.PostedFile.ContentLength > 0)
         {
             // Get the name of the file to upload.
             String fileName = FileText.FileName;

@@ -43,7 +43,7 @@ namespace ASP {
     }
     
     [CompilerGlobalScopeAttribute()]
-    public class edittab_aspx : EditTab, IHttpHandler {
+    public class edittab_aspx : EditTab, System.Web.SessionState.IRequiresSessionState, IHttpHandler {
         
         private static bool @__initialized;
         

@@ -65,7 +65,7 @@ public partial class UpgradeInProgress : GARTATRO.NoViewStatePage
                 }
             }
             
-            if (dt.Rows.Count > 0 && dt.Columns.Contains("schemaversion") && dt.Rows[0]["schemaversion"] != DBNull.Value)
+            if (dt.Rows.Count > 0 && dt.Columns.Contains("schemaversion") && dt.Rows[0]["schemaversion"] != null)
             {
                 CurrentSchema = (int)dt.Rows[0]["schemaversion"];
                 if (CurrentSchema > 133)

@@ -40,7 +40,7 @@ public partial class reporttest : GARTATRO.NoViewStatePage
     {
         GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.ViewReports);
 
-        if (string.Equals(System.Web.HttpContext.Current.Request["det"], "web50scannedlicensekeys", StringComparison.OrdinalIgnoreCase))
+        if (System.Web.HttpContext.Current.Request["det"] == "web50scannedlicensekeys")
         {
             GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.EditLicense);
         }

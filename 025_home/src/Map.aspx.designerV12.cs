@@ -13,7 +13,7 @@ namespace ASP {
     
     
     [global::System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
-    public class map_aspx : Maps, IHttpHandler {
+    public class map_aspx : Maps, System.Web.SessionState.IRequiresSessionState, IHttpHandler {
         
         private static bool @__initialized;
         

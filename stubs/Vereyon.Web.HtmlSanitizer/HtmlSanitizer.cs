@@ -2,6 +2,7 @@
 // calls that the product makes. HtmlAgilityPack parses the HTML.
 using System;
 using System.Linq;
+using System.Text.RegularExpressions;
 using HtmlAgilityPack;
 
 namespace Vereyon.Web
@@ -18,7 +19,8 @@ namespace Vereyon.Web
 
         /// <summary>
         /// The HTML with only the allowed tags left: other tags go but their text stays; scripts, styles and
-        /// comments go whole; event handlers and script links go from the tags that stay.
+        /// comments go whole; event handlers and script links go from the tags that stay, also where tabs, line
+        /// breaks or spaces, which browsers ignore there, stand in the link.
         /// </summary>
         public static string SanitizeHtml(string html, string[] allowedTags)
         {
@@ -31,7 +33,7 @@ namespace Vereyon.Web
                 else if (node.NodeType == HtmlNodeType.Element && !allowedTags.Contains(node.Name))
                     node.ParentNode.RemoveChild(node, true);
                 else if (node.NodeType == HtmlNodeType.Element)
-                    foreach (var attribute in node.Attributes.Where(a => a.Name.StartsWith("on") || a.DeEntitizeValue.Trim().StartsWith("javascript:", StringComparison.OrdinalIgnoreCase)).ToList())
+                    foreach (var attribute in node.Attributes.Where(a => a.Name.StartsWith("on") || Regex.Replace(a.DeEntitizeValue, @"[\x00-\x20]", "").StartsWith("javascript:", StringComparison.OrdinalIgnoreCase)).ToList())
                         attribute.Remove();
             }
             return document.DocumentNode.InnerHtml;

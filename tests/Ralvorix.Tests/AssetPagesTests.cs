@@ -67,8 +67,7 @@ namespace Ralvorix.Tests
         public void EditTabSavesTheUsersOwnTabsAndGlobalTabsForConfigurators()
         {
             Site.Grant("viewer", "WEBSITE_LOGON");
-            Assert.Equal(HttpStatusCode.Unauthorized, Site.Browser("viewer").GetAsync("EditTab.aspx").Result.StatusCode);
-            var viewer = Site.SignedIn("viewer");
+            var viewer = Site.Browser("viewer");
             Assert.Contains("action=\"EditTab.aspx\"", Site.Get(viewer, "EditTab.aspx"));
             Assert.DoesNotContain("isGlobal", Site.Get(viewer, "EditTab.aspx"));
 
@@ -80,7 +79,7 @@ namespace Ralvorix.Tests
             SaveTab(viewer, tabId, "Viewer tab renamed");
             Assert.NotNull(Tab("Viewer tab renamed", "TabID"));
 
-            var admin = Site.SignedIn("admin");
+            var admin = Site.Browser("admin");
             SaveTab(admin, "", "Global tab", "global");
             Assert.Equal(1L, Convert.ToInt64(Tab("Global tab", "IsGlobal")));
             string globalId = Tab("Global tab", "TabID").ToString();

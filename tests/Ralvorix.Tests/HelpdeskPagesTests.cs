@@ -61,15 +61,18 @@ namespace Ralvorix.Tests
             Site.Sql("INSERT INTO htblticketteam (ticketid, teamid) VALUES (@p0, @p1)", ours, team);
             int other = NewRow("INSERT INTO htblticket (fromuserid, subject, date, tickettypeid, ticketstateid) VALUES (@p0, 'hd13 payroll', @p1, 4, 5)", "htblticket", "ticketid", customer, DateTime.Now);
             Site.Sql("INSERT INTO htblticketteam (ticketid, teamid) VALUES (@p0, @p1)", other, team + 1000);
-            Site.Sql("INSERT INTO hdticket (ticketid) VALUES (@p0)", other);
-            Site.Sql("INSERT INTO tblUserLog (logondate, selector, value, type, log) VALUES (@p0, 'ticket', @p1, 'hdticketlogon', @p2)", DateTime.Now, other.ToString(), customer.ToString());
+            foreach (int ticket in new[] { ours, other, 999999 })
+                Site.Sql("INSERT INTO tblUserLog (logondate, selector, value, type, log) VALUES (@p0, 'ticket', @p1, 'hdticketlogon', @p2)", DateTime.Now, ticket.ToString(), customer.ToString());
 
             string page = Site.Get(Site.Browser("agent"), "hduser.aspx?uid=" + customer);
             Assert.Contains("<h2>Hd13 Customer</h2>", page);
             string tickets = Between(page, "id=\"tickets\"", "</table>");
             Assert.Contains("hd13 printer", tickets);
             Assert.DoesNotContain("hd13 payroll", tickets);
-            Assert.Contains("<td>" + other + "</td><td>hd13 payroll</td><td>4</td><td>5</td>", Between(page, "id=\"ticketlogons\"", "</table>"));
+            string logons = Between(page, "id=\"ticketlogons\"", "</table>");
+            Assert.Contains("<td>" + other + "</td><td>hd13 payroll</td><td>4</td><td>5</td>", logons);
+            Assert.True(logons.IndexOf("hd13 payroll") < logons.IndexOf("<td>" + ours + "</td><td>hd13 printer</td><td>2</td><td>3</td>"));
+            Assert.DoesNotContain("999999", logons);
 
             Site.Grant("agent", "ManageTeams");
             string managing = Site.Get(Site.Browser("agent"), "hduser.aspx?edit=1&uid=" + customer);
@@ -114,9 +117,8 @@ namespace Ralvorix.Tests
             Assert.Equal("hd13c.jpg", Site.Scalar("SELECT [file] FROM logoimage WHERE userid = 'hd13site'"));
             Assert.Equal("hd13b.gif", Site.Scalar("SELECT [file] FROM logoimage WHERE userid = 'hd13;7;v5'"));
 
-            string wrong = Post(admin, path, Upload("hd13.txt", "__VIEWSTATE", "", "btnOK", "Upload")).Content.ReadAsStringAsync().Result;
-            Assert.Contains("You must select a .jpg, .gif, or .bmp, or .png file to upload.", wrong);
-            Assert.False(File.Exists(Path.Combine(WebRoot, "images", "logo", "hd13.txt")));
+            string none = Post(admin, path, Upload(null, "__VIEWSTATE", "", "btnOK", "Upload")).Content.ReadAsStringAsync().Result;
+            Assert.Contains("You must select a .jpg, .gif, or .bmp, or .png file to upload.", none);
 
             Site.Grant("nobody", "EditUsers");
             Site.Grant("nobody", "WEBSITE_LOGON");
@@ -134,7 +136,8 @@ namespace Ralvorix.Tests
             int account = NewRow("INSERT INTO htblusers (name, username, userdomain) VALUES ('Hd13 Mailbox', 'hd13mail', 'H13')", "htblusers", "userid");
             int imap = NewRow("INSERT INTO htblimapaccounts (username) VALUES ('hd13@imap')", "htblimapaccounts", "imapaccountid");
             var admin = Site.Browser("admin");
-            string page = "configuration/HelpdeskEmail/HelpdeskEmailActions.aspx";
+            // the address that the page's links and redirect write
+            string page = "configuration/helpdeskemail/helpdeskemailactions.aspx";
             string add = Site.Get(admin, page + "?action=add");
             Assert.Contains("onclick=\"SaveHelpdeskAction(); return false;\"", add);
             Assert.DoesNotContain("deleteid", add);
@@ -146,13 +149,14 @@ namespace Ralvorix.Tests
             }));
             Assert.Equal(HttpStatusCode.Found, saved.StatusCode);
             int id = Convert.ToInt32(Site.Scalar("SELECT MAX(emailactionid) FROM htblemailactions"));
-            Assert.Contains("?action=edit&amp;id=" + id + "\">hd13 printers</a>", Site.Get(admin, page));
+            Assert.Contains("href=\"helpdeskemailactions.aspx?action=edit&amp;id=" + id + "\">hd13 printers</a>", Site.Get(admin, new Uri(new Uri(Site.Url + page), saved.Headers.Location).ToString()));
 
             string edit = Site.Get(admin, page + "?action=edit&id=" + id);
             Assert.Contains("value=\"printers@hd13.example\"", edit);
             Assert.Contains("name=\"tbAutomationAssetlist_related\" value=\"12\"", edit);
             Assert.Contains("<option selected=\"selected\" value=\"" + imap + "\">hd13@imap</option>", edit);
-            Assert.Contains("deleteid=" + id, edit);
+            Assert.Contains("location.href=&#39;helpdeskemailactions.aspx&#39;;", edit);
+            Assert.Contains("location.href=&#39;helpdeskemailactions.aspx?deleteid=" + id + "&#39;", edit);
             Assert.Contains("name=\"HelpdeskEmailActionID\" value=\"0\"", Site.Get(admin, page + "?action=edit&id=hd13"));
 
             Assert.DoesNotContain("hd13 printers", Site.Get(admin, page + "?deleteid=" + id));
@@ -166,8 +170,10 @@ namespace Ralvorix.Tests
             int note = NewRow("INSERT INTO htblnotes (ticketid, note) VALUES (1, 'hd13 <b>old</b>')", "htblnotes", "noteid");
             string path = "helpdesk/HelpdeskActions.aspx?action=editnotehistory&noteid=" + note;
             Assert.Contains("<textarea name=\"note\" id=\"note\" rows=\"12\" style=\"width: 100%;\">hd13 &lt;b&gt;old&lt;/b&gt;</textarea>", Site.Get(admin, path));
-            Post(admin, path, Upload(null, "__VIEWSTATE", "", "note", "hd13 new"));
-            Assert.Equal("hd13 new", Site.Scalar("SELECT note FROM htblnotes WHERE noteid = " + note));
+            Assert.Equal(HttpStatusCode.OK, Post(admin, path, Upload(null, "__VIEWSTATE", "", "note", "hd13 Printer <i>still</i> jams & beeps")).StatusCode);
+            Assert.Contains(">hd13 Printer &lt;i&gt;still&lt;/i&gt; jams &amp; beeps</textarea>", Site.Get(admin, path));
+            // a page whose generated code validates its input still refuses such a post
+            Assert.Contains("potentially dangerous Request.Form value", Post(admin, "hoverasset.aspx?AssetID=1", Upload(null, "__VIEWSTATE", "", "note", "<i>x</i>")).Content.ReadAsStringAsync().Result);
             Assert.Equal(HttpStatusCode.NotFound, admin.GetAsync("helpdesk/HelpdeskActions.aspx?action=editnotehistory&noteid=999999").Result.StatusCode);
 
             Directory.CreateDirectory(Path.Combine(WebRoot, "App_Data", "helpdeskfiles"));

@@ -26,13 +26,11 @@ namespace Ralvorix.Tests
             return body;
         }
 
-        /// <summary>A viewer who may use the website is sent to noaccess.aspx with the permissions he lacks.</summary>
-        internal static void AssertTurnedAway(string path, string permissions)
+        /// <summary>A viewer who may use the website (or the user of the browser given) is sent to noaccess.aspx with the permissions he lacks.</summary>
+        internal static void AssertTurnedAway(string path, string permissions, HttpClient browser = null)
         {
             Site.Grant("viewer", "WEBSITE_LOGON");
-            var viewer = Site.Browser("viewer");
-            Site.Get(viewer, "browserupgrade.aspx");
-            var response = viewer.GetAsync(path).Result;
+            var response = (browser ?? Site.Browser("viewer")).GetAsync(path).Result;
             Assert.Equal(HttpStatusCode.Found, response.StatusCode);
             Assert.Equal("/noaccess.aspx?failed=1&permissions=" + permissions, response.Headers.Location.OriginalString);
         }
@@ -56,13 +54,13 @@ namespace Ralvorix.Tests
             Site.Sql("DELETE FROM htblnewsLang WHERE message LIKE 'h11 %'");
             Site.Sql("DELETE FROM htblnews WHERE message LIKE 'h11 %'");
             Site.Sql("INSERT INTO htblnews (type, enabled, message) VALUES (2, 1, 'h11 plain news'), (5, 1, 'h11 untranslated'), (3, 0, 'h11 switched off')");
-            Site.Sql("INSERT INTO htblnewsLang (newsid, language, message) SELECT newsid, 'en', 'h11 <b>bold</b><script>evil()</script>' FROM htblnews WHERE message = 'h11 untranslated'");
+            Site.Sql("INSERT INTO htblnewsLang (newsid, language, message) SELECT newsid, 'en', 'h11 <b>bold</b><script>evil()</script><a href=\"jav&#x09;ascript:alert(3)\">x</a><a href=\"https://example.test/a b\">y</a>' FROM htblnews WHERE message = 'h11 untranslated'");
 
             string page = Site.Get(Site.Browser("agent"), "Widgets/HelpdeskNews.aspx?TabControlID=1101");
             Assert.Contains("$('#WTitle1101', window.top.document).text('News');", page);
             Assert.Contains("images/p2.png\"/>", page);
             Assert.Contains("<td width=\"100%\">h11 plain news</td>", page);
-            Assert.Contains("<td width=\"100%\">h11 <b>bold</b></td>", page);
+            Assert.Contains("<td width=\"100%\">h11 <b>bold</b><a>x</a><a href=\"https://example.test/a b\">y</a></td>", page);
             Assert.DoesNotContain("evil()", page);
             Assert.DoesNotContain("images/p5.png", page);
             Assert.DoesNotContain("switched off", page);
@@ -148,9 +146,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void NewTicketOffersTheNewTicketButton()
         {
-            var agent = Site.Browser("agent");
-            Site.Get(agent, "browserupgrade.aspx");
-            string page = Site.Get(agent, "Widgets/newticket.aspx?TabControlID=1104");
+            string page = Site.Get(Site.Browser("agent"), "Widgets/newticket.aspx?TabControlID=1104");
             Assert.Contains("$('#WTitle1104', window.top.document).text('New ticket');", page);
             Assert.Contains("<a href=\"/helpdesk/NewTicket.aspx?tid=-5\" class=\"btn\"", page);
 

@@ -73,9 +73,11 @@ namespace Ralvorix.Tests
             int floor = Asset("H7-Floor-M" + Run, 7002);
             Place(floor, Asset("H7-PC-M1", 7001), 10, 20);
             int printer = Asset("H7-PC-M2" + Run, 7001);
-            var admin = Site.SignedIn("admin");
+            var admin = Site.Browser("admin");
 
             string page = Site.Get(admin, "Map.aspx?AssetID=" + floor);
+            Assert.Contains("<title>H7-Floor-M" + Run + "</title>", page);
+            Assert.Equal(page.IndexOf("<title"), page.LastIndexOf("<title"));
             Assert.Contains("style=\"position: absolute; left: 10px; top: 20px;\" class=\"ui-draggable ui-widget-content draggable stippel assetpin\"", page);
             Assert.Contains("if(obj.AddedRows[i][0] == '" + floor + "') {err = 'Assets cannot be placed on itself.';", page);
             Assert.Contains("<a id=\"savemap\" href=\"#\">Save map</a>", page);
@@ -95,7 +97,7 @@ namespace Ralvorix.Tests
             Assert.Equal(0, Convert.ToInt32(Site.Scalar("SELECT COUNT(*) FROM tblAssetRelations WHERE ParentAssetID = " + floor)));
 
             Assert.Contains("Missing asset ID.", Site.Get(admin, "Map.aspx?AssetID=987654"));
-            var nobody = Site.SignedIn("nobody").GetAsync("Map.aspx?AssetID=" + floor).Result;
+            var nobody = Site.Browser("nobody").GetAsync("Map.aspx?AssetID=" + floor).Result;
             Assert.Equal("/noaccess.aspx?failed=1&permissions=AllowView", nobody.Headers.Location.OriginalString);
         }
 
@@ -148,7 +150,7 @@ namespace Ralvorix.Tests
             }
             Site.Sql("INSERT INTO tblNtlog (AssetID, Logfile, Eventtype, Eventcode, Sourcename, Username, Message, TimeGenerated) VALUES (@p0, 'Application', 1, 1000, 'Microsoft-Windows-Winlogon', 'RALVORIX\\ann', @p1, @p2)",
                 pc, "Logon failed\r\nfor <ann>", new DateTime(2024, 5, 1, 9, 30, 0));
-            var admin = Site.SignedIn("admin");
+            var admin = Site.Browser("admin");
 
             string first = Site.Get(admin, "events.aspx?AssetID=" + pc);
             Assert.Contains("Showing Event <strong>1</strong> to <strong>20</strong> Previous -  <a href=\"events.aspx?AssetID=" + pc + "&amp;source=%&amp;start=20\">Next</a>", first);
@@ -170,7 +172,7 @@ namespace Ralvorix.Tests
             Assert.Contains("<option selected=\"selected\" value=\"Microsoft-Windows-Winlogon\">", winlogon);
             Assert.Contains("to <strong>1</strong>", winlogon);
 
-            var nobody = Site.SignedIn("nobody").GetAsync("events.aspx?AssetID=" + pc).Result;
+            var nobody = Site.Browser("nobody").GetAsync("events.aspx?AssetID=" + pc).Result;
             Assert.Equal("/noaccess.aspx?failed=1&permissions=EventsSearch", nobody.Headers.Location.OriginalString);
         }
     }

@@ -57,7 +57,7 @@ namespace Ralvorix.Tests
 
             Assert.Contains("<h2>Assets of a type</h2>", Site.Get(viewer, "Report/report.aspx?det=Web50getdevicebytype&@devicetype=909"));
             Assert.Contains("The report nope does not exist.", Site.Get(viewer, "reporttest.aspx?det=nope"));
-            var keys = viewer.GetAsync("reporttest.aspx?det=Web50ScannedLicenseKeys").Result;
+            var keys = viewer.GetAsync("reporttest.aspx?det=web50scannedlicensekeys").Result;
             Assert.Equal("/noaccess.aspx?failed=1&permissions=EditLicense", keys.Headers.Location.OriginalString);
             Site.Sql("DELETE FROM tsysWebUserRights WHERE Username = 'viewer' AND Permission = 'ViewReports'");
         }

@@ -19,7 +19,7 @@ namespace Ralvorix.Tests
         public void AllReportsListsTheStandardAndSavedReports()
         {
             Report("h10bsaved", "H10b saved report", "SELECT AssetName FROM tblAssets");
-            var admin = Site.SignedIn("admin");
+            var admin = Site.Browser("admin");
             string page = Post(admin, "Widgets/AllReports.aspx?TabControlID=1201", "height", "220");
             Assert.Contains("$('#WTitle1201', window.top.document).text('All reports');", page);
             Assert.Contains("height: 220px;", page);
@@ -37,7 +37,7 @@ namespace Ralvorix.Tests
             Site.Sql("DELETE FROM tsysWebTabs WHERE Tabname LIKE 'h10b %'");
             Site.Sql("INSERT INTO tsysWebTabs (Tabname, Userdomain, Username, IsGlobal) VALUES ('h10b mine', 'RALVORIX', 'admin', 0), ('h10b global', 'RALVORIX', 'agent', 1), ('h10b theirs', 'RALVORIX', 'agent', 0)");
             object global = Site.Scalar("SELECT TabID FROM tsysWebTabs WHERE Tabname = 'h10b global'"), theirs = Site.Scalar("SELECT TabID FROM tsysWebTabs WHERE Tabname = 'h10b theirs'");
-            var admin = Site.SignedIn("admin");
+            var admin = Site.Browser("admin");
 
             Post(admin, "Widgets/Dashboard.aspx?TabControlID=1202", "SelectPage", global.ToString());
             string page = Site.Get(admin, "Widgets/Dashboard.aspx?TabControlID=1202");
@@ -58,7 +58,7 @@ namespace Ralvorix.Tests
             Site.Sql("DELETE FROM tblAssets WHERE AssetName LIKE 'H10BONE%'");
             Site.Sql("INSERT INTO tblAssets (AssetName) VALUES ('H10BONE1'), ('H10BONE2'), ('H10BONE3')");
             Report("h10bone", "H10b one report", "SELECT AssetName FROM tblAssets WHERE AssetName LIKE 'H10BONE%' ORDER BY AssetName");
-            var admin = Site.SignedIn("admin");
+            var admin = Site.Browser("admin");
 
             Post(admin, "Widgets/onereport.aspx?TabControlID=1203", "report", "h10bone", "txtheight", "200", "txtTop", "2");
             string page = Site.Get(admin, "Widgets/onereport.aspx?TabControlID=1203");
@@ -84,7 +84,7 @@ namespace Ralvorix.Tests
             Report("h10bchart", "H10b assets per type", "SELECT tsysAssetTypes.AssetTypename, COUNT(*) AS Total FROM tblAssets INNER JOIN tsysAssetTypes ON tsysAssetTypes.AssetType = tblAssets.Assettype"
                 + " WHERE tblAssets.Assettype IN (1204, 1205) GROUP BY tsysAssetTypes.AssetTypename ORDER BY Total DESC");
             Site.Sql("DELETE FROM tsysWidgetStates WHERE TabControlID = 1204");
-            var admin = Site.SignedIn("admin");
+            var admin = Site.Browser("admin");
             Assert.Contains("<p class=\"rred\">Choose a report in the settings.</p>", Site.Get(admin, "Widgets/chart.aspx?TabControlID=1204"));
 
             Post(admin, "Widgets/chart.aspx?TabControlID=1204", "report", "h10bchart", "charttype", "bar", "txtshowtop", "5", "txtheight", "250", "chkdatatable", "on", "chkShowlegend", "on", "drplegendposition", "s");

@@ -7,6 +7,7 @@ using GARTATRO.Controllers;
 using GARTATRO.Enums;
 using GARTATRO.Models;
 using Xunit;
+using static Ralvorix.Tests.HelpdeskWidgetsTests;
 
 namespace Ralvorix.Tests
 {
@@ -36,13 +37,6 @@ namespace Ralvorix.Tests
             return browser;
         }
 
-        private static void AssertTurnedAway(string path, string permissions = "ScanningScanning", System.Net.Http.HttpClient browser = null)
-        {
-            var answer = (browser ?? Browser("viewer")).GetAsync(path).Result;
-            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
-            Assert.Equal("/noaccess.aspx?failed=1&permissions=" + permissions, answer.Headers.Location.OriginalString);
-        }
-
         [Fact]
         public void CredentialsPageCountsTheMappingsOfEachCredential()
         {
@@ -51,7 +45,7 @@ namespace Ralvorix.Tests
             Site.Sql("INSERT INTO tsysUniqueWindowsCredentials (AssetUnique, CredID) VALUES ('SCAN12PC', @p0)", credential);
 
             Assert.Contains("<tr><td>Scan12 admin</td><td><img src=\"/images/windows.png\" /> Windows</td><td>2</td></tr>", Site.Get(Browser("admin"), "Scanning/Credentials/default.aspx"));
-            AssertTurnedAway("Scanning/Credentials/default.aspx");
+            AssertTurnedAway("Scanning/Credentials/default.aspx", "ScanningScanning");
         }
 
         [Fact]
@@ -154,7 +148,7 @@ namespace Ralvorix.Tests
             Assert.Contains("<td>OU=Scan12</td>", filters);
             Assert.Contains("<td>Site12</td>", filters);
             Assert.Contains("No Options Configured", Site.Get(admin, "Scanning/ScanningMethods/ShowOptions.aspx?type=Printer&id=" + range));
-            AssertTurnedAway("Scanning/ScanningMethods/ShowOptions.aspx?type=IPrange&id=" + range);
+            AssertTurnedAway("Scanning/ScanningMethods/ShowOptions.aspx?type=IPrange&id=" + range, "ScanningScanning");
         }
 
         [Fact]
@@ -177,10 +171,10 @@ namespace Ralvorix.Tests
             int range = IPRange("10.12.4.1", "10.12.4.99");
             Site.Sql("INSERT INTO tsysActiveScanDomains (Domainname, Servername) VALUES ('targets12.local', 'SCAN12')");
 
-            string page = Site.Get(Browser("admin"), "Scanning/ScanningMethods/ScanningTargets.aspx");
+            string page = Site.Get(Site.Browser("admin"), "Scanning/ScanningMethods/ScanningTargets.aspx");
             Assert.Contains("<tr><td>10.12.4.1 - 10.12.4.99</td><td>SCAN12</td><td><a href=\"ShowOptions.aspx?type=IPrange&amp;id=" + range + "\">", page);
             Assert.Contains("<tr><td>targets12.local</td><td>SCAN12</td>", page);
-            AssertTurnedAway("Scanning/ScanningMethods/ScanningTargets.aspx");
+            AssertTurnedAway("Scanning/ScanningMethods/ScanningTargets.aspx", "ScanningScanning");
         }
 
         [Fact]

@@ -51,14 +51,6 @@ namespace Ralvorix.Tests
             }
         }
 
-        /// <summary>A browser whose session has begun on a page that keeps its user, as the dashboard's has: pages without a session of their own (widgets, decompiled pages) find their user in it.</summary>
-        public static HttpClient SignedIn(string user)
-        {
-            var browser = Browser(user);
-            Get(browser, "deployment/ScheduleActions.aspx");
-            return browser;
-        }
-
         public static void Grant(string user, string permission)
         {
             Sql("DELETE FROM tsysWebUserRights WHERE Userdomain = 'RALVORIX' AND Username = @p0 AND Permission = @p1", user, permission);

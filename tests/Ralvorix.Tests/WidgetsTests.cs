@@ -2,23 +2,13 @@ using System;
 using System.Net;
 using System.Net.Http;
 using Xunit;
+using static Ralvorix.Tests.HelpdeskWidgetsTests;
 
 namespace Ralvorix.Tests
 {
     /// <summary>The dashboard widgets (~/Widgets/) and noaccess.aspx, over HTTP against the running site.</summary>
     public class WidgetsTests
     {
-        /// <summary>The widget sends a user without the permission to noaccess.aspx, which names it.</summary>
-        private static void AssertTurnedAway(string widget, string permissions)
-        {
-            var nobody = Site.SignedIn("nobody");
-            var answer = nobody.GetAsync(widget).Result;
-            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
-            string location = answer.Headers.Location.OriginalString;
-            Assert.Equal("/noaccess.aspx?failed=1&permissions=" + Uri.EscapeDataString(permissions), location);
-            Assert.Contains("<strong id=\"permissions\">" + permissions + "</strong>", Site.Get(nobody, location));
-        }
-
         [Fact]
         public void ActiveAgentsListsTheTeamsAgentsWithASession()
         {
@@ -27,9 +17,9 @@ namespace Ralvorix.Tests
             Site.Sql("INSERT INTO htblagents (userid, active) SELECT userid, 1 FROM htblusers WHERE userdomain = 'RALVORIX' AND username IN ('agent', 'ádmin', 'h10offline') AND userid NOT IN (SELECT userid FROM htblagents)");
             Site.Sql("INSERT INTO htblteams (name) VALUES ('H10 team')");
             Site.Sql("INSERT INTO htblagentteam (agentid, teamid) SELECT a.agentid, t.teamid FROM htblagents a, htblusers u, htblteams t WHERE u.userid = a.userid AND u.username IN ('agent', 'ádmin', 'h10offline') AND t.name = 'H10 team'");
-            Site.SignedIn("admin");
+            Site.Get(Site.Browser("admin"), "browserupgrade.aspx");
 
-            string widget = Site.Get(Site.SignedIn("agent"), "Widgets/ActiveAgents.aspx?TabControlID=31");
+            string widget = Site.Get(Site.Browser("agent"), "Widgets/ActiveAgents.aspx?TabControlID=31");
             int aaron = widget.IndexOf(">Aaron Active</a>"), agent = widget.IndexOf("username=agent&amp;userdomain=RALVORIX");
             Assert.True(aaron > 0 && agent > aaron, widget);
             Assert.Contains("Thumbnail.aspx?user=admin&amp;domain=RALVORIX&amp;size=20&amp;file=aaron.png\"", widget);
@@ -38,7 +28,8 @@ namespace Ralvorix.Tests
             Assert.Contains("<input id=\"agentsearch31\"", widget);
             Assert.Contains("$('#WTitle31', window.top.document).text('Active agents');", widget);
 
-            AssertTurnedAway("Widgets/ActiveAgents.aspx?TabControlID=31", "Agent Permissions");
+            AssertTurnedAway("Widgets/ActiveAgents.aspx?TabControlID=31", "Agent%20Permissions");
+            Assert.Contains("<strong id=\"permissions\">Agent Permissions</strong>", Site.Get(Site.Browser("viewer"), "noaccess.aspx?failed=1&permissions=Agent%20Permissions"));
         }
 
         [Fact]
@@ -47,7 +38,7 @@ namespace Ralvorix.Tests
             Site.Sql("INSERT INTO tsysAssetTypes (AssetType, AssetTypename, AssetTypeIcon10) VALUES (9101, 'H10 Switch', 'switch10.png')");
             Site.Sql("INSERT INTO tblAssets (AssetName, Assettype) VALUES ('SW1', 9101), ('SW2', 9101)");
 
-            string widget = Site.Get(Site.SignedIn("admin"), "Widgets/AssetOverview.aspx");
+            string widget = Site.Get(Site.Browser("admin"), "Widgets/AssetOverview.aspx");
             Assert.Contains("images/switch10.png", widget);
             Assert.Contains("<a href=\"/Report/report.aspx?det=Web50getdevicebytype&amp;title=All+H10+Switch+items&amp;@devicetype=9101\">H10 Switch</a></td>\r\n                <td align=\"right\" width=\"50\" >2</td>", widget);
             Assert.Contains("Configuration/AssetMapping/", widget);
@@ -62,11 +53,11 @@ namespace Ralvorix.Tests
             Site.Sql("INSERT INTO tblAssets (AssetName) VALUES ('H10TOWER1'), ('H10TOWER2'), ('H10BARE')");
             Site.Sql("INSERT INTO tblAssetCustom (AssetID, ChassisType) SELECT AssetID, 9102 FROM tblAssets WHERE AssetName LIKE 'H10TOWER%'");
 
-            string widget = Site.Get(Site.SignedIn("admin"), "Widgets/ChassisOverview.aspx");
+            string widget = Site.Get(Site.Browser("admin"), "Widgets/ChassisOverview.aspx");
             Assert.Contains("images/tower.png\" width=\"10\" height=\"10\" />\r\n                <a href=\"/Report/report.aspx?det=Web50GetChassis&amp;@chassis=9102&amp;title=Computers with chassis H10+Tower\">H10 Tower</a>\r\n                : <b>2</b>", widget);
             Assert.Contains("<a href=\"/Report/report.aspx?det=Web50GetChassis&amp;@chassis=0&amp;title=Computers with chassis not scanned\">Not scanned</a>", widget);
 
-            AssertTurnedAway("Widgets/ChassisOverview.aspx", "Asset management");
+            AssertTurnedAway("Widgets/ChassisOverview.aspx", "Asset%20management");
         }
 
         [Fact]
@@ -76,7 +67,7 @@ namespace Ralvorix.Tests
             Site.Sql("INSERT INTO tblAssetCustom (AssetID, Manufacturer) SELECT AssetID, 'H10 Packard' FROM tblAssets WHERE AssetName LIKE 'H10HP%'");
             Site.Sql("INSERT INTO tblAssetCustom (AssetID, Manufacturer) SELECT AssetID, '' FROM tblAssets WHERE AssetName = 'H10NOVENDOR'");
 
-            string widget = Site.Get(Site.SignedIn("admin"), "Widgets/ManufacturerOverview.aspx");
+            string widget = Site.Get(Site.Browser("admin"), "Widgets/ManufacturerOverview.aspx");
             Assert.Contains("det=web50getbymanufacturer&amp;title=Assets from H10+Packard&amp;@manufacturer=H10+Packard\">H10 Packard</a></td>\r\n                <td align=\"right\" width=\"50\" >2</td>", widget);
             Assert.Contains("&amp;@manufacturer=\">Unknown</a>", widget);
 
@@ -92,7 +83,7 @@ namespace Ralvorix.Tests
             Site.Sql("INSERT INTO tblAssets (AssetName, Assettype, Username, Userdomain, Lastseen) VALUES ('H10LAPTOP', 9103, 'h10lara', 'RALVORIX', @p0)", seen);
             object assetId = Site.Scalar("SELECT AssetID FROM tblAssets WHERE AssetName = 'H10LAPTOP'");
 
-            string widget = Site.Get(Site.SignedIn("admin"), "Widgets/LastUsers.aspx?TabControlID=32");
+            string widget = Site.Get(Site.Browser("admin"), "Widgets/LastUsers.aspx?TabControlID=32");
             Assert.Contains("<a href=\"/User.aspx?username=h10lara&userdomain=RALVORIX\" class=\"popup\" rel=\"u||RALVORIX||h10lara\" style=\"color: #0084B4;\">Lara Last</a>", widget);
             Assert.Contains(seen.ToString("HH:mm:ss"), widget);
             Assert.Contains("images/laptop10.png", widget);
@@ -110,7 +101,7 @@ namespace Ralvorix.Tests
             Site.Sql("INSERT INTO tsysScanQueue (Target, Servername, Queued, Started) VALUES ('H10PC1', 'SCAN01', @p0, @p0)", DateTime.Now);
             Site.Sql("INSERT INTO tsysScanQueue (Target, Servername, Queued) VALUES ('H10PC2', 'SCAN01', @p0)", DateTime.Now);
 
-            string widget = Site.Get(Site.SignedIn("admin"), "Widgets/scanstatus.aspx?TabControlID=33");
+            string widget = Site.Get(Site.Browser("admin"), "Widgets/scanstatus.aspx?TabControlID=33");
             Assert.Contains("Scanserver unavailable", widget);
             Assert.Contains("MB in total", widget);
             Assert.Contains("<div class=\"diskblue\" style=\"width: 0%;\">", widget);
@@ -118,15 +109,15 @@ namespace Ralvorix.Tests
             Assert.Contains("<td>H10PC2</td><td>SCAN01</td><td>Queued</td>", widget);
 
             Site.Sql("INSERT INTO tsysASServers (Servername, Version, Lastheartbeat) VALUES ('SCAN01', '6.0.9.5', @p0)", DateTime.Now);
-            Assert.Contains("Scanserver running", Site.Get(Site.SignedIn("admin"), "Widgets/scanstatus.aspx?TabControlID=33"));
+            Assert.Contains("Scanserver running", Site.Get(Site.Browser("admin"), "Widgets/scanstatus.aspx?TabControlID=33"));
 
-            AssertTurnedAway("Widgets/scanstatus.aspx?TabControlID=33", "Edit IT");
+            AssertTurnedAway("Widgets/scanstatus.aspx?TabControlID=33", "Edit%20IT");
         }
 
         [Fact]
         public void SecurityAdvisoryWritesAValidFeedScriptOfTheSavedCount()
         {
-            var admin = Site.SignedIn("admin");
+            var admin = Site.Browser("admin");
             Site.Sql("DELETE FROM tsysWidgetStates WHERE TabControlID = 34");
             Site.Sql("INSERT INTO tsysWidgetStates (TabControlID, Userdomain, Username, State) VALUES (34, 'RALVORIX', 'admin', '<state><feedcount></feedcount></state>')");
             string widget = Site.Get(admin, "Widgets/securityadvisory.aspx?TabControlID=34");

@@ -269,56 +269,12 @@ CREATE TABLE tblUserLog (
     log nvarchar(max) NULL
 )
 GO
-CREATE TABLE hdticket (
-    ticketid int IDENTITY(1,1) PRIMARY KEY
-)
+-- The helpdesk's tickets under the name that hduser.aspx's ticket logons read.
+CREATE VIEW hdticket AS SELECT ticketid FROM htblticket
 GO
 CREATE TABLE logoimage (
     userid nvarchar(300) NOT NULL PRIMARY KEY,
     [file] nvarchar(300) NULL
-)
-GO
-CREATE TABLE tAssetInfo (
-    AssetID int NOT NULL PRIMARY KEY,
-    AssetName nvarchar(150) NULL,
-    posX int NULL,
-    posY int NULL,
-    AssetLocation nvarchar(300) NULL,
-    Icon nvarchar(150) NULL,
-    Username nvarchar(150) NULL,
-    Domain nvarchar(150) NULL,
-    operatingSystem nvarchar(300) NULL,
-    ipAddress nvarchar(50) NULL,
-    locationid int NULL
-)
-GO
-CREATE TABLE LS_Locations (
-    LS_LocationID int IDENTITY(1,1) PRIMARY KEY,
-    Location nvarchar(300) NULL
-)
-GO
-CREATE TABLE LS_AssetRelations (
-    RelationID int NOT NULL,
-    parentAssetId int NOT NULL,
-    AssetID int NOT NULL,
-    ComponentClass nvarchar(150) NULL,
-    Username nvarchar(150) NULL,
-    Domain nvarchar(150) NULL
-)
-GO
-CREATE TABLE LS_Relations (
-    RelationID int IDENTITY(1,1) PRIMARY KEY,
-    Relation nvarchar(150) NULL
-)
-GO
-CREATE TABLE AD_TechnicianProperties (
-    username nvarchar(150) NOT NULL,
-    Displayname nvarchar(300) NULL
-)
-GO
-CREATE TABLE bribenex_asset (
-    ID int IDENTITY(1,1) PRIMARY KEY,
-    pdf_data varbinary(max) NULL
 )
 GO
 INSERT INTO tsysWebUserRights (Userdomain, Username, Permission) VALUES ('RALVORIX', 'admin', 'Administrator')

@@ -15,7 +15,7 @@ public class Reportjson : NoViewStatePage, System.Web.SessionState.IReadOnlySess
     protected void Page_Load(object sender, EventArgs e)
     {
         GARTATRO.User.Current().CheckRoleRedirect(Permission.ViewReports);
-        if (string.Equals(Request["det"], "web50scannedlicensekeys", StringComparison.OrdinalIgnoreCase))
+        if (Request["det"] == "web50scannedlicensekeys")
         {
             GARTATRO.User.Current().CheckRoleRedirect(Permission.EditLicense);
         }

@@ -10,7 +10,7 @@ using GARTATRO;
 
 namespace ASP
 {
-    public class widgets_chassisoverview_aspx : System.Web.UI.Page
+    public class widgets_chassisoverview_aspx : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
     {
         protected override void FrameworkInitialize()
         {

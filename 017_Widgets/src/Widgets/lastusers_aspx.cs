@@ -12,7 +12,7 @@ using GARTATRO;
 
 
 [System.Runtime.CompilerServices.CompilerGlobalScope]
-public class widgets_lastusers_aspx : Lastusers, System.Web.IHttpHandler
+public class widgets_lastusers_aspx : Lastusers, System.Web.SessionState.IRequiresSessionState, System.Web.IHttpHandler
 {
 
     private void __BuildControlTree(widgets_lastusers_aspx __ctrl)

@@ -6,7 +6,7 @@ namespace ASP {
     
     
     // The generated half of scanning_scanningmethods_scanningtargets_aspx: its constructor, control tree and render method.
-    public partial class scanning_scanningmethods_scanningtargets_aspx {
+    public partial class scanning_scanningmethods_scanningtargets_aspx : System.Web.SessionState.IRequiresSessionState {
         
         private static bool @__initialized;
         

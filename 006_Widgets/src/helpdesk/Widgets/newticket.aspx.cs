@@ -8,7 +8,7 @@ using GARTATRO;
 
 namespace ASP
 {
-    public class widgets_newticket_aspx : GARTATRO.BaseControl
+    public class widgets_newticket_aspx : GARTATRO.BaseControl, System.Web.SessionState.IRequiresSessionState
     {
         protected override void FrameworkInitialize()
         {

@@ -99,6 +99,30 @@ namespace Ralvorix.Tests
             Assert.Equal("/noaccess.aspx?failed=1&permissions=AllowView", nobody.Headers.Location.OriginalString);
         }
 
+        [Fact]
+        public void MapSavesANewLocation()
+        {
+            int pc = Asset("H7-PC-N1", 7001), printer = Asset("H7-PC-N2", 7001);
+            var admin = Site.SignedIn("admin");
+            Assert.Contains("Map.aspx?AssetID=' + obj.Emsg;", Site.Get(admin, "Map.aspx?new=1"));
+
+            var picture = new MultipartFormDataContent { { new ByteArrayContent(new byte[] { 0xFF, 0xD8, 0xFF, 0xD9 }), "picture", "floor.jpg" } };
+            Assert.Contains("window.parent.mapuploaded();", admin.PostAsync("AssetActions.aspx?action=uploadmap&assetid=-4242", picture).Result.Content.ReadAsStringAsync().Result);
+            string floor = (string)JObject.Parse(Post(admin, "AssetActions.aspx?action=savemap&assetid=-4242",
+                "assetname=HQ-Floor4&description=Fourth+floor&add=" + pc + "|30|40;" + printer + "|50|60&move=&remove="))["Emsg"];
+
+            string map = Site.Get(admin, "Map.aspx?AssetID=" + floor);
+            Assert.Contains("HQ-Floor4</h1>", map);
+            Assert.Matches("left: 30px; top: 40px;\" class=\"[^\"]*assetpin\" data-relation=\"\\d+\" title=\"H7-PC-N1\"", map);
+            Assert.Matches("left: 50px; top: 60px;\" class=\"[^\"]*assetpin\" data-relation=\"\\d+\" title=\"H7-PC-N2\"", map);
+            Assert.Contains("/assetpictures/" + floor + ".jpg?ddd=", map);
+            string location = Site.Get(admin, "location.aspx?AssetID=" + floor);
+            Assert.Contains("<title>Location - HQ-Floor4</title>", location);
+            Assert.Contains("left: 30px; top: 40px;\"><img src=\"/images/pc16.png\" width=\"16\" height=\"16\" alt=\"\" /> <a href=\"/asset.aspx?AssetID=" + pc + "\">H7-PC-N1</a>", location);
+            Assert.Contains("left: 50px; top: 60px;\"><img src=\"/images/pc16.png\" width=\"16\" height=\"16\" alt=\"\" /> <a href=\"/asset.aspx?AssetID=" + printer + "\">H7-PC-N2</a>", location);
+            Assert.Contains("<img src=\"/assetpictures/" + floor + ".jpg\"", location);
+        }
+
         private static string Post(HttpClient browser, string path, string form)
         {
             var answer = browser.PostAsync(path, new StringContent(form, System.Text.Encoding.UTF8, "application/x-www-form-urlencoded")).Result;

@@ -84,6 +84,9 @@ CREATE TABLE tsysAssetTypes (
     AssetTypeIcon48 nvarchar(150) NULL
 )
 GO
+-- The location, the asset type of the maps that Map.aspx creates (AssetActions.aspx?action=savemap)
+INSERT INTO tsysAssetTypes (AssetType, AssetTypename, AssetTypeIcon10, AssetTypeIcon16, AssetTypeIcon48) VALUES (66, 'Location', 'location10.png', 'location16.png', 'location48.png')
+GO
 CREATE TABLE tsysactions (
     ActionID int IDENTITY(1,1) PRIMARY KEY,
     Action nvarchar(max) NULL,

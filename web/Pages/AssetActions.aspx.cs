@@ -7,7 +7,9 @@ using GARTATRO.WS.Exclude;
 /// <summary>
 /// The actions of the location map editor (Map.aspx), for users with the Maps right: getassets (the assets named q, as
 /// AddedRows of AssetID, AssetName, AssetTypeIcon16), savemap (the map's name and description; the assets placed on it,
-/// moved and taken off it), deletemap (all its assets and its picture) and uploadmap (its picture, assetpictures/&lt;assetid&gt;.jpg).
+/// moved and taken off it; a new map, posted with the editor's temporary negative id, becomes a new location asset that takes
+/// the picture uploaded under that id; Emsg the map's AssetID), deletemap (all its assets and its picture) and uploadmap
+/// (its picture, assetpictures/&lt;assetid&gt;.jpg).
 /// </summary>
 public class AssetActions : NoViewStatePage
 {
@@ -32,6 +34,12 @@ public class AssetActions : NoViewStatePage
                 answer.Emsg = answer.Error ? "Asset not found." : "";
                 break;
             case "savemap":
+                if (assetid < 0)
+                {
+                    DB.ExecuteInsert("INSERT INTO tblAssets (Assettype) VALUES (66)", out assetid, new IDbDataParameter[0]);
+                    File.Delete(Server.MapPath("~/assetpictures/") + assetid + ".jpg");
+                    if (File.Exists(picture)) File.Move(picture, Server.MapPath("~/assetpictures/") + assetid + ".jpg");
+                }
                 if (DB.ExecuteDataset("SELECT AssetID FROM tblAssets WHERE AssetID = @p1", DB.NewDBParameter("@p1", assetid)).Rows.Count == 0)
                 {
                     answer.Error = true;
@@ -58,6 +66,7 @@ public class AssetActions : NoViewStatePage
                     DB.ExecuteNonQuery("DELETE FROM tblAssetRelations WHERE RelationID = @p2 AND ParentAssetID = @p1", new[] {
                         DB.NewDBParameter("@p1", assetid), DB.NewDBParameter("@p2", pin[0]) });
                 }
+                answer.Emsg = assetid.ToString();
                 break;
             case "deletemap":
                 DB.ExecuteNonQuery("DELETE FROM tblAssetRelations WHERE ParentAssetID = @p1 AND Type = 14", new[] { DB.NewDBParameter("@p1", assetid) });

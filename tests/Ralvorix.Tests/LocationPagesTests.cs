@@ -105,7 +105,7 @@ namespace Ralvorix.Tests
         public void MapSavesANewLocation()
         {
             int pc = Asset("H7-PC-N1", 7001), printer = Asset("H7-PC-N2", 7001);
-            var admin = Site.SignedIn("admin");
+            var admin = Site.Browser("admin");
             Assert.Contains("Map.aspx?AssetID=' + obj.Emsg;", Site.Get(admin, "Map.aspx?new=1"));
 
             var picture = new MultipartFormDataContent { { new ByteArrayContent(new byte[] { 0xFF, 0xD8, 0xFF, 0xD9 }), "picture", "floor.jpg" } };

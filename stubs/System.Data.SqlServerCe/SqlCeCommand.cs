@@ -6,7 +6,7 @@ using Mono.Data.Sqlite;
 namespace System.Data.SqlServerCe
 {
     /// <summary>
-    /// A command. Its text is T-SQL (one statement or a script: GO lines, ';', IF … ELSE, BEGIN … END);
+    /// A command. Its text is T-SQL (one statement or a script: GO lines, ';', IF … ELSE);
     /// TSqlTranslator turns it into SQLite statements, which run one after the other. Every SQLite error
     /// becomes a SqlCeException. Results are read whole and typed as SQL Server types them.
     /// </summary>
@@ -96,19 +96,15 @@ namespace System.Data.SqlServerCe
         {
             if (Connection == null) throw new InvalidOperationException("The Connection property has not been set.");
             if (Connection.State != ConnectionState.Open) throw new InvalidOperationException("The connection is not open.");
-            string text = _text;
-            if (CommandType == CommandType.StoredProcedure)
-                throw new SqlCeException(SqlCeException.CommandError, "SQL Server Compact does not support stored procedures. [ " + text + " ]");
-            if (CommandType == CommandType.TableDirect) text = "SELECT * FROM [" + text + "]";
 
             List<TSqlStatement> statements;
             try
             {
-                statements = TSqlTranslator.Translate(text);
+                statements = TSqlTranslator.Translate(_text);
             }
             catch (Exception e) when (!(e is SqlCeException))
             {
-                throw new SqlCeException(SqlCeException.CommandError, "The command could not be translated: " + e.Message + " [ " + text + " ]", e);
+                throw new SqlCeException(SqlCeException.CommandError, "The command could not be translated: " + e.Message + " [ " + _text + " ]", e);
             }
             var sets = new List<SqlCeResultSet>();
             affected = -1;
@@ -123,11 +119,6 @@ namespace System.Data.SqlServerCe
                 if (s.Sql != null)
                 {
                     RunOne(s, sets, ref affected);
-                    continue;
-                }
-                if (s.Condition == null)
-                {
-                    RunAll(s.Then, sets, ref affected);   // BEGIN … END
                     continue;
                 }
                 // IF <condition> … [ELSE …]: the condition runs as SELECT CASE WHEN <condition> THEN 1 ELSE 0 END.

@@ -9,26 +9,16 @@ namespace System.Data.SqlServerCe
     /// nearest to what went wrong; the numbers used are:
     /// <list type="table">
     /// <item>25046 — the database file cannot be found (Open on a missing .sdf)</item>
-    /// <item>25114 — the file already exists (SqlCeEngine.CreateDatabase)</item>
-    /// <item>25009 — the path is not valid / the file cannot be opened (missing folder, SQLite CANTOPEN)</item>
+    /// <item>25009 — the file cannot be opened (SQLite CANTOPEN)</item>
     /// <item>25017 — the database file is damaged or is not a database (SQLite CORRUPT, NOTADB)</item>
-    /// <item>25035 — the file is in use by another connection (SQLite BUSY, LOCKED)</item>
-    /// <item>25016 — a duplicate value in a unique index or primary key (SQLite CONSTRAINT, UNIQUE)</item>
-    /// <item>25005 — a NULL in a NOT NULL column (SQLite CONSTRAINT, NOT NULL)</item>
-    /// <item>25025 — a foreign key value without its primary key (SQLite CONSTRAINT, FOREIGN KEY)</item>
     /// <item>25501 — any other error in a command: parse errors, unknown table/column/function, bad parameters</item>
     /// </list>
     /// </summary>
     public class SqlCeException : DbException
     {
         public const int FileNotFound = 25046;
-        public const int FileAlreadyExists = 25114;
         public const int InvalidPath = 25009;
         public const int DatabaseCorrupted = 25017;
-        public const int FileInUse = 25035;
-        public const int DuplicateValue = 25016;
-        public const int NullNotAllowed = 25005;
-        public const int ForeignKeyViolation = 25025;
         public const int CommandError = 25501;
 
         public SqlCeException(int nativeError, string message) : this(nativeError, message, null) { }
@@ -46,19 +36,9 @@ namespace System.Data.SqlServerCe
         {
             string msg = (e.Message ?? "").Replace("SQLite error\r\n", "").Replace("SQLite error\n", "")
                 .Replace("\r\n", " ").Replace('\n', ' ').Trim();
-            string lower = msg.ToLowerInvariant();
             int code;
             switch (e.ErrorCode)
             {
-                case SQLiteErrorCode.Constraint:
-                    code = lower.Contains("not null") ? NullNotAllowed
-                         : lower.Contains("foreign key") ? ForeignKeyViolation
-                         : DuplicateValue;
-                    break;
-                case SQLiteErrorCode.Busy:
-                case SQLiteErrorCode.Locked:
-                    code = FileInUse;
-                    break;
                 case SQLiteErrorCode.Corrupt:
                 case SQLiteErrorCode.NotADatabase:
                     code = DatabaseCorrupted;

@@ -77,17 +77,10 @@ namespace System.Data.SqlServerCe
             switch (Type.GetTypeCode(v.GetType()))
             {
                 case TypeCode.Boolean: return DbType.Boolean;
-                case TypeCode.Byte: return DbType.Byte;
-                case TypeCode.Int16: return DbType.Int16;
                 case TypeCode.Int32: return DbType.Int32;
-                case TypeCode.Int64: return DbType.Int64;
-                case TypeCode.Single: return DbType.Single;
-                case TypeCode.Double: return DbType.Double;
-                case TypeCode.Decimal: return DbType.Decimal;
                 case TypeCode.DateTime: return DbType.DateTime;
                 case TypeCode.String: return DbType.String;
             }
-            if (v is Guid) return DbType.Guid;
             if (v is byte[]) return DbType.Binary;
             return DbType.Object;
         }

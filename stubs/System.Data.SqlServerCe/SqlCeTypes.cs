@@ -18,10 +18,8 @@ namespace System.Data.SqlServerCe
     /// SQLite values are loosely typed. A result set is read whole, then each column gets one type:
     /// <list type="bullet">
     /// <item>a column with a declared type (a table column, also through views and subqueries) takes the
-    /// SQL Server mapping of that type: int → Int32, bigint → Int64, smallint → Int16, tinyint → Byte,
-    /// bit → Boolean, datetime/date → DateTime, n/var/char, n/text → String, float → Double, real → Single,
-    /// decimal/numeric/money → Decimal, varbinary/binary/image → byte[], uniqueidentifier → Guid.
-    /// INTEGER (an IDENTITY column) is Int32, or Int64 when a value does not fit;</item>
+    /// SQL Server mapping of that type: int → Int32, bit → Boolean, datetime → DateTime, nvarchar → String,
+    /// varbinary → byte[]. INTEGER (an IDENTITY column) is Int32, or Int64 when a value does not fit;</item>
     /// <item>an expression column (no declared type) is inferred from its values: integers → Int32 (Int64
     /// when one does not fit), with reals → Double, text → String, text all like 'yyyy-MM-dd HH:mm:ss[.fff]'
     /// → DateTime, numbers mixed with numeric or empty text → the number type (as a T-SQL UNION converts),
@@ -49,17 +47,10 @@ namespace System.Data.SqlServerCe
             switch (t)
             {
                 case "int": case "integer": return typeof(int);
-                case "bigint": return typeof(long);
-                case "smallint": return typeof(short);
-                case "tinyint": return typeof(byte);
                 case "bit": return typeof(bool);
-                case "datetime": case "datetime2": case "smalldatetime": case "date": return typeof(DateTime);
-                case "nvarchar": case "varchar": case "nchar": case "char": case "ntext": case "text": return typeof(string);
-                case "float": case "double": return typeof(double);
-                case "real": return typeof(float);
-                case "decimal": case "numeric": case "money": case "smallmoney": return typeof(decimal);
-                case "varbinary": case "binary": case "image": case "blob": case "rowversion": return typeof(byte[]);
-                case "uniqueidentifier": return typeof(Guid);
+                case "datetime": return typeof(DateTime);
+                case "nvarchar": return typeof(string);
+                case "varbinary": return typeof(byte[]);
                 default: return null;
             }
         }
@@ -69,16 +60,11 @@ namespace System.Data.SqlServerCe
         {
             if (t == typeof(int)) return "int";
             if (t == typeof(long)) return "bigint";
-            if (t == typeof(short)) return "smallint";
-            if (t == typeof(byte)) return "tinyint";
             if (t == typeof(bool)) return "bit";
             if (t == typeof(DateTime)) return "datetime";
             if (t == typeof(string)) return "nvarchar";
             if (t == typeof(double)) return "float";
-            if (t == typeof(float)) return "real";
-            if (t == typeof(decimal)) return "numeric";
             if (t == typeof(byte[])) return "varbinary";
-            if (t == typeof(Guid)) return "uniqueidentifier";
             return "sql_variant";
         }
 
@@ -144,8 +130,7 @@ namespace System.Data.SqlServerCe
             }
             int first;
             if (declared == typeof(byte[])) first = 3;
-            else if (declared == typeof(double) || declared == typeof(float) || declared == typeof(decimal)) first = 1;
-            else if (declared == typeof(string) || declared == typeof(DateTime) || declared == typeof(Guid)) first = 2;
+            else if (declared == typeof(string) || declared == typeof(DateTime)) first = 2;
             else first = 0;
             for (int k = 0; k < 4; k++)
             {
@@ -244,7 +229,7 @@ namespace System.Data.SqlServerCe
                 else result = Convert.ToString(v, inv);
                 return true;
             }
-            if (t == typeof(int) || t == typeof(long) || t == typeof(short) || t == typeof(byte) || t == typeof(bool))
+            if (t == typeof(int) || t == typeof(long) || t == typeof(bool))
             {
                 long l;
                 if (v is long l0) l = l0;
@@ -264,35 +249,23 @@ namespace System.Data.SqlServerCe
                 else return false;
                 if (t == typeof(bool)) { result = l != 0; return true; }
                 if (t == typeof(long)) { result = l; return true; }
-                if (t == typeof(int)) { if (l < int.MinValue || l > int.MaxValue) return false; result = (int)l; return true; }
-                if (t == typeof(short)) { if (l < short.MinValue || l > short.MaxValue) return false; result = (short)l; return true; }
-                if (l < byte.MinValue || l > byte.MaxValue) return false;
-                result = (byte)l;
+                if (l < int.MinValue || l > int.MaxValue) return false;
+                result = (int)l;
                 return true;
             }
-            if (t == typeof(double) || t == typeof(float) || t == typeof(decimal))
+            if (t == typeof(double))
             {
-                try
+                if (v is string s)
                 {
-                    if (v is string s)
-                    {
-                        s = s.Trim();
-                        if (s.Length == 0) s = "0";
-                        if (t == typeof(decimal))
-                        {
-                            if (!decimal.TryParse(s, NumberStyles.Float, inv, out decimal m)) return false;
-                            result = m;
-                            return true;
-                        }
-                        if (!double.TryParse(s, NumberStyles.Float, inv, out double d)) return false;
-                        result = t == typeof(float) ? (object)(float)d : d;
-                        return true;
-                    }
-                    if (!(v is long) && !(v is double)) return false;
-                    result = Convert.ChangeType(v, t, inv);
+                    s = s.Trim();
+                    if (s.Length == 0) s = "0";
+                    if (!double.TryParse(s, NumberStyles.Float, inv, out double d)) return false;
+                    result = d;
                     return true;
                 }
-                catch (OverflowException) { return false; }
+                if (!(v is long) && !(v is double)) return false;
+                result = Convert.ToDouble(v, inv);
+                return true;
             }
             if (t == typeof(DateTime))
             {
@@ -311,12 +284,6 @@ namespace System.Data.SqlServerCe
                 if (!(v is byte[])) return false;
                 result = v;
                 return true;
-            }
-            if (t == typeof(Guid))
-            {
-                if (v is string s && Guid.TryParse(s, out Guid g)) { result = g; return true; }
-                if (v is byte[] bytes && bytes.Length == 16) { result = new Guid(bytes); return true; }
-                return false;
             }
             return false;
         }

@@ -18,7 +18,6 @@ namespace System.Data.SqlServerCe
                 SqliteFunction.RegisterFunction(typeof(TSqlAdd));
                 SqliteFunction.RegisterFunction(typeof(TSqlCharIndex));
                 SqliteFunction.RegisterFunction(typeof(TSqlLen));
-                SqliteFunction.RegisterFunction(typeof(TSqlIsNumeric));
                 _registered = true;
             }
         }
@@ -93,21 +92,6 @@ namespace System.Data.SqlServerCe
         {
             if (TSqlFunctions.IsNull(args[0])) return DBNull.Value;
             return (long)TSqlFunctions.Text(args[0]).TrimEnd(' ').Length;
-        }
-    }
-
-    /// <summary>ISNUMERIC(x): 1 when x is or reads as a number (sign, decimals, exponent, thousands separators, currency), else 0.</summary>
-    [SqliteFunction(Name = "ISNUMERIC", Arguments = 1, FuncType = FunctionType.Scalar)]
-    internal sealed class TSqlIsNumeric : SqliteFunction
-    {
-        public override object Invoke(object[] args)
-        {
-            object v = args[0];
-            if (v is long || v is double) return 1L;
-            if (!(v is string s)) return 0L;
-            s = s.Trim();
-            if (s.Length == 0) return 0L;
-            return double.TryParse(s, NumberStyles.Any, CultureInfo.InvariantCulture, out _) ? 1L : 0L;
         }
     }
 }

@@ -6,10 +6,10 @@ using System.Text.RegularExpressions;
 
 namespace System.Data.SqlServerCe
 {
-    /// <summary>One statement to run: plain SQL; IF &lt;Condition&gt; Then [ELSE Else]; or a BEGIN … END block (Then only).</summary>
+    /// <summary>One statement to run: plain SQL, or IF &lt;Condition&gt; Then [ELSE Else].</summary>
     internal sealed class TSqlStatement
     {
-        public string Sql;                       // SQLite SQL of a plain statement, null for IF and blocks
+        public string Sql;                       // SQLite SQL of a plain statement, null for IF
         public string[] ParameterNames = new string[0];   // the @names it uses, as written
         public bool IsDml;                       // INSERT / UPDATE / DELETE: counts for rows affected
         public TSqlStatement Condition;          // IF: SELECT CASE WHEN <condition> THEN 1 ELSE 0 END
@@ -18,29 +18,21 @@ namespace System.Data.SqlServerCe
 
     /// <summary>
     /// T-SQL → SQLite, as a series of token passes. The text is split into batches on GO lines and
-    /// tokenized (comments dropped, N'…' becomes '…'); a batch is cut into statements (';', a new
-    /// INSERT/UPDATE/DELETE/SELECT/CREATE/… at the top level, IF … ELSE, BEGIN … END); then each
+    /// tokenized (-- comments dropped); a batch is cut into statements (';', IF … ELSE); then each
     /// statement goes through the passes of <see cref="Rewrite"/>, in this order:
     /// <list type="number">
-    /// <item>SET NOCOUNT / ANSI_NULLS / QUOTED_IDENTIFIER … statements are dropped;</item>
-    /// <item>"dbo." and "db.dbo." prefixes are dropped;</item>
-    /// <item>table hints WITH (NOLOCK) / (NOLOCK) are dropped;</item>
-    /// <item>"(max)" after nvarchar/varchar/varbinary is dropped;</item>
+    /// <item>"(max)" after nvarchar/varbinary is dropped;</item>
     /// <item>functions: ISNULL → IFNULL, SUBSTRING → SUBSTR, GETDATE() → the local time as
-    /// 'yyyy-MM-dd HH:mm:ss.fff' text, SCOPE_IDENTITY() and @@IDENTITY → last_insert_rowid(),
-    /// CONVERT(type, x[, style]) → CAST(x AS type), COLLATE *_CI_* → NOCASE (other collations → BINARY);
-    /// LEN, CHARINDEX, ISNUMERIC and tsql_add are SQLite functions registered by TSqlFunctions, so they
+    /// 'yyyy-MM-dd HH:mm:ss.fff' text, @@IDENTITY → last_insert_rowid(), CONVERT(type, x) → CAST(x AS type);
+    /// LEN, CHARINDEX and tsql_add are SQLite functions registered by TSqlFunctions, so they
     /// stay as written;</item>
     /// <item>INSERT without INTO gets INTO;</item>
     /// <item>TOP n / TOP (n) → LIMIT n at the end of that SELECT; a SELECT that is a member of a
     /// UNION/EXCEPT/INTERSECT is wrapped as SELECT * FROM (… LIMIT n), which SQLite accepts;</item>
     /// <item>binary '+': kept when one operand is a number literal, '||' when both are string literals,
     /// otherwise tsql_add(a, b), which concatenates texts and adds numbers at run time;</item>
-    /// <item>DDL: CREATE TABLE — [type] unbracketed, x IDENTITY(1,1) → x INTEGER PRIMARY KEY AUTOINCREMENT
-    /// (the table's other PRIMARY KEY on that column dropped, one on other columns made UNIQUE), text
-    /// columns get COLLATE NOCASE (SQL Server's default collation ignores case), CLUSTERED/NONCLUSTERED,
-    /// WITH (index options), INCLUDE (…), ON [PRIMARY], TEXTIMAGE_ON dropped; same clean-up for CREATE INDEX;</item>
-    /// <item>BEGIN/COMMIT/ROLLBACK TRAN → … TRANSACTION.</item>
+    /// <item>DDL: CREATE TABLE — [type] unbracketed, x IDENTITY(1,1) [PRIMARY KEY] → x INTEGER PRIMARY KEY
+    /// AUTOINCREMENT, nvarchar columns get COLLATE NOCASE (SQL Server's default collation ignores case).</item>
     /// </list>
     /// Left as they are because SQLite reads them the same: [bracketed] and "quoted" names, !=, &lt;&gt;,
     /// LTRIM/RTRIM, LIKE (case-insensitive for ASCII), CAST(x AS nvarchar(n)), @parameters.
@@ -94,13 +86,6 @@ namespace System.Data.SqlServerCe
                     while (i < n && sql[i] != '\n') i++;
                     continue;
                 }
-                if (c == '/' && i + 1 < n && sql[i + 1] == '*')
-                {
-                    int end = sql.IndexOf("*/", i + 2, StringComparison.Ordinal);
-                    i = end < 0 ? n : end + 2;
-                    continue;
-                }
-                if ((c == 'N' || c == 'n') && i + 1 < n && sql[i + 1] == '\'') { i++; c = '\''; }   // N'…' → '…'
                 if (c == '\'' || c == '[' || c == '"')
                 {
                     char close = c == '[' ? ']' : c;
@@ -123,12 +108,6 @@ namespace System.Data.SqlServerCe
                 {
                     int j = i;
                     while (j < n && (char.IsDigit(sql[j]) || sql[j] == '.')) j++;
-                    if (j < n && (sql[j] == 'e' || sql[j] == 'E') && j + 1 < n
-                        && (char.IsDigit(sql[j + 1]) || ((sql[j + 1] == '+' || sql[j + 1] == '-') && j + 2 < n && char.IsDigit(sql[j + 2]))))
-                    {
-                        j += 2;
-                        while (j < n && char.IsDigit(sql[j])) j++;
-                    }
                     list.Add(new Tok(K.Num, sql.Substring(i, j - i)));
                     i = j;
                     continue;
@@ -257,38 +236,29 @@ namespace System.Data.SqlServerCe
             {
                 var tokens = Tokenize(batch);
                 int pos = 0;
-                result.AddRange(ParseBlock(tokens, ref pos, false));
+                result.AddRange(ParseBlock(tokens, ref pos));
             }
             return result;
         }
 
-        private static List<TSqlStatement> ParseBlock(List<Tok> t, ref int pos, bool untilEnd)
+        private static List<TSqlStatement> ParseBlock(List<Tok> t, ref int pos)
         {
             var list = new List<TSqlStatement>();
             while (pos < t.Count)
             {
                 if (t[pos].Kind == K.Semi) { pos++; continue; }
-                if (untilEnd && Is(t[pos], "END")) { pos++; return list; }
                 if (Is(t[pos], "ELSE")) throw Error("ELSE without IF.");
-                if (Is(t[pos], "END")) throw Error("END without BEGIN.");
                 var s = ParseOne(t, ref pos);
                 if (s != null) list.Add(s);
             }
-            if (untilEnd) throw Error("BEGIN without END.");
             return list;
         }
 
-        /// <summary>One statement: IF …, BEGIN … END, or a plain one.</summary>
+        /// <summary>One statement: IF … or a plain one.</summary>
         private static TSqlStatement ParseOne(List<Tok> t, ref int pos)
         {
             while (pos < t.Count && t[pos].Kind == K.Semi) pos++;
             if (pos >= t.Count) return null;
-
-            if (Is(t[pos], "BEGIN") && !IsAny(At(t, pos + 1), "TRAN", "TRANSACTION"))
-            {
-                pos++;
-                return new TSqlStatement { Then = ParseBlock(t, ref pos, true) };
-            }
 
             if (Is(t[pos], "IF"))
             {
@@ -320,15 +290,14 @@ namespace System.Data.SqlServerCe
                 return s;
             }
 
-            // A plain statement runs to ';', to ELSE/END of an IF or block, or to where the next statement starts.
+            // A plain statement runs to ';' or to the ELSE of an IF.
             var tokens = new List<Tok>();
             int d = 0, cases = 0;
             while (pos < t.Count)
             {
                 Tok x = t[pos];
                 if (d == 0 && x.Kind == K.Semi) break;
-                if (d == 0 && cases == 0 && (Is(x, "ELSE") || Is(x, "END"))) break;
-                if (d == 0 && tokens.Count > 0 && StartsNewStatement(tokens, t, pos)) break;
+                if (d == 0 && cases == 0 && Is(x, "ELSE")) break;
                 if (x.Kind == K.LParen) d++;
                 else if (x.Kind == K.RParen) d--;
                 else if (Is(x, "CASE")) cases++;
@@ -340,41 +309,7 @@ namespace System.Data.SqlServerCe
         }
 
         private static bool StartsStatement(List<Tok> t, int i) =>
-            IsAny(t[i], "SELECT", "INSERT", "UPDATE", "DELETE", "BEGIN", "IF", "CREATE", "DROP", "ALTER", "SET", "DECLARE", "PRINT", "RETURN", "TRUNCATE");
-
-        /// <summary>Whether t[i] (at the top level) starts a new statement after the tokens of the current one.</summary>
-        private static bool StartsNewStatement(List<Tok> cur, List<Tok> t, int i)
-        {
-            Tok x = t[i], prev = t[i - 1];
-            string first = cur[0].U;
-            switch (x.U)
-            {
-                case "INSERT":
-                case "UPDATE":
-                case "DELETE":
-                    // not ON DELETE / ON UPDATE of a foreign key, FOR UPDATE, …
-                    return !(IsAny(prev, "ON", "FOR", "OF", "DO", "AFTER", "BEFORE", "INSTEAD") && first != "SET");
-                case "IF":
-                    return !IsAny(prev, "TABLE", "INDEX", "VIEW", "TRIGGER", "PROCEDURE", "PROC");
-                case "CREATE":
-                case "DROP":
-                case "ALTER":
-                case "BEGIN":
-                case "DECLARE":
-                case "PRINT":
-                case "TRUNCATE":
-                case "COMMIT":
-                case "ROLLBACK":
-                    return true;
-                case "SELECT":
-                    if (IsAny(prev, "UNION", "ALL", "EXCEPT", "INTERSECT", "AS")) return false;
-                    if (first == "INSERT") return cur.Any(c => Is(c, "VALUES"));   // INSERT … SELECT is one statement
-                    if (first == "WITH" || first == "CREATE") return false;
-                    return true;
-                default:
-                    return false;
-            }
-        }
+            IsAny(t[i], "SELECT", "INSERT", "UPDATE", "DELETE", "IF", "CREATE", "DROP", "ALTER", "SET", "DECLARE", "PRINT", "RETURN", "TRUNCATE");
 
         /// <summary>A plain statement: the tokens rewritten for SQLite; null when nothing is left to run.</summary>
         private static TSqlStatement Plain(List<Tok> tokens)
@@ -395,56 +330,14 @@ namespace System.Data.SqlServerCe
         private static List<Tok> Rewrite(List<Tok> tokens)
         {
             var t = new List<Tok>(tokens);
-            if (t.Count == 0 || DropSetOption(t)) return new List<Tok>();
-            DropSchemaPrefixes(t);
-            DropTableHints(t);
+            if (t.Count == 0) return new List<Tok>();
             DropMax(t);
             RewriteFunctions(t);
             InsertInto(t);
             TopToLimit(t);
             RewritePlus(t);
-            if (IsAny(t[0], "CREATE", "ALTER"))
-            {
-                if (Is(At(t, 1), "TABLE") && Is(t[0], "CREATE")) CreateTable(t);
-                CleanDdl(t);
-            }
-            if (IsAny(t[0], "BEGIN", "COMMIT", "ROLLBACK") && Is(At(t, 1), "TRAN")) t[1] = W("TRANSACTION");
+            if (Is(t[0], "CREATE") && Is(At(t, 1), "TABLE")) CreateTable(t);
             return t;
-        }
-
-        /// <summary>SET NOCOUNT ON and the like: session options SQLite does not have.</summary>
-        private static bool DropSetOption(List<Tok> t) =>
-            Is(t[0], "SET") && IsAny(At(t, 1), "NOCOUNT", "ANSI_NULLS", "QUOTED_IDENTIFIER", "ANSI_PADDING", "ANSI_WARNINGS",
-                                     "ARITHABORT", "XACT_ABORT", "CONCAT_NULL_YIELDS_NULL", "DATEFORMAT", "LANGUAGE");
-
-        /// <summary>dbo.x → x, db.dbo.x → x.</summary>
-        private static void DropSchemaPrefixes(List<Tok> t)
-        {
-            for (int i = 0; i + 1 < t.Count; i++)
-            {
-                if (!(t[i].Kind == K.Word || t[i].Kind == K.Quoted) || !Name(t[i]).Equals("dbo", StringComparison.OrdinalIgnoreCase) || t[i + 1].Text != ".")
-                    continue;
-                int from = i;
-                if (i >= 2 && t[i - 1].Text == "." && (t[i - 2].Kind == K.Word || t[i - 2].Kind == K.Quoted)) from = i - 2;
-                t.RemoveRange(from, i + 2 - from);
-                i = from - 1;
-            }
-        }
-
-        private static readonly string[] Hints = { "NOLOCK", "READUNCOMMITTED", "ROWLOCK", "UPDLOCK", "HOLDLOCK", "READPAST", "PAGLOCK", "TABLOCK", "TABLOCKX", "NOWAIT" };
-
-        /// <summary>WITH (NOLOCK), (NOLOCK) and other table hints.</summary>
-        private static void DropTableHints(List<Tok> t)
-        {
-            for (int i = 0; i < t.Count; i++)
-            {
-                if (t[i].Kind != K.LParen || !IsAny(At(t, i + 1), Hints)) continue;
-                int close = MatchForward(t, i);
-                if (!t.Skip(i + 1).Take(close - i - 1).All(x => x.Kind == K.Comma || IsAny(x, Hints))) continue;
-                int from = Is(At(t, i - 1), "WITH") ? i - 1 : i;
-                t.RemoveRange(from, close + 1 - from);
-                i = from - 1;
-            }
         }
 
         /// <summary>nvarchar(max) → nvarchar (SQLite needs a number there; it does not limit lengths anyway).</summary>
@@ -454,12 +347,12 @@ namespace System.Data.SqlServerCe
             {
                 if (t[i].Kind == K.LParen && Is(t[i + 1], "MAX") && t[i + 2].Kind == K.RParen
                     && (t[i - 1].Kind == K.Word || t[i - 1].Kind == K.Quoted)
-                    && new[] { "nvarchar", "varchar", "varbinary" }.Contains(Name(t[i - 1]).ToLowerInvariant()))
+                    && new[] { "nvarchar", "varbinary" }.Contains(Name(t[i - 1]).ToLowerInvariant()))
                     t.RemoveRange(i, 3);
             }
         }
 
-        /// <summary>ISNULL, SUBSTRING, GETDATE(), SCOPE_IDENTITY(), @@IDENTITY, CONVERT(type, x[, style]), COLLATE name.</summary>
+        /// <summary>ISNULL, SUBSTRING, GETDATE(), @@IDENTITY, CONVERT(type, x).</summary>
         private static void RewriteFunctions(List<Tok> t)
         {
             for (int i = 0; i < t.Count; i++)
@@ -474,13 +367,6 @@ namespace System.Data.SqlServerCe
                     case "GETDATE" when call && At(t, i + 2)?.Kind == K.RParen:
                         t.RemoveRange(i, 3);
                         t.InsertRange(i, Tokenize("strftime('%Y-%m-%d %H:%M:%f', 'now', 'localtime')"));
-                        break;
-                    case "SCOPE_IDENTITY" when call && At(t, i + 2)?.Kind == K.RParen:
-                        t[i] = W("last_insert_rowid");
-                        break;
-                    case "COLLATE" when At(t, i + 1) != null && !IsAny(t[i + 1], "NOCASE", "BINARY", "RTRIM"):
-                        // SQL Server collations: *_CI_* (case-insensitive) → NOCASE, others → BINARY
-                        t[i + 1] = W(Name(t[i + 1]).IndexOf("_CI", StringComparison.OrdinalIgnoreCase) >= 0 ? "NOCASE" : "BINARY");
                         break;
                     case "@@IDENTITY":
                         t.RemoveAt(i);
@@ -532,8 +418,6 @@ namespace System.Data.SqlServerCe
                     q = close + 1;
                 }
                 else count = new List<Tok> { t[q++] };
-                if (Is(At(t, q), "PERCENT")) throw Error("TOP … PERCENT is not supported.");
-                if (Is(At(t, q), "WITH") && Is(At(t, q + 1), "TIES")) q += 2;
                 t.RemoveRange(p, q - p);
 
                 // The SELECT ends at the ')' around it, at UNION/EXCEPT/INTERSECT, or at the end.
@@ -644,7 +528,7 @@ namespace System.Data.SqlServerCe
             return i;
         }
 
-        /// <summary>CREATE TABLE name ( columns and constraints ) [ON [PRIMARY] …].</summary>
+        /// <summary>CREATE TABLE name ( columns ).</summary>
         private static void CreateTable(List<Tok> t)
         {
             int open = t.FindIndex(x => x.Kind == K.LParen);
@@ -652,13 +536,10 @@ namespace System.Data.SqlServerCe
             int close = MatchForward(t, open);
             var items = SplitCommas(t, open + 1, close);
 
-            string identity = null;
             var columns = new List<List<Tok>>();
-            var constraints = new List<List<Tok>>();
             foreach (var item in items)
             {
                 if (item.Count == 0) continue;
-                if (IsAny(item[0], "CONSTRAINT", "PRIMARY", "UNIQUE", "FOREIGN", "CHECK", "INDEX")) { constraints.Add(item); continue; }
 
                 var col = new List<Tok> { item[0] };
                 int k = 1;
@@ -681,40 +562,21 @@ namespace System.Data.SqlServerCe
                     if (end < rest.Count && rest[end].Kind == K.LParen) end = MatchForward(rest, end) + 1;
                     rest.RemoveRange(at, end - at);
                     RemovePrimaryKey(rest);
-                    identity = Name(item[0]);
                     col = new List<Tok> { item[0] };
                     col.AddRange(Tokenize("INTEGER PRIMARY KEY AUTOINCREMENT"));
                 }
                 else if (col.Count > 1)
                 {
                     string type = col[1].Text.ToLowerInvariant();
-                    if ((type.Contains("char") || type.Contains("text")) && !rest.Any(x => Is(x, "COLLATE")))
+                    if (type == "nvarchar")
                         rest.AddRange(Tokenize("COLLATE NOCASE"));
                 }
                 col.AddRange(rest);
                 columns.Add(col);
             }
 
-            if (identity != null)
-            {
-                // SQLite's AUTOINCREMENT column is the primary key: another PRIMARY KEY on it goes, one on other columns becomes UNIQUE.
-                foreach (var col in columns.Where(c => !Name(c[0]).Equals(identity, StringComparison.OrdinalIgnoreCase)))
-                    PrimaryKeyToUnique(col);
-                for (int i = constraints.Count - 1; i >= 0; i--)
-                {
-                    var c = constraints[i];
-                    int pk = c.FindIndex(x => Is(x, "PRIMARY"));
-                    if (pk < 0) continue;
-                    int lp = c.FindIndex(pk, x => x.Kind == K.LParen);
-                    var keyColumns = lp < 0 ? new List<string>() :
-                        SplitCommas(c, lp + 1, MatchForward(c, lp)).Where(x => x.Count > 0).Select(x => Name(x[0])).ToList();
-                    if (keyColumns.Count == 1 && keyColumns[0].Equals(identity, StringComparison.OrdinalIgnoreCase)) constraints.RemoveAt(i);
-                    else PrimaryKeyToUnique(c);
-                }
-            }
-
             var body = new List<Tok>();
-            foreach (var item in columns.Concat(constraints))
+            foreach (var item in columns)
             {
                 if (body.Count > 0) body.Add(Comma());
                 body.AddRange(item);
@@ -723,50 +585,14 @@ namespace System.Data.SqlServerCe
             t.Clear();
             t.AddRange(head);
             t.AddRange(body);
-            t.Add(RP());   // what followed the ')' (ON [PRIMARY], TEXTIMAGE_ON …) is dropped
+            t.Add(RP());
         }
 
         private static void RemovePrimaryKey(List<Tok> rest)
         {
             int pk = rest.FindIndex(x => Is(x, "PRIMARY"));
             if (pk < 0 || !Is(At(rest, pk + 1), "KEY")) return;
-            int from = pk >= 2 && Is(rest[pk - 2], "CONSTRAINT") ? pk - 2 : pk;
-            rest.RemoveRange(from, pk + 2 - from);
-        }
-
-        private static void PrimaryKeyToUnique(List<Tok> item)
-        {
-            int pk = item.FindIndex(x => Is(x, "PRIMARY"));
-            if (pk < 0 || !Is(At(item, pk + 1), "KEY")) return;
-            item.RemoveAt(pk + 1);
-            item[pk] = W("UNIQUE");
-        }
-
-        /// <summary>CLUSTERED, NONCLUSTERED, WITH (index options), INCLUDE (…), ON [PRIMARY], TEXTIMAGE_ON [PRIMARY].</summary>
-        private static void CleanDdl(List<Tok> t)
-        {
-            for (int i = 0; i < t.Count; i++)
-            {
-                if (IsAny(t[i], "CLUSTERED", "NONCLUSTERED")) { t.RemoveAt(i--); continue; }
-                if ((IsAny(t[i], "ON", "TEXTIMAGE_ON")) && At(t, i + 1) != null
-                    && (t[i + 1].Kind == K.Word || t[i + 1].Kind == K.Quoted) && Name(t[i + 1]).Equals("PRIMARY", StringComparison.OrdinalIgnoreCase)
-                    && !Is(At(t, i + 2), "KEY"))
-                {
-                    t.RemoveRange(i, 2);
-                    i--;
-                    continue;
-                }
-                if (IsAny(t[i], "WITH", "INCLUDE") && At(t, i + 1)?.Kind == K.LParen)
-                {
-                    int close = MatchForward(t, i + 1);
-                    var inside = t.Skip(i + 2).Take(close - i - 2).ToList();
-                    if (Is(t[i], "INCLUDE") || (inside.Any(x => x.Text == "=") && !inside.Any(x => Is(x, "SELECT"))))
-                    {
-                        t.RemoveRange(i, close + 1 - i);
-                        i--;
-                    }
-                }
-            }
+            rest.RemoveRange(pk, 2);
         }
     }
 }

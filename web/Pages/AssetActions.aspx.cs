@@ -37,8 +37,9 @@ public class AssetActions : NoViewStatePage
                 if (assetid < 0)
                 {
                     DB.ExecuteInsert("INSERT INTO tblAssets (Assettype) VALUES (66)", out assetid, new IDbDataParameter[0]);
-                    File.Delete(Server.MapPath("~/assetpictures/") + assetid + ".jpg");
-                    if (File.Exists(picture)) File.Move(picture, Server.MapPath("~/assetpictures/") + assetid + ".jpg");
+                    string newPicture = Server.MapPath("~/assetpictures/") + assetid + ".jpg";
+                    File.Delete(newPicture);
+                    if (File.Exists(picture)) File.Move(picture, newPicture);
                 }
                 if (DB.ExecuteDataset("SELECT AssetID FROM tblAssets WHERE AssetID = @p1", DB.NewDBParameter("@p1", assetid)).Rows.Count == 0)
                 {

@@ -36,7 +36,7 @@ public partial class UserActions
         // Before attempting to perform operations
         // on the file, verify that the FileUpload 
         // control contains a file.
-        if (FileText.PostedFile != null && FileText.PostedFile.ContentLength > 0)
+        if (FileText.PostedFile != null && FileText.PostedFile.ContentLength > 0 && new[] { ".jpg", ".gif", ".bmp", ".png" }.Contains(System.IO.Path.GetExtension(FileText.FileName).ToLowerInvariant()))
         {
             // Get the name of the file to upload.
             String fileName = FileText.FileName;

@@ -63,6 +63,10 @@ public partial class UpgradeInProgress : GARTATRO.NoViewStatePage
                     System.Web.HttpContext.Current.Application["IsSqlServer"] = false;
                     throw;
                 }
+
+                // connection failure: the version number in the cache
+                CurrentSchema = int.Parse(cachedSchema);
+                return;
             }
             
             if (dt.Rows.Count > 0 && dt.Columns.Contains("schemaversion") && dt.Rows[0]["schemaversion"] != null)

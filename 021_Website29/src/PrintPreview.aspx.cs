@@ -130,6 +130,7 @@ public partial class PrintPreview
 
                         adp.Fill(childrelationsData);
                         childrelationsquery.Connection.Close();
+                        childrelationsData.Columns.Add("relations", typeof(DataTable));
 
                         foreach (DataRow drc in childrelationsData.Rows)
                         {
@@ -182,8 +183,9 @@ public partial class PrintPreview
 
                     
                 }
-                catch
+                catch (Exception ex)
                 {
+                    GARTATRO.ErrorLogging.LogToFile(ex, "PrintPreview: asset " + Request["AssetID"]);
                 }
 
                 HttpContext.Current.Session["blobData"] = blobSqlConnection.CreateCommand();
@@ -201,7 +203,7 @@ public partial class PrintPreview
                         if (Request["download"] == "1")
                         {
                             Response.ContentType += "; charset=utf-8";
-                            Response.AddHeader("content-disposition", @"inline; filename=""" + assetname + ".pdf" + @"""");
+                            Response.AddHeader("content-disposition", @"attachment; filename=""" + assetname + ".pdf" + @"""");
                         }
                         Response.BinaryWrite(buffer);
                         Response.Flush();
@@ -212,6 +214,10 @@ public partial class PrintPreview
                 }
                 catch
                 {
+                }
+                finally
+                {
+                    blobSqlConnection.Close();
                 }
             }
         }

@@ -226,11 +226,11 @@ namespace ASP {
 @__PageInspector_EndRenderTracing(@__w);
 @__PageInspector_BeginRenderTracing(@__w, "/Map.aspx", 21539, 19, true); @__w.Write("user.aspx?username=");
 @__PageInspector_EndRenderTracing(@__w);
-@__PageInspector_BeginRenderTracing(@__w, "/Map.aspx", 21558, 32, false); @__w.Write(HttpUtility.HtmlEncode(r["username"].ToString()));
+@__PageInspector_BeginRenderTracing(@__w, "/Map.aspx", 21558, 32, false); @__w.Write(HttpUtility.UrlEncode(r["username"].ToString()));
 @__PageInspector_EndRenderTracing(@__w);
 @__PageInspector_BeginRenderTracing(@__w, "/Map.aspx", 21590, 12, true); @__w.Write("&userdomain=");
 @__PageInspector_EndRenderTracing(@__w);
-@__PageInspector_BeginRenderTracing(@__w, "/Map.aspx", 21602, 34, false); @__w.Write(HttpUtility.HtmlEncode(r["userdomain"].ToString()));
+@__PageInspector_BeginRenderTracing(@__w, "/Map.aspx", 21602, 34, false); @__w.Write(HttpUtility.UrlEncode(r["userdomain"].ToString()));
 @__PageInspector_EndRenderTracing(@__w);
 @__PageInspector_BeginRenderTracing(@__w, "/Map.aspx", 21636, 24, true); @__w.Write("\" class=\"popup\" rel=\"u||");
 @__PageInspector_EndRenderTracing(@__w);
@@ -281,7 +281,7 @@ namespace ASP {
 @__PageInspector_EndRenderTracing(@__w);
 @__PageInspector_BeginRenderTracing(@__w, "/Map.aspx", 22833, 19, true); @__w.Write("user.aspx?username=");
 @__PageInspector_EndRenderTracing(@__w);
-@__PageInspector_BeginRenderTracing(@__w, "/Map.aspx", 22852, 35, false); @__w.Write(HttpUtility.HtmlEncode(l["username"].ToString()));
+@__PageInspector_BeginRenderTracing(@__w, "/Map.aspx", 22852, 35, false); @__w.Write(HttpUtility.UrlEncode(l["username"].ToString()));
 @__PageInspector_EndRenderTracing(@__w);
 @__PageInspector_BeginRenderTracing(@__w, "/Map.aspx", 22887, 12, true); @__w.Write("&userdomain=");
 @__PageInspector_EndRenderTracing(@__w);
@@ -322,7 +322,7 @@ namespace ASP {
 @__PageInspector_EndRenderTracing(@__w);
 @__PageInspector_BeginRenderTracing(@__w, "/Map.aspx", 24792, 492, false); if (Request["aid"] != null && Request["aid"] != "") { DataTable ta = GARTATRO.DB.ExecuteDataset(@"SELECT tsysAssetTypes.AssetTypeIcon16, tblAssets.AssetID, tblAssets.AssetName
                             FROM tblAssets INNER JOIN tsysAssetTypes ON tblAssets.Assettype = tsysAssetTypes.AssetType
-                            WHERE tblAssets.AssetID=@p1", true, GARTATRO.DB.NewDBParameter("@p1", Request["aid"])); @__PageInspector_EndRenderTracing(@__w);
+                            WHERE tblAssets.AssetID=@p1", true, GARTATRO.DB.NewDBParameter("@p1", Request["aid"])); if (ta.Rows.Count > 0) { @__PageInspector_EndRenderTracing(@__w);
 @__PageInspector_BeginRenderTracing(@__w, "/Map.aspx", 25284, 830, true); WriteUTF8ResourceString(@__w,41089,830,true);
 @__PageInspector_EndRenderTracing(@__w);
 @__PageInspector_BeginRenderTracing(@__w, "/Map.aspx", 26114, 47, false); @__w.Write(HttpUtility.HtmlEncode(ta.Rows[0]["AssetName"].ToString()));
@@ -369,7 +369,7 @@ namespace ASP {
 @__PageInspector_EndRenderTracing(@__w);
 @__PageInspector_BeginRenderTracing(@__w, "/Map.aspx", 27353, 17, true); @__w.Write("');\r\n            ");
 @__PageInspector_EndRenderTracing(@__w);
-@__PageInspector_BeginRenderTracing(@__w, "/Map.aspx", 27370, 7, false); }
+@__PageInspector_BeginRenderTracing(@__w, "/Map.aspx", 27370, 7, false); } }
 @__PageInspector_EndRenderTracing(@__w);
 @__PageInspector_BeginRenderTracing(@__w, "/Map.aspx", 27377, 4104, true); WriteUTF8ResourceString(@__w,42257,4104,true);
 @__PageInspector_EndRenderTracing(@__w);
@@ -526,7 +526,7 @@ namespace ASP {
 @__PageInspector_BeginRenderTracing(@__w, "/Map.aspx", 44215, 263, false); string pictureAssetId = ""; try { pictureAssetId = Request["assetid"];
                             } catch (Exception) { }
 
-                            if (pictureAssetId != null && pictureAssetId.IndexOfAny(System.IO.Path.GetInvalidFileNameChars()) < 0 && System.IO.File.Exists(Server.MapPath("~/ ") + "assetpictures/" + pictureAssetId + ".jpg")) { @__PageInspector_EndRenderTracing(@__w);
+                            if (pictureAssetId != null && pictureAssetId.IndexOfAny(System.IO.Path.GetInvalidFileNameChars()) < 0 && System.IO.File.Exists(Server.MapPath("~/") + "assetpictures/" + pictureAssetId + ".jpg")) { @__PageInspector_EndRenderTracing(@__w);
 @__PageInspector_BeginRenderTracing(@__w, "/Map.aspx", 44478, 25, false); @__w.Write(GARTATRO.General.PathPrefix());
 @__PageInspector_EndRenderTracing(@__w);
 @__PageInspector_BeginRenderTracing(@__w, "/Map.aspx", 44503, 14, true); @__w.Write("assetpictures/");

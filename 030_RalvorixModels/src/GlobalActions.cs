@@ -345,6 +345,7 @@ namespace GARTATRO.WS
                         {
                             newtext += text.Substring(start, nid + 5 - start + fileparam.Length);
                             start = nid + 5 + fileparam.Length;
+                            continue;
                         }
                         start = nextquote + 1;
                     }
@@ -878,9 +879,9 @@ namespace GARTATRO.WS
                         // Processing image since this one is the first template theme and cut of replace with CID...
                         using (var stream = new MemoryStream(System.Convert.FromBase64String(text.Substring(text.Substring(thissrcstart).IndexOf(DELIMITER) + thissrcstart + (5 + 3), (nextquote) - (text.Substring(thissrcstart).IndexOf(DELIMITER) + thissrcstart + (5 + 3))))))
                         {
-                            Image i = Image.FromStream(stream);
-                            //Save with text id and image name to the template files folder.
-                            i.Save(context.Server.MapPath("~/helpdesk/") + General.bvt("templatefiles", new string[] { "_" + textId + "_" + imageName }));
+                            using (Image i = Image.FromStream(stream))
+                                //Save with text id and image name to the template files folder.
+                                i.Save(context.Server.MapPath("~/helpdesk/") + General.bvt("templatefiles", new string[] { "_" + textId + "_" + imageName }));
                         }
 
                         newtext = newtext + text.Substring(start, thissrcstart + 5 - start) + "cid:[draggedimg]@" + imageName + "\"";
@@ -982,6 +983,7 @@ namespace GARTATRO.WS
                                 }
                                 //Link image to attachement list
                                 attachementList.Add(image.Key, "cid:" + fileid + "." + fileid + image.Key.Substring(4 + imageName.Length));
+                                attachementImage.Dispose();
                             }
                         }
                     }
@@ -1049,7 +1051,7 @@ namespace GARTATRO.WS
                                 int fileid = GetInlineFileHashid(inlinestream);
 
                                 //Start inserting into database
-                                string mediatype = (context.Request["inlineattachment" + i].IndexOf("base64,", StringComparison.InvariantCulture) < 8 ? "application/octet-stream" : context.Request["inlineattachment" + i].Substring(5, context.Request["inlineattachment" + i].IndexOf("base64,", StringComparison.InvariantCulture) - 7));
+                                string mediatype = (context.Request["inlineattachment" + i].IndexOf("base64,", StringComparison.InvariantCulture) < 8 ? "application/octet-stream" : context.Request["inlineattachment" + i].Substring(5, context.Request["inlineattachment" + i].IndexOf("base64,", StringComparison.InvariantCulture) - 6));
                                 if (textType == TextType.Knowledgebase)
                                 {
                                     string insertHtmlAttachmentQuery = "INSERT INTO htblknowledgebaseattachments(kbid,fileid,contentid,mediatype,filename) VALUES(@kbid,@fileid,@contentid,@mediatype,@filename)";
@@ -1311,11 +1313,11 @@ namespace GARTATRO.WS
                             DB.ExecuteDataset(insertHtmlAttachmentQuery, mappingParameters);
 
                             //update the img src=""
-                            dr["message"] = dr["message"].ToString().Replace("src=\"cid:" + fi.Name, "src=\"cid:" + (filename.Length > 256 ? filename.Substring(0, 256) : filename) + "@" + fileid + "." + fileid);
+                            dr["message"] = dr["message"].ToString().Replace("src=\"cid:" + fi.Name, "src=\"cid:" + (filename.Length > 50 ? filename.Substring(0, 50) : filename) + "@" + fileid + "." + fileid);
 
                             foreach (DataRow dl in kbLangs.Rows)
                             {
-                                dl["message"] = dl["message"].ToString().Replace("src=\"cid:" + fi.Name, "src=\"cid:" + filename + "@" + fileid + "." + fileid);
+                                dl["message"] = dl["message"].ToString().Replace("src=\"cid:" + fi.Name, "src=\"cid:" + (filename.Length > 50 ? filename.Substring(0, 50) : filename) + "@" + fileid + "." + fileid);
                             }
                         }
                     }

@@ -184,12 +184,12 @@ namespace Ralvorix.Tests
     public class HashingTests
     {
         [Fact]
-        public void GetSha1ReturnsUppercaseHexOfAsciiBytes()
+        public void GetSha1ReturnsUppercaseHexOfUtf8Bytes()
         {
             var log = new RecordingLogger();
             var hasher = new Sha1Hasher(log);
             Assert.Equal("A9993E364706816ABA3E25717850C26C9CD0D89D", hasher.GetSHA1("abc"));
-            Assert.Equal(hasher.GetSHA1("?"), hasher.GetSHA1("\u00e9")); // non-ASCII becomes '?'
+            Assert.Equal("BF15BE717AC1B080B4F1C456692825891FF5073D", hasher.GetSHA1("\u00e9")); // é as UTF-8, not as '?'
             Assert.Empty(log.Entries);
         }
 

@@ -119,6 +119,9 @@ namespace Ralvorix.Tests
 
             string none = Post(admin, path, Upload(null, "__VIEWSTATE", "", "btnOK", "Upload")).Content.ReadAsStringAsync().Result;
             Assert.Contains("You must select a .jpg, .gif, or .bmp, or .png file to upload.", none);
+            string page = Post(admin, path, Upload("hd13d.aspx", "__VIEWSTATE", "", "btnOK", "Upload")).Content.ReadAsStringAsync().Result;
+            Assert.Contains("You must select a .jpg, .gif, or .bmp, or .png file to upload.", page);
+            Assert.False(File.Exists(Path.Combine(WebRoot, "images", "logo", "hd13d.aspx")));
 
             Site.Grant("nobody", "EditUsers");
             Site.Grant("nobody", "WEBSITE_LOGON");

@@ -135,6 +135,8 @@ namespace Ralvorix.Tests
                     Assert.Contains("<option selected=\"selected\" value=\"" + layout.Key + "\">", page);
                     Assert.Contains("1800000);", page);
                 }
+                Post(agent, "Widgets/rss.aspx?TabControlID=1103", "FeedUrl", feedUrl, "FeedCount", "5", "layout", "1", "refresh", "", "save", "Save Settings");
+                Assert.Contains("3600000);", Site.Get(agent, "Widgets/rss.aspx?TabControlID=1103"));
             }
             finally
             {

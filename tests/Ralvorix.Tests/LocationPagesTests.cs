@@ -60,6 +60,8 @@ namespace Ralvorix.Tests
             Assert.Contains("rel=\"u||RALVORIX||h7bob\">RALVORIX\\\\h7bob</a>", page);
             Assert.Contains("rel=\"u||RALVORIX||h7ann\">Ann H7</a>", page);
             Assert.Contains("/images/floormap.png", page);
+            // its lookup in the SQL Server tables fails here (none runs), and says so in the error log
+            Assert.Contains("PrintPreview: asset " + floor, System.IO.File.ReadAllText(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Site.Database), "web_errorlog.txt")));
 
             string basic = Site.Get(admin, "PrintPreview.aspx?type=location&basic=1&AssetID=" + floor);
             Assert.Contains("title=\"H7-PC-P\"", basic);

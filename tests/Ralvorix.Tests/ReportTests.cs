@@ -128,7 +128,7 @@ namespace Ralvorix.Tests
         public void ReportEditorSavesReportsButNotStandardOnes()
         {
             var admin = Site.Browser("admin");
-            Site.Sql("DELETE FROM tsysReports WHERE ReportName = 'web50repTestreport9'");
+            Site.Sql("DELETE FROM tsysReports WHERE ReportName IN ('web50repTestreport9', 'web50repTestreport92')");
             string refused = Body(Post(admin, "editreport.aspx?det=Web50getdevicebytype&@devicetype=909", "QueryBuilder1$Save", "Save",
                 "QueryBuilder1$SQLEditor1", "SELECT AssetName FROM tblAssets"));
             Assert.Contains("alert(\"A standard report cannot be changed: save a copy with Save As.\");", refused);
@@ -149,6 +149,12 @@ namespace Ralvorix.Tests
             Assert.Contains("<h2>Test report nine</h2>", report);
             Assert.Contains("editreport.aspx?det=web50repTestreport9&amp;@devicetype=909\">Edit report</a>", report);
             Assert.Equal("2", (string)JObject.Parse(Site.Get(admin, "ReportJson.aspx?det=web50repTestreport9&@devicetype=909"))["Emsg"]);
+
+            // a title of the same letters and digits makes a new report, not a change of the other one
+            var second = Post(admin, "editreport.aspx?det=Web50getdevicebytype&@devicetype=909", "QueryBuilder1$SaveAs", "Save As",
+                "reporttitle", "Test report, 9", "QueryBuilder1$SQLEditor1", "SELECT AssetName FROM tblAssets");
+            Assert.Equal("/editreport.aspx?det=web50repTestreport92", second.Headers.Location.OriginalString);
+            Assert.Equal("Test report nine", Site.Scalar("SELECT ReportTitle FROM tsysReports WHERE ReportName = 'web50repTestreport9'"));
         }
     }
 }

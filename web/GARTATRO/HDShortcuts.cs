@@ -38,11 +38,12 @@ namespace GARTATRO.Controllers
             {
                 if (shortcuts == null)
                 {
-                    shortcuts = new Dictionary<int, HDShortcut>();
+                    var read = new Dictionary<int, HDShortcut>();
                     foreach (DataRow row in DB.ExecuteDataset("SELECT shortcutid, shortcut, effect FROM htblshortcuts ORDER BY shortcutid").Rows)
                     {
-                        shortcuts.Add((int)row["shortcutid"], new HDShortcut { ShortcutID = (int)row["shortcutid"], Key = row["shortcut"].ToString(), Effect = row["effect"].ToString() });
+                        read.Add((int)row["shortcutid"], new HDShortcut { ShortcutID = (int)row["shortcutid"], Key = row["shortcut"].ToString(), Effect = row["effect"].ToString() });
                     }
+                    shortcuts = read;
                 }
                 return shortcuts.ToDictionary(shortcut => shortcut.Key, shortcut => shortcut.Value.Clone());
             }

@@ -118,7 +118,7 @@ namespace ASP
             __w.Write("Report/report.aspx?det=Web50getdevicebytype&amp;title=All+");
             
             #line 31 "..\\..\\Widgets\\AssetOverview.aspx"
-                                                                                                                                                                                                      __w.Write(HttpUtility.HtmlEncode(row["AssetTypename"].ToString().Replace(' ', '+')));
+                                                                                                                                                                                                      __w.Write(HttpUtility.UrlEncode(row["AssetTypename"].ToString()));
 
             
             #line default

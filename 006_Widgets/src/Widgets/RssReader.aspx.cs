@@ -44,7 +44,7 @@ public class Controls_RssReader : GARTATRO.BaseControl
             State.Add(new XElement("feedurl", this.FeedUrl.Text.Trim()));
             State.Add(new XElement("feedcount", HttpContext.Current.Request["FeedCount"]));
             State.Add(new XElement("layout", HttpContext.Current.Request["layout"]));
-            State.Add(new XElement("refresh", int.Parse(this.refresh.Text.Trim())));
+            State.Add(new XElement("refresh", int.TryParse(this.refresh.Text.Trim(), out int minutes) ? minutes : 60));
 
             SaveState(); //Save the state in the database
             ShowWidget();

@@ -46,10 +46,14 @@ namespace GARTATRO.WS
                 "alert(" + JsonConvert.SerializeObject(run ? Tr.Do("The report has been saved.") : currenterror) + ");", true);
         }
 
-        /// <summary>Stores a copy of the SQL as a new report titled item, and opens it in the editor.</summary>
+        /// <summary>
+        /// Stores a copy of the SQL as a new report titled item, and opens it in the editor. Its name comes from the title's
+        /// letters and digits, numbered from 2 on when another report has that name already.
+        /// </summary>
         public static void SaveAs(ref QueryBuilderControl QueryBuilderControl1, ref string item)
         {
-            string name = "web50rep" + Regex.Replace(item ?? "", @"\W", "");
+            string basename = "web50rep" + Regex.Replace(item ?? "", @"\W", ""), name = basename;
+            for (int copy = 2; ReportController.GetReport(name) != null; copy++) name = basename + copy;
             Store(name, item, QueryBuilderControl1.QueryBuilder.SQL);
             HttpContext.Current.Response.Redirect(General.PathPrefix() + "editreport.aspx?det=" + HttpUtility.UrlEncode(name));
         }

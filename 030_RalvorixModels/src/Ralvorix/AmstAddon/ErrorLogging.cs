@@ -53,11 +53,11 @@ namespace GARTATRO
                         {
                             SqlCeConnectionStringBuilder connectionStringBuilder = new SqlCeConnectionStringBuilder(connectionString);
                             sqlServer = connectionStringBuilder.DataSource;
-                            versionBuild = new SqlCeConnection().ServerVersion;
+                            using (var connection = new SqlCeConnection()) versionBuild = connection.ServerVersion;
                         }
                     }
 
-                    if (ctx.Session != null)
+                    if (ctx != null && ctx.Session != null)
                     {
                         if (CacheController.GetFromCache(CacheItem.WebUsers) != null)
                         {

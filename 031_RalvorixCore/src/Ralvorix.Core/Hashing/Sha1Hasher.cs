@@ -20,7 +20,7 @@ namespace Ralvorix.Core.Hashing
 
             try
             {
-                var hash = crypto.ComputeHash(Encoding.ASCII.GetBytes(text));
+                var hash = crypto.ComputeHash(Encoding.UTF8.GetBytes(text));
                 foreach (var b in hash)
                 {
                     result += b.ToString("X2");

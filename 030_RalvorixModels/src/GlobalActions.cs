@@ -1295,6 +1295,7 @@ namespace GARTATRO.WS
                         {
                             var filename = fi.Name.Substring(fi.Name.IndexOf("_", StringComparison.InvariantCulture) + 1);
                             int fileid = GetInlineFileHashid(fs);
+                            string contentid = (filename.Length > 50 ? filename.Substring(0, 50) : filename) + "@" + fileid + "." + fileid;
 
                             //Start inserting into database
                             string mediatype = "application/octet-stream";
@@ -1307,17 +1308,17 @@ namespace GARTATRO.WS
                             catch { }
 
                             string insertHtmlAttachmentQuery = "INSERT INTO htblknowledgebaseattachments(kbid, fileid, mediatype, filename, contentid) VALUES(@kbid,@fileid,@mediatype,@filename,@contentid)";
-                            IDbDataParameter[] mappingParameters ={DB.NewDBParameter("@kbid", dr["kbid"]), DB.NewDBParameter("@fileid", fileid), DB.NewDBParameter("@contentid", (filename.Length > 50 ? filename.Substring(0, 50) : filename) + "@" + fileid + "." + fileid),
+                            IDbDataParameter[] mappingParameters ={DB.NewDBParameter("@kbid", dr["kbid"]), DB.NewDBParameter("@fileid", fileid), DB.NewDBParameter("@contentid", contentid),
                                 DB.NewDBParameter("@mediatype", mediatype), DB.NewDBParameter("@filename", filename.Length>256?filename.Substring(0, 256):filename)};
 
                             DB.ExecuteDataset(insertHtmlAttachmentQuery, mappingParameters);
 
                             //update the img src=""
-                            dr["message"] = dr["message"].ToString().Replace("src=\"cid:" + fi.Name, "src=\"cid:" + (filename.Length > 50 ? filename.Substring(0, 50) : filename) + "@" + fileid + "." + fileid);
+                            dr["message"] = dr["message"].ToString().Replace("src=\"cid:" + fi.Name, "src=\"cid:" + contentid);
 
                             foreach (DataRow dl in kbLangs.Rows)
                             {
-                                dl["message"] = dl["message"].ToString().Replace("src=\"cid:" + fi.Name, "src=\"cid:" + (filename.Length > 50 ? filename.Substring(0, 50) : filename) + "@" + fileid + "." + fileid);
+                                dl["message"] = dl["message"].ToString().Replace("src=\"cid:" + fi.Name, "src=\"cid:" + contentid);
                             }
                         }
                     }

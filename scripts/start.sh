@@ -29,9 +29,9 @@ if alive "$RUN/nginx.pid" nginx && alive "$RUN/fastcgi.pid" fastcgi-mono-server;
 fi
 "$ROOT/scripts/stop.sh" >/dev/null 2>&1 || true
 
-if [ ! -f "$WEBROOT/bin/Ralvorix.Web.dll" ] || [ ! -f "$WEBROOT/bin/App_Web_fht4ij32.dll" ]; then
+if [ ! -f "$WEBROOT/bin/Ralvorix.Web.dll" ] || [ ! -f "$WEBROOT/bin/Ralvorix.Web.Events.dll" ]; then
     # The events page's assembly; building it builds Ralvorix.Web, which it references.
-    dotnet build "$ROOT/web/App_Web_fht4ij32/App_Web_fht4ij32.csproj" -nologo -v q "-p:WebRootDir=$WEBROOT/"
+    dotnet build "$ROOT/web/Events/Ralvorix.Web.Events.csproj" -nologo -v q "-p:WebRootDir=$WEBROOT/"
 fi
 mkdir -p "$RUN/tmp" "$WEBROOT/App_Data"
 chmod u+rwx "$WEBROOT/App_Data"

@@ -19,7 +19,7 @@ namespace Ralvorix.Core.Converters.Dates
         {
             if (!obj.HasValue) return null;
 
-            return new DateTime?(Convert(obj.Value));
+            return Convert(obj.Value);
         }
 
         public DateTime? Verify(DateTime? obj)
@@ -30,7 +30,7 @@ namespace Ralvorix.Core.Converters.Dates
                 return null;
             }
 
-            return new DateTime?(obj.Value);
+            return obj;
         }
     }
 }

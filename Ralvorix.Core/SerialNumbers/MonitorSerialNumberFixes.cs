@@ -96,10 +96,10 @@ namespace Ralvorix.Core.SerialNumbers
                 for (int i = 0; i + 1 < serialHex.Length; i += 2)
                 {
                     string myhex = serialHex.Substring(i, 2);
-                    int fromCode2;
-                    int.TryParse(myhex, System.Globalization.NumberStyles.HexNumber, null, out fromCode2);
-                    if (fromCode2 > 0)
-                        eigensn += (char)fromCode2;
+                    int charCode;
+                    int.TryParse(myhex, System.Globalization.NumberStyles.HexNumber, null, out charCode);
+                    if (charCode > 0)
+                        eigensn += (char)charCode;
                 }
                 serial = eigensn + serial;
             }

@@ -1,4 +1,4 @@
-// The other half of ASP.hoverasset_aspx (App_Web_3vxnorz3.3.cs), written again in the generated style: the
+// The other half of ASP.hoverasset_aspx (hoverasset_aspx.handler-and-edittab_aspx.cs), written again in the generated style: the
 // page class's constructor, control tree and render methods for ~/hoverasset.aspx, the asset hover popup.
 namespace ASP {
     using System;

@@ -54,19 +54,19 @@ public partial class UserActions
             }
             // Otherwise, tell the user that the file was saved successfully.
             {
-                string imgs = Request["site"] == null ? Request["State"].Replace("States/", "") + ";" + Request["userid"].Replace("User:", "") + ";" + ((Request["LoginId"] == null) ? "v5" : Request["LoginId"]) : Request["site"];
+                string logoUserId = Request["site"] == null ? Request["State"].Replace("States/", "") + ";" + Request["userid"].Replace("User:", "") + ";" + ((Request["LoginId"] == null) ? "v5" : Request["LoginId"]) : Request["site"];
                 using (var conn = GARTATRO.DB.NewConnection())
                 {
                     conn.Open();
-                    String guery = "if exists (select userid from logoimage where userid = @userid) ";
-                    guery += "update logoimage set [file] = @file where userid = @userid ";
-                    guery += "else ";
-                    guery += "insert into logoimage (userid, [file]) values (@userid, @file)";
+                    String query = "if exists (select userid from logoimage where userid = @userid) ";
+                    query += "update logoimage set [file] = @file where userid = @userid ";
+                    query += "else ";
+                    query += "insert into logoimage (userid, [file]) values (@userid, @file)";
 
                     using (var command = conn.CreateCommand())
                     {
-                        command.CommandText = guery;
-                        command.Parameters.Add(GARTATRO.DB.NewDBParameter("@userid", imgs));
+                        command.CommandText = query;
+                        command.Parameters.Add(GARTATRO.DB.NewDBParameter("@userid", logoUserId));
                         command.Parameters.Add(GARTATRO.DB.NewDBParameter("@file", fileName));
                         command.ExecuteNonQuery();
                     }

@@ -58,13 +58,13 @@ namespace GARTATRO
         }
 
         /// <summary>The actions folder of the Ralvorix share on this server, put in for {actionpath}.</summary>
-        public static string bvt()
+        public static string GetActionPath()
         {
             return @"\\" + Environment.MachineName + @"\ralvorix$\actions\";
         }
 
         /// <summary>The path of a file in a folder: folder/name[/name…].</summary>
-        public static string bvt(string folder, string[] names)
+        public static string JoinPath(string folder, string[] names)
         {
             return string.Join("/", new[] { folder }.Concat(names));
         }

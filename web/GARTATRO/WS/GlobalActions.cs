@@ -138,7 +138,7 @@ namespace GARTATRO.WS
                                                dt.Rows[0]["Mac"].ToString(),
                                                dt.Rows[0]["DNSName"].ToString(),
                                                dt.Rows[0]["Assettype"].ToString(),
-                                               General.bvt(),
+                                               General.GetActionPath(),
                                                assetid.ToString(),
                                                false);
                 }
@@ -180,7 +180,7 @@ namespace GARTATRO.WS
                                                     dt.Rows[0]["Email"].ToString(),
                                                     dt.Rows[0]["OU"].ToString(),
                                                     "CN=" + Strings.Replace(dt.Rows[0]["Name"].ToString(), ",", "\\,") + "," + dt.Rows[0]["OU"],
-                                                    General.bvt()
+                                                    General.GetActionPath()
                                                     );
                 }
             }
@@ -881,7 +881,7 @@ namespace GARTATRO.WS
                         {
                             using (Image i = Image.FromStream(stream))
                                 //Save with text id and image name to the template files folder.
-                                i.Save(context.Server.MapPath("~/helpdesk/") + General.bvt("templatefiles", new string[] { "_" + textId + "_" + imageName }));
+                                i.Save(context.Server.MapPath("~/helpdesk/") + General.JoinPath("templatefiles", new string[] { "_" + textId + "_" + imageName }));
                         }
 
                         newtext = newtext + text.Substring(start, thissrcstart + 5 - start) + "cid:[draggedimg]@" + imageName + "\"";
@@ -1169,7 +1169,7 @@ namespace GARTATRO.WS
                             var filename = files[i].FileName.IndexOf('\\') > -1 ? files[i].FileName.Substring(files[i].FileName.LastIndexOf('\\') + 1) : files[i].FileName;
                             string imageName = textId + "_" + filename;
                             if (textType == TextType.Template && IsPlainFileName(imageName))
-                                files[i].SaveAs(context.Server.MapPath("~/helpdesk/") + General.bvt("templatefiles", new string[] { imageName }));
+                                files[i].SaveAs(context.Server.MapPath("~/helpdesk/") + General.JoinPath("templatefiles", new string[] { imageName }));
                         }
                     }
                 }

@@ -297,7 +297,7 @@ namespace GARTATRO.WS
                                             General.PathPrefix() + "helpdesk/" + SRC_FROM_SAME_WEBSITE,
                                             SRC_FROM_SAME_WEBSITE,
                                             SRC_FROM_SAME_WEBSITE_NO_PARAM};
-                int buf = 0;
+                int fileparamIndex = 0;
 
                 //Get attached image to do not upload it again
 
@@ -311,7 +311,7 @@ namespace GARTATRO.WS
                         nid = thissrcstart + start;
                         thissrcstart += (fileparam.Length) + start + 5;
                         nextquote = text.Substring(thissrcstart + 15).IndexOf('"') + thissrcstart + 15;
-                        int andposition = text.Substring(thissrcstart + 15).IndexOf(buf == 0 ? @"&amp;" : "&", StringComparison.InvariantCulture) + thissrcstart + 15;
+                        int andposition = text.Substring(thissrcstart + 15).IndexOf(fileparamIndex == 0 ? @"&amp;" : "&", StringComparison.InvariantCulture) + thissrcstart + 15;
 
                         string indbsrc = text.Substring(thissrcstart, andposition - thissrcstart);
 
@@ -352,7 +352,7 @@ namespace GARTATRO.WS
 
                     newtext += text.Substring(start, text.Length - start);
                     text = newtext;
-                    buf++;
+                    fileparamIndex++;
                 }
             }
             #endregion Processing <img> from db (HD to KB) and dragged inline images.
@@ -681,8 +681,7 @@ namespace GARTATRO.WS
                     string contentid = GetImageName(text, thissrcstart, ref imgEnd);
 
                     //[img source]-[ cid id ] - ada0e21f48....
-                    Guid guid = System.Guid.NewGuid();
-                    string contentText = guid.ToString().Replace("-", "").Substring(0, 8) + "." + Guid.NewGuid().ToString().Replace("-", "").Substring(0, 8);
+                    string contentText = System.Guid.NewGuid().ToString().Replace("-", "").Substring(0, 8) + "." + Guid.NewGuid().ToString().Replace("-", "").Substring(0, 8);
 
                     //parse the "fileuid" from the url
                     int uidStart = nextLinkSrcfrom + fileparam.Length + start + 5;
@@ -761,8 +760,7 @@ namespace GARTATRO.WS
                             contentid = splittedPath[splittedPath.Length - 1];
                         }
 
-                        Guid guid = System.Guid.NewGuid();
-                        string contentText = guid.ToString().Replace("-", "").Substring(0, 8) + "." + System.Guid.NewGuid().ToString().Replace("-", "").Substring(0, 8);
+                        string contentText = System.Guid.NewGuid().ToString().Replace("-", "").Substring(0, 8) + "." + System.Guid.NewGuid().ToString().Replace("-", "").Substring(0, 8);
 
                         try
                         {
@@ -889,8 +887,7 @@ namespace GARTATRO.WS
                     else
                     {
                         // Gets image and save it as attachement
-                        Guid guid = System.Guid.NewGuid();
-                        string contentText = guid.ToString().Replace("-", "").Substring(0, 8) + "." + System.Guid.NewGuid().ToString().Replace("-", "").Substring(0, 8);
+                        string contentText = System.Guid.NewGuid().ToString().Replace("-", "").Substring(0, 8) + "." + System.Guid.NewGuid().ToString().Replace("-", "").Substring(0, 8);
 
                         attachements.Add(@"cid:" + imageName + "@" + contentText, System.Convert.FromBase64String(text.Substring(text.Substring(thissrcstart).IndexOf(DELIMITER) + thissrcstart + (5 + 3), (nextquote) - (text.Substring(thissrcstart).IndexOf(DELIMITER) + thissrcstart + (5 + 3)))));
 

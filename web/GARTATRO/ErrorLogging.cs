@@ -26,13 +26,13 @@ namespace GARTATRO
 
 
                     string sqlServer = null;
-                    string sqlServerHostname = null;
+                    string sqlServerVersion = null;
                     string sqlVersion = null;
                     string versionBuild = null;
-                    bool sqlType = false;
+                    bool isSqlServer = false;
                     if (CacheController.GetFromCache(CacheItem.IsSqlServer) != null)
                     {
-                        sqlType = (bool)CacheController.GetFromCache(CacheItem.IsSqlServer);
+                        isSqlServer = (bool)CacheController.GetFromCache(CacheItem.IsSqlServer);
                     }
                     if (CacheController.GetFromCache(CacheItem.SQLVersion) != null)
                     {
@@ -43,11 +43,11 @@ namespace GARTATRO
                     {
                         string connectionString = CacheController.GetFromCache(CacheItem.ConnectionString).ToString();
 
-                        if (sqlType)
+                        if (isSqlServer)
                         {
                             SqlConnectionStringBuilder connectionStringBuilder = new SqlConnectionStringBuilder(connectionString);
                             sqlServer = connectionStringBuilder.DataSource;
-                            sqlServerHostname = sqlVersion;
+                            sqlServerVersion = sqlVersion;
                         }
                         else
                         {
@@ -117,8 +117,8 @@ namespace GARTATRO
                                 File.AppendAllText(errorbuffer, DateTime.Now + " v|" + CacheController.GetFromCache(CacheItem.WebVersion) + "| : (" + httpstatuscode + ") " + (ctx != null ? ctx.Request.Url.ToString() : "") + " : " + ex.Message + Environment.NewLine + ex.StackTrace + Environment.NewLine +
                                 "Additional Information: " + Environment.NewLine +
                                 "IIS Version: " + (string)CacheController.GetFromCache(CacheItem.IISVersion) + Environment.NewLine +
-                                (sqlType.ToString() != "False" ? "DB Version: SQL Server" + Environment.NewLine : "DB Version: SQL Compact " + versionBuild + Environment.NewLine) +
-                                (sqlServerHostname != null && sqlType.ToString() != "False" ? "SQL Server Version: " + sqlServerHostname.ToString() + Environment.NewLine : "") +
+                                (isSqlServer ? "DB Version: SQL Server" + Environment.NewLine : "DB Version: SQL Compact " + versionBuild + Environment.NewLine) +
+                                (sqlServerVersion != null && isSqlServer ? "SQL Server Version: " + sqlServerVersion + Environment.NewLine : "") +
                                 (sqlServer != null ? "Database Server/Instance: " + sqlServer + Environment.NewLine : "") +
                                 "Server Name, IP & port: " + shortdomain + "\\" + iphostname
                                         + " / " + ctx.Request.ServerVariables["LOCAL_ADDR"] + " / " + ctx.Request.ServerVariables["SERVER_PORT"] + Environment.NewLine +
@@ -155,8 +155,8 @@ namespace GARTATRO
                 {
                     string procpath = AppDomain.CurrentDomain.BaseDirectory + "App_Data"; //write errorlog always to current dir
 
-                    string outputText = procpath + "/web_errorlog.txt";
-                    File.AppendAllText(outputText, DateTime.Now + " | : Errorlogging exception : " + e.Message + Environment.NewLine + e.StackTrace + Environment.NewLine +
+                    string errorbuffer = procpath + "/web_errorlog.txt";
+                    File.AppendAllText(errorbuffer, DateTime.Now + " | : Errorlogging exception : " + e.Message + Environment.NewLine + e.StackTrace + Environment.NewLine +
                                          "Real error: " + ex.Message + Environment.NewLine + ex.StackTrace + Environment.NewLine +
                                          (extra != "" ? extra + Environment.NewLine + Environment.NewLine : Environment.NewLine));
                 }
@@ -186,15 +186,15 @@ namespace GARTATRO
                 {
                     Directory.CreateDirectory(procpath);
                 }
-                string outputText = procpath + "/web_errorlog.txt";
-                File.AppendAllText(outputText, Environment.NewLine + DateTime.Now + " v|" + (string)CacheController.GetFromCache(CacheItem.WebVersion) + "| : (JSError) " + jserror + Environment.NewLine +
+                string errorbuffer = procpath + "/web_errorlog.txt";
+                File.AppendAllText(errorbuffer, Environment.NewLine + DateTime.Now + " v|" + (string)CacheController.GetFromCache(CacheItem.WebVersion) + "| : (JSError) " + jserror + Environment.NewLine +
                      "   IP: " + GetClientIP() + " Browser: " + General.GetIEBrowserMode() + " (" + ctx.Request.UserAgent + ")" + Environment.NewLine +
                      (string)CacheController.GetFromCache(CacheItem.IISVersion) + Environment.NewLine
                      + (wu != null ? "User: " + wu.Displayname + Environment.NewLine : ""));
             }
         }
 
-        internal static void TroubleshootLog(string p)
+        internal static void TroubleshootLog(string message)
         {
             try
             {
@@ -205,7 +205,7 @@ namespace GARTATRO
                 }
                 string buffer = procpath + "/troubleshootLog.txt";
 
-                File.AppendAllText(buffer, DateTime.Now + " v|" + (string)CacheController.GetFromCache(CacheItem.WebVersion) + Environment.NewLine + p + Environment.NewLine);
+                File.AppendAllText(buffer, DateTime.Now + " v|" + (string)CacheController.GetFromCache(CacheItem.WebVersion) + Environment.NewLine + message + Environment.NewLine);
             }
             catch (Exception)
             { }

@@ -48,8 +48,7 @@ namespace GARTATRO.Models
 
         public Agent Clone()
         {
-            Agent clt = new Agent(this.AgentID, this.Active, this.ClientID, this.Name, this.Image, this.Userdomain, this.Username, this.Email, this.Company, this.Department, this.Address, this.Telephone, this.Mobile, this.Info, this.UPN, this.Teams);
-            return clt;
+            return new Agent(this.AgentID, this.Active, this.ClientID, this.Name, this.Image, this.Userdomain, this.Username, this.Email, this.Company, this.Department, this.Address, this.Telephone, this.Mobile, this.Info, this.UPN, this.Teams);
         }
     }
 }

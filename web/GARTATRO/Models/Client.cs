@@ -130,8 +130,7 @@ namespace GARTATRO.Models
         /// </summary>
         public Client Clone()
         {
-            Client cln = new Client(this.ClientID, this.Name, this.Image, this.Userdomain, this.Username, this.Email, this.Company, this.Department, this.Address, this.Telephone, this.Mobile, this.Info, this.UPN);
-            return cln;
+            return new Client(this.ClientID, this.Name, this.Image, this.Userdomain, this.Username, this.Email, this.Company, this.Department, this.Address, this.Telephone, this.Mobile, this.Info, this.UPN);
         }
     }
 }

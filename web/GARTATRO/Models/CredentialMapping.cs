@@ -53,8 +53,7 @@ namespace GARTATRO.Models
 
         public CredentialMapping Clone()
         {
-            CredentialMapping cln = new CredentialMapping(this.Type,this.Mapping,this.Credentials,this.ItemID);
-            return cln;
+            return new CredentialMapping(this.Type,this.Mapping,this.Credentials,this.ItemID);
         }
 
         #endregion

@@ -49,9 +49,7 @@ namespace GARTATRO.Controllers
                         ) AS X
                     ) results ORDER BY type,firstorder,mapping,Priority";
 
-            var dt = DB.ExecuteDataset(sqlCode);
-
-            return dt;
+            return DB.ExecuteDataset(sqlCode);
         }
 
         internal static DataTable GetCredentialMappingTable(CredentialMappingType type,string id)
@@ -108,20 +106,16 @@ namespace GARTATRO.Controllers
                                                 FROM (" + filterCode + @") AS X
                                                 ) results ORDER BY type,firstorder,mapping,Priority";
 
-            var dt = DB.ExecuteDataset(sqlCode, DB.NewDBParameter("@id", id));
-
-            return dt;
+            return DB.ExecuteDataset(sqlCode, DB.NewDBParameter("@id", id));
         }
 
         internal static CredentialMapping GetCredentialMappingFromDataRow(DataRow datarow, List<GARTATRO.Models.Credential> credentials)
         {
-            CredentialMapping credentialMapping = new CredentialMapping(
+            return new CredentialMapping(
                                                         type: (CredentialMappingType)int.Parse(datarow["type"].ToString()),
                                                         mapping: datarow["mapping"].ToString(),
                                                         credentials: credentials,
                                                         itemID: datarow["itemID"].ToString());
-
-            return credentialMapping;
         }
 
         internal static Dictionary<string, CredentialMapping> GetCachedCredentialMappingsFromDB()
@@ -177,10 +171,8 @@ namespace GARTATRO.Controllers
         /// </summary>
         public static Dictionary<string, CredentialMapping> GetCachedCredentialMappings()
         {
-            Dictionary<string, CredentialMapping> dict = (Dictionary<string, CredentialMapping>)CacheController.GetFromCache(CacheItem.CredentialMappings) ??
+            return (Dictionary<string, CredentialMapping>)CacheController.GetFromCache(CacheItem.CredentialMappings) ??
                         new Dictionary<string, CredentialMapping>();
-
-            return dict;
         }
 
         /// <summary>
@@ -266,7 +258,7 @@ namespace GARTATRO.Controllers
         public static CredentialMapping UpdateMapping(CredentialMappingType type, string id)
         {
             var dt = GetCredentialMappingTable(type, id);
-            var x = default(CredentialMapping);
+            var credentialMapping = default(CredentialMapping);
             if (dt.Rows.Count > 0)
             {
                 List<Credential> credentials = new List<Credential>();
@@ -283,19 +275,19 @@ namespace GARTATRO.Controllers
                     }
                     if (i == dt.Rows.Count - 1)
                     {
-                        x = new CredentialMapping(
+                        credentialMapping = new CredentialMapping(
                                 type: (CredentialMappingType)dt.Rows[i]["type"],
                                 mapping: dt.Rows[i]["mapping"].ToString(),
                                 credentials: credentials,
                                 itemID: dt.Rows[i]["itemID"].ToString());
                         if (dict.ContainsKey(id))
-                            dict[id] = x;
+                            dict[id] = credentialMapping;
                         else
-                            dict.Add(id,x);
+                            dict.Add(id,credentialMapping);
                     }
                 }
             }
-            return x;
+            return credentialMapping;
         }
 
         public static void UpdateMappingWithCredential(int credID)

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="reporttest.aspx_.cs" Inherits="reporttest" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="reporttest.aspx.cs" Inherits="reporttest" %>
 <%@ Import Namespace="System.Data" %>
 <!DOCTYPE html>
 <html>

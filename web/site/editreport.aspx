@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="App_Web_pdit30nm.4.cs" Inherits="editreport" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="editreport.aspx.cs" Inherits="editreport" %>
 <%@ Register TagPrefix="ralvorix" Namespace="ASP" Assembly="Ralvorix.Web" %>
 <!DOCTYPE html>
 <html>

@@ -113,7 +113,7 @@ namespace ASP
                 }
                 writer.Write("\n        </tr>\t\t\n     ");
 
-                foreach (DataRow fila in datas.Rows)
+                foreach (DataRow row in datas.Rows)
                 {
                     if (lastcolumn.Caption.ToLowerInvariant() != "notscanned")
                     {
@@ -125,7 +125,7 @@ namespace ASP
                         writer.Write(">\n\t\t      <td width=\"16\" class=\"lijntje\">\n              ");
                         try
                         {
-                            if (Request["subdet"].ToLowerInvariant() == "users" && fila["Disabled"].ToString() == "True")
+                            if (Request["subdet"].ToLowerInvariant() == "users" && row["Disabled"].ToString() == "True")
                             {
                                 writer.Write("\n                   <img src=\"");
                                 writer.Write(GARTATRO.General.PathPrefix());
@@ -155,12 +155,12 @@ namespace ASP
                             writer.Write("\t\t  \n            <td class=\"lef\">");
                             if (IsDateColumn(column.Caption))
                             {
-                                writer.Write(((DateTime)fila[column.Caption]).ToString(GARTATRO.User.Current().DateFormat.ToString()));
+                                writer.Write(((DateTime)row[column.Caption]).ToString(GARTATRO.User.Current().DateFormat.ToString()));
                                 writer.Write("\n            ");
                             }
                             else
                             {
-                                writer.Write(HttpUtility.HtmlEncode(fila[column.Caption]));
+                                writer.Write(HttpUtility.HtmlEncode(row[column.Caption]));
                                 writer.Write("&nbsp;");
                             }
                             writer.Write("</td>\n\t\t    ");

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="App_Web_dqsz2kbm.5.cs" Inherits="Scanning_Credentials_CurrentCredentials" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="CurrentCredentials.aspx.cs" Inherits="Scanning_Credentials_CurrentCredentials" %>
 <%@ Import Namespace="System.Data" %>
 <% if (hasherror) { %>
 <p class="rred">The scanning service cannot read the password of a credential in use: enter it again.</p>

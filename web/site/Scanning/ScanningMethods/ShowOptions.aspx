@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ShowOptions.aspx.cs" Inherits="Scanning_ScanningMethods_IpRangeSchedule" ResponseEncoding="utf-8" EnableViewState="false" EnableEventValidation="false" %><%
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="IpRangeSchedule.aspx.ShowOptions.cs" Inherits="Scanning_ScanningMethods_IpRangeSchedule" ResponseEncoding="utf-8" EnableViewState="false" EnableEventValidation="false" %><%
     Response.CacheControl = "no-cache";
     Response.AddHeader("Pragma", "no-cache");
     Response.Expires = -1;

@@ -1,1 +1,1 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="quicksearch.2.aspx.cs" Inherits="QuickSearch" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="QuickSearch.aspx.cs" Inherits="QuickSearch" %>

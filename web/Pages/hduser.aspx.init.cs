@@ -9,17 +9,17 @@ public partial class hduser
 {
     protected void Page_Init(object sender, EventArgs e)
     {
-        GARTATRO.SqlString reportid = GARTATRO.QueryString.GetString("uid");
-        if ((string)reportid != "")
+        GARTATRO.SqlString uid = GARTATRO.QueryString.GetString("uid");
+        if ((string)uid != "")
         {
-            hduserdata = GARTATRO.WS.Helpdesk.GetHelpdeskUserInfo(GARTATRO.User.Current(), (String)reportid);
+            hduserdata = GARTATRO.WS.Helpdesk.GetHelpdeskUserInfo(GARTATRO.User.Current(), (String)uid);
             if (hduserdata == null || hduserdata.Rows.Count == 0)
                 HttpContext.Current.Response.Redirect("default.aspx");
 
             editing = (string)GARTATRO.QueryString.GetString("edit") == "1";
 
             System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand("SELECT TOP 100 hdticket.ticketid, logondate AS [date], selector, value FROM tblUserLog, hdticket WHERE tblUserLog.value = hdticket.ticketid AND type = 'hdticketlogon' AND log = @uid ORDER BY ID DESC");
-            cmd.Parameters.AddWithValue("@uid", (String)reportid);
+            cmd.Parameters.AddWithValue("@uid", (String)uid);
             System.Data.DataTable dtlogs = GARTATRO.Controllers.DatabaseController.ExecuteSQL(GARTATRO.User.Current(), cmd);
             dtlogs.Columns.Add("subject", typeof(string));
             dtlogs.Columns.Add("tickettypeid", typeof(int));

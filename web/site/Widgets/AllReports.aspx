@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="AllReports.cs" Inherits="Widgets_AllReports" EnableViewState="false" EnableEventValidation="false" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="AllReports.aspx.cs" Inherits="Widgets_AllReports" EnableViewState="false" EnableEventValidation="false" %>
 <script type="text/javascript">
     $(document).ready(function () {
         $('#WTitle<%= TabControlID %>', window.top.document).text('<%= GARTATRO.Tr.Do("All reports", GARTATRO.Tr.TranslationEncoding.JavaScript) %>');

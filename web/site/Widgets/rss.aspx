@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="RssReader.aspx.cs" Inherits="Controls_RssReader" EnableViewState="false" EnableEventValidation="false" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="rss.aspx.cs" Inherits="Controls_RssReader" EnableViewState="false" EnableEventValidation="false" %>
 <%@ Import Namespace="System.Linq" %>
 <%@ Import Namespace="System.Xml.Linq" %>
 <%

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="gauge.aspx.cs" Inherits="Widgets_Tasks" EnableViewState="false" EnableEventValidation="false" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="tasks.aspx.gauge.cs" Inherits="Widgets_Tasks" EnableViewState="false" EnableEventValidation="false" %>
 <%
     Response.CacheControl = "no-cache";
     Response.AddHeader("Pragma", "no-cache");

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Widgets_StateSummary.aspx.cs" Inherits="Widgets_StateSummary" EnableViewState="false" EnableEventValidation="false" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="StateSummary.aspx.cs" Inherits="Widgets_StateSummary" EnableViewState="false" EnableEventValidation="false" %>
 <script type="text/javascript">
     $(document).ready(function () {
         $('#WTitle<%= TabControlID %>', window.top.document).text('<%= GARTATRO.Tr.Do(title, GARTATRO.Tr.TranslationEncoding.JavaScript) %>');

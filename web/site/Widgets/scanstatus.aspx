@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="scanstatus.ascx.cs" Inherits="Widgets_scanstatus" EnableViewState="false" EnableEventValidation="false" ResponseEncoding="utf-8" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="scanstatus.aspx.cs" Inherits="Widgets_scanstatus" EnableViewState="false" EnableEventValidation="false" ResponseEncoding="utf-8" %>
 <%@ Import Namespace="System.Data" %>
 <div class="dragbox-content">
     <script type="text/javascript">

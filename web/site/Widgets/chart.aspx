@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="chart.ascx.cs" Inherits="Controls_chart" EnableViewState="false" EnableEventValidation="false" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="chart.aspx.cs" Inherits="Controls_chart" EnableViewState="false" EnableEventValidation="false" %>
 <script type="text/javascript">
     $(document).ready(function () {
         $('#WTitle<%= TabControlID %>', window.top.document).text('<%= HttpUtility.JavaScriptStringEncode(title ?? GARTATRO.Tr.Do("Chart")) %>');

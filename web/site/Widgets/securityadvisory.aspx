@@ -1,1 +1,1 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Widgets_securityadvisory.cs" Inherits="Widgets_securityadvisory" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="securityadvisory.aspx.cs" Inherits="Widgets_securityadvisory" %>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Unresolved.ascx.cs" Inherits="Widgets_Unresolved" EnableViewState="false" EnableEventValidation="false" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Unresolved.aspx.cs" Inherits="Widgets_Unresolved" EnableViewState="false" EnableEventValidation="false" %>
 <script type="text/javascript">
     $(document).ready(function () {
         $('#WTitle<%= TabControlID %>', window.top.document).text('<%= GARTATRO.Tr.Do(title, GARTATRO.Tr.TranslationEncoding.JavaScript) %>');

@@ -31,6 +31,6 @@ public partial class Controls_onereport : GARTATRO.BaseControl
     {
         GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.PartialAdmin);
         GARTATRO.Widgets.OneReport.Load(sender, e,ref this.WidgetForm,ref count,ref dschanges,ref errormessage,ref hasassetid,ref hasthestate,ref height,ref result,ref title,ref report,ref txtheight,ref txtTop, ref top);
-        save.Text = Tr.Do("Save Settings", default(Tr.TranslationEncoding));
+        save.Text = Tr.Do("Save Settings");
 }
 }

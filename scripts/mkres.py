@@ -1,7 +1,7 @@
 #!/usr/bin/env python3
-"""Builds the string resource of decompiled pages: mkres.py CHUNK_DIR OUT.res
+"""Builds the string resource of the compiled page classes: mkres.py CHUNK_DIR OUT.res
 
-Decompiled page classes call ReadStringResource() and WriteUTF8ResourceString(w, offset, length, ...).
+The compiled page classes (ASP.*_aspx) call ReadStringResource() and WriteUTF8ResourceString(w, offset, length, ...).
 Mono reads those bytes from the Win32 resource ID 101 (any type; RCDATA here), language 0, of the
 page's assembly. The text is kept as chunk files in CHUNK_DIR named OFFSET-LENGTH-page.txt (for
 example 00986-0302-globalactions.txt): each file's bytes go at OFFSET in one blob, padded with

@@ -233,7 +233,7 @@ namespace Ralvorix.Tests
         {
             foreach (var ip in new[] { "10.0.0.1", "192.168.0.1", "172.16.0.1", "172.31.255.255", "fc00::1", "fdff::1", "bogus" })
                 Assert.False(IpTools.IsPublicIp(ip), ip);
-            // Loopback and link-local count as public: that is the code's meaning (see GAPS).
+            // Loopback and link-local count as public: that is the code's meaning.
             foreach (var ip in new[] { "8.8.8.8", "172.15.0.1", "172.32.0.1", "192.169.0.1", "127.0.0.1", "2001:db8::1", "fe80::1" })
                 Assert.True(IpTools.IsPublicIp(ip), ip);
         }

@@ -1,4 +1,4 @@
-// The other half of ASP.hoverasset_aspx (hoverasset_aspx.handler-and-edittab_aspx.cs), written again in the generated style: the
+// ASP.hoverasset_aspx, whose handler part stands in hoverasset_aspx.handler-and-edittab_aspx.cs: the
 // page class's constructor, control tree and render methods for ~/hoverasset.aspx, the asset hover popup.
 namespace ASP {
     using System;

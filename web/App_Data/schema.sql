@@ -314,7 +314,7 @@ CREATE TABLE htbltickettypes (
     typename nvarchar(150) NOT NULL
 )
 GO
--- Dashboard widgets (issue 10): the asset, chassis, manufacturer and last-users overviews
+-- Dashboard widgets: the asset, chassis, manufacturer and last-users overviews
 GO
 CREATE PROCEDURE web50assetoverview AS
 SELECT tsysAssetTypes.AssetTypeIcon10 AS Assettypeicon10, tsysAssetTypes.AssetTypename, tsysAssetTypes.AssetType, COUNT(tblAssets.AssetID) AS Total
@@ -343,7 +343,7 @@ FROM tblAssets LEFT JOIN tblADusers ON tblADusers.Username = tblAssets.Username 
 WHERE tblAssets.Username <> ''
 ORDER BY tblAssets.Lastseen DESC
 GO
--- Asset pages (issue 8): asset states and custom asset types (assets.aspx); the details of an asset (det.aspx?subdet=)
+-- Asset pages: asset states and custom asset types (assets.aspx); the details of an asset (det.aspx?subdet=)
 CREATE TABLE tsysAssetStates (
     State int NOT NULL PRIMARY KEY,
     Statename nvarchar(150) NOT NULL
@@ -368,7 +368,7 @@ FROM tblAssetUserRelations LEFT JOIN tblADusers ON tblADusers.Userdomain = tblAs
 WHERE tblAssetUserRelations.AssetID = @assetid
 ORDER BY tblAssetUserRelations.Username
 GO
--- Dashboard widgets 2 (issue 11): ticket priorities and sources, news, event reminders; RALVORIX\agent is a helpdesk agent
+-- Dashboard widgets 2: ticket priorities and sources, news, event reminders; RALVORIX\agent is a helpdesk agent
 CREATE TABLE htblpriorities (
     priority int NOT NULL PRIMARY KEY,
     name nvarchar(150) NOT NULL
@@ -410,7 +410,7 @@ INSERT INTO htblagentteam (agentid, teamid) SELECT htblagents.agentid, htblteams
 GO
 INSERT INTO tsysWebUserRights (Userdomain, Username, Permission) VALUES ('RALVORIX', 'agent', 'WEBSITE_LOGON')
 GO
--- Scanning targets (issue 12): asset groups and Active Directory domains to scan, and the targets' scan schedules
+-- Scanning targets: asset groups and Active Directory domains to scan, and the targets' scan schedules
 CREATE TABLE tsysAssetGroupScans (
     AssetGroupScanID int IDENTITY(1,1) PRIMARY KEY,
     AssetGroup nvarchar(150) NOT NULL,
@@ -457,7 +457,7 @@ CREATE TABLE tsysScanSchedules (
     EveryXvalue int NOT NULL DEFAULT (0)
 )
 GO
--- Reports (issue 9): the reports that the report pages list and run. A standard report has no ReportQuery: it
+-- Reports: the reports that the report pages list and run. A standard report has no ReportQuery: it
 -- runs the named query of its name below and cannot be changed; the report editor saves the others with their SQL.
 CREATE TABLE tsysReports (
     ReportName nvarchar(150) NOT NULL PRIMARY KEY,
@@ -502,7 +502,7 @@ SELECT tblAssets.AssetID, tblAssets.AssetName, tblSerialnumber.Product, tblSeria
 FROM tblSerialnumber INNER JOIN tblAssets ON tblAssets.AssetID = tblSerialnumber.AssetID
 ORDER BY tblSerialnumber.Product, tblAssets.AssetName
 GO
--- Helpdesk and user pages (issue 13): ticket notes, helpdesk email actions and their IMAP login accounts
+-- Helpdesk and user pages: ticket notes, helpdesk email actions and their IMAP login accounts
 CREATE TABLE htblnotes (
     noteid int IDENTITY(1,1) PRIMARY KEY,
     ticketid int NOT NULL,
